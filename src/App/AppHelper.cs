@@ -20,7 +20,7 @@ namespace App
         {
             String p;
             p = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
-            spath = p.Replace("file:\\", "");
+            spath = p.Replace("file:\\", "").Replace("file:", "");
             // The trailing backslash lets callers append a file name directly, for example
             // C:\Tools\ plus log.txt.
             spath = spath + "\\";
