@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using DL_Logger.Class.Project;
 
 namespace DL_Logger
 {

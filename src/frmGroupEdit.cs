@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DL_Logger.Class.Project;
+using App;
 
 namespace DL_Logger
 {

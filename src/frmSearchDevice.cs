@@ -4,6 +4,8 @@ using System.Data;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using DL_Logger.Class.Device;
+using DL_Logger.Class.Project;
 
 namespace DL_Logger
 {
@@ -63,7 +65,7 @@ namespace DL_Logger
                     {
                         if (DeviceListBox.CheckedItems[i].ToString().StartsWith(listDeviceProperty[j].IP + " ("))
                         {                            
-                            project.AddDevice(listDeviceProperty[j].MAC, listDeviceProperty[j].IP, listDeviceProperty[j].Mask, listDeviceProperty[j].Gateway, "1883", "", listDeviceProperty[j].Alias, listDeviceProperty[j].Name, "60", "RS485", "", "", "", "", "");
+                            project.AddDevice(listDeviceProperty[j].MAC, listDeviceProperty[j].IP, listDeviceProperty[j].Mask, listDeviceProperty[j].Gateway, "", "", listDeviceProperty[j].Alias, listDeviceProperty[j].Name, "", "", "", "", "", "", "");
                             break;
                         }
                     }
@@ -71,7 +73,7 @@ namespace DL_Logger
                     {
                         if (DeviceListBox.CheckedItems[i].ToString().StartsWith(listiKANProperty[j].IP + " ("))
                         {                                                        
-                            project.AddiKAN(listiKANProperty[j].MAC, listiKANProperty[j].IP, listiKANProperty[j].Mask, listiKANProperty[j].Gateway, "1883", "", listiKANProperty[j].Alias, listiKANProperty[j].Name, "60", "RS485", "", "", "", "", "");
+                            project.AddiKAN(listiKANProperty[j].MAC, listiKANProperty[j].IP, listiKANProperty[j].Mask, listiKANProperty[j].Gateway, "", "", listiKANProperty[j].Alias, listiKANProperty[j].Name, "", "", "", "", "", "", "");
                             break;
                         }
                     }
