@@ -501,8 +501,8 @@ namespace DL_Logger
             if (reader.HasRows)
             {
                 reader.Read();
-                // GetDateTime throws if that column is not a date or is null.
-                retTime = reader.GetDateTime(1);
+                // Time is column 0 in every layout. GetDateTime throws if it is null.
+                retTime = reader.GetDateTime(0);
             }
             reader.Close();
 

@@ -62,9 +62,15 @@ namespace DL_Logger.Tests
             return dir;
         }
 
+        /// <summary>The program's folder (AppHelper.Path): the tests run the program from here.</summary>
+        public static string AppDir
+        {
+            get { return Path.GetDirectoryName(new Uri(typeof(frmAbout).Assembly.CodeBase).LocalPath); }
+        }
+
         public static string LanguageFile
         {
-            get { return Path.Combine(Path.GetDirectoryName(new Uri(typeof(frmAbout).Assembly.CodeBase).LocalPath), "language", "default.xml"); }
+            get { return Path.Combine(AppDir, "language", "default.xml"); }
         }
     }
 }
