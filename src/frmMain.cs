@@ -200,7 +200,7 @@ namespace DL_Logger
         [System.Runtime.InteropServices.DllImport("kernel32.dll")]
         public static extern uint GetTickCount();
 
-        [System.Runtime.InteropServices.DllImport("kernel32.dll")]
+        [System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "GetTickCount")]
         private static extern uint GetTickCountRL();
 
         /* Device properties */
