@@ -14,6 +14,7 @@ namespace DL_Logger {
     using Microsoft.Win32;
     using System.Data.SqlClient;
     using System.Resources;
+    using DL_Logger.Class.Project;
 
     /// <summary>
     /// Reads stored log records from each registered device and writes them to the local database
