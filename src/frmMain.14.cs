@@ -1400,7 +1400,7 @@ namespace DL_Logger
             ColTrendChecked.DefaultCellStyle = dataGridViewCellStyle1;
             ColTrendChecked.FalseValue = "0";
             ColTrendChecked.HeaderText = "°¥´ä";
-            ColTrendChecked.MinimumWidth = 80;
+            ColTrendChecked.MinimumWidth = 50;
             ColTrendChecked.Name = "ColTrendChecked";
             ColTrendChecked.TrueValue = "1";
             ColTrendNickN.HeaderText = "Name";

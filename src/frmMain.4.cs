@@ -9,6 +9,7 @@ using Iocomp.Classes;
 using System.IO;
 using Iocomp.Instrumentation.Plotting;
 using System.Runtime.CompilerServices;
+using App;
 
 namespace DL_Logger
 {
@@ -93,8 +94,6 @@ namespace DL_Logger
             frm.lbValue.Text = Language.GetValue(sLngPath, "frmiKANSetting.label1.Text");
             return frm;
         }
-
-        private bool bExit;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public frmMain()

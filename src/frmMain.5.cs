@@ -16,6 +16,8 @@ using System.Security.Cryptography;
 using System.Diagnostics;
 using StringResources;
 using mstm = StringResources.StringLookup;
+using App;
+using DL_Logger.Class.Device;
 
 namespace DL_Logger
 {

@@ -44,10 +44,10 @@ namespace DL_Logger
             // written.
             if (bLoaded)
             {
-                // The key is the grid prefix plus the column index, for example
-                // "DevicesInProject-Column-Width-2" with value "120". The project is saved on
-                // every width change.
-                project.SetLayout("DevicesInProject-Column-Width-" + e.Column.Index.ToString(), e.Column.Width.ToString());
+                // The key is the grid's name plus the column index, for example
+                // "dgvDeviceStatus_2" with value "120", the key SetGridColumnWidth reads. The
+                // project is saved on every width change.
+                project.SetLayout("dgvDeviceStatus_" + e.Column.Index.ToString(), e.Column.Width.ToString());
                 project.Save();
             }
         }
@@ -56,7 +56,7 @@ namespace DL_Logger
         {
             if (bLoaded)
             {
-                project.SetLayout("DeviceInGroup-Column-Width-" + e.Column.Index.ToString(), e.Column.Width.ToString());
+                project.SetLayout("dgvDeviceInGroup_" + e.Column.Index.ToString(), e.Column.Width.ToString());
                 project.Save();
             }
         }
@@ -68,7 +68,7 @@ namespace DL_Logger
         {
             if (bLoaded)
             {
-                project.SetLayout("WarningEvent-Column-Width-" + e.Column.Index.ToString(), e.Column.Width.ToString());
+                project.SetLayout("dgvWarning_" + e.Column.Index.ToString(), e.Column.Width.ToString());
                 project.Save();
             }
         }
@@ -77,7 +77,7 @@ namespace DL_Logger
         {
             if (bLoaded)
             {
-                project.SetLayout("EventQuery-Column-Width-" + e.Column.Index.ToString(), e.Column.Width.ToString());
+                project.SetLayout("dgvQueryResult_" + e.Column.Index.ToString(), e.Column.Width.ToString());
                 project.Save();
             }
         }
@@ -88,7 +88,7 @@ namespace DL_Logger
         {
             if (bLoaded)
             {
-                project.SetLayout("DeviceInProject-Column-Width-" + e.Column.Index.ToString(), e.Column.Width.ToString());
+                project.SetLayout("dgvDeviceInProject_" + e.Column.Index.ToString(), e.Column.Width.ToString());
                 project.Save();
             }
         }
@@ -105,7 +105,7 @@ namespace DL_Logger
                 }
                 else
                 {
-                    project.SetLayout("TrendList-Column-Width-" + e.Column.Index.ToString(), e.Column.Width.ToString());
+                    project.SetLayout("dgvTrendList_" + e.Column.Index.ToString(), e.Column.Width.ToString());
                     project.Save();
                 }
             }

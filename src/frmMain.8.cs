@@ -14,24 +14,6 @@ namespace DL_Logger
 {
     public partial class frmMain : Form 
     {
-        Project project;
-        List<DeviceProperty> listDevice;
-        List<DeviceiKANProperty> listiKAN;
-        private uint comportt1;
-        private uint comportt2;
-        private int iStartLogTime;
-        private string searchStr;
-        private TcpClient tcpClient_iKAN;
-        private Modbus.Device.ModbusIpMaster master_iKAN;
-        private int iWaitforRetry;
-        private DataGridView ikanGrid;
-        private int hour_old;
-        private SerialPort comPort;
-        public Project projectRL;
-
-        [DllImport("kernel32.dll")]
-        public static extern uint GetTickCount();
-
         void PolliKAN()
         {
             while (true)

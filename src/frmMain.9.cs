@@ -8,6 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using StringResources;
+using App;
 
 namespace DL_Logger
 {

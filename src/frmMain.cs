@@ -24,24 +24,24 @@ namespace DL_Logger
 
         /* Device manage */
 
-        Class.Project.Project project;
-        private List<DeviceProperty> listDevice;
-        private List<DeviceiKANProperty> listiKAN;
-        private List<string> listGroup;
-        private List<string> listIP;
-        private List<string> listMAC;
-        private List<string> listName;
+        Class.Project.Project project = new Class.Project.Project();
+        private List<DeviceProperty> listDevice = new List<DeviceProperty>();
+        private List<DeviceiKANProperty> listiKAN = new List<DeviceiKANProperty>();
+        private List<string> listGroup = new List<string>();
+        private List<string> listIP = new List<string>();
+        private List<string> listMAC = new List<string>();
+        private List<string> listName = new List<string>();
         private List<string> iKanMAC;
         /// <summary>
         /// These serial settings are typed as the System.IO.Ports values they feed, so they can be
         /// assigned to a SerialPort without conversion.
         /// </summary>
-        private List<int> listBaudRate;
-        private List<Parity> listParity;
-        private List<int> listDataBit;
-        private List<StopBits> listStopBit;
-        private List<string> listProtocol;
-        private List<string> listAlias;
+        private List<int> listBaudRate = new List<int>();
+        private List<Parity> listParity = new List<Parity>();
+        private List<int> listDataBit = new List<int>();
+        private List<StopBits> listStopBit = new List<StopBits>();
+        private List<string> listProtocol = new List<string>();
+        private List<string> listAlias = new List<string>();
         private List<string> log_100T;
         /// <summary>
         /// Unsigned to match GetTickCount readings, so differences between them wrap the same way.
@@ -122,9 +122,9 @@ namespace DL_Logger
         /// <summary>
         /// One colour per trend line.
         /// </summary>
-        private Color[] MyColor;
+        private Color[] MyColor = { Color.Black, Color.Red, Color.Blue, Color.Green, Color.Orange, Color.Purple, Color.Brown, Color.Magenta, Color.Teal, Color.Olive };
 
-        private DatabaseWarning dbw;
+        private DatabaseWarning dbw = new DatabaseWarning();
         /// <summary>
         /// Running extremes for each measured quantity, kept as pairs of max and min fields.
         /// </summary>
@@ -170,17 +170,18 @@ namespace DL_Logger
 
         string sLngPath;
 
-        // search word in word list.
-        string searchStr;
+        // search word in word list: the port name that the keys of serial devices carry, COMn on
+        // Windows and /dev/tty... under Mono on Linux.
+        string searchStr = System.Environment.OSVersion.Platform == System.PlatformID.Unix ? "/dev/tty" : "COM";
         // log file to save the log of data
         public StreamWriter log;
         /* Windows Time*/
 
-        frmTime timeForm = null;
+        frmTime timeForm = new frmTime();
 
         /* ReadLog*/
 
-        frmReadLog readLogForm = null;
+        frmReadLog readLogForm = new frmReadLog();
 
         private System.Net.Sockets.TcpClient tcpClient;
         private System.Net.Sockets.TcpClient tcpClient_iKAN;
@@ -227,7 +228,7 @@ namespace DL_Logger
         /// <summary>
         /// The main tool strip. It is public, so other forms can reach it.
         /// </summary>
-        public System.Windows.Forms.ToolStrip x;
+        public System.Windows.Forms.ToolStrip tsLayoutComponent;
 
         private System.Windows.Forms.ToolStripButton tsb_ListAll;
         private System.Windows.Forms.ToolStripButton tsb_Alarm;

@@ -9,6 +9,7 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using DL_Logger.Class.Project;
 
 namespace DL_Logger
 {

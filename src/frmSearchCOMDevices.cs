@@ -4,6 +4,8 @@ using System.Data;
 using System.Windows.Forms;
 using System.IO;
 using System.IO.Ports;
+using DL_Logger.Class.Device;
+using DL_Logger.Class.Project;
 
 namespace DL_Logger
 {
