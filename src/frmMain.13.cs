@@ -67,10 +67,8 @@ namespace DL_Logger
         /// </summary>
         private void dgviKAN_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            // This compares object to string with ==, which is a reference comparison, so it
-            // matches only when the cell holds the same string instance that Language.GetValue
-            // returns.
-            if (ikanGrid.Rows[listiKAN[e.RowIndex].StatusRowIndex].Cells[1].Value == Language.GetValue("ConnectionStatus", "Connected"))
+            // The status cell's text is compared with the language file's "Connected" text.
+            if ((string)ikanGrid.Rows[listiKAN[e.RowIndex].StatusRowIndex].Cells[1].Value == Language.GetValue("ConnectionStatus", "Connected"))
             {
                 if (e.ColumnIndex == 2) //iKAN Setting
                 {

@@ -24,7 +24,6 @@ namespace DL_Logger
                         master_iKAN.Dispose();
                     if (tcpClient_iKAN != null)
                         tcpClient_iKAN.Close();
-                    else
                     {
                         for (int i = 0; i < listiKAN.Count; i++)
                         {

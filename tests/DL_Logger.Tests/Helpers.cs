@@ -24,6 +24,17 @@ namespace DL_Logger.Tests
             o.GetType().GetField(name, Any).SetValue(o, value);
         }
 
+        /// <summary>Keeps this thread's message loop turning until done() holds or 20 s pass.</summary>
+        public static bool Pump(Func<bool> done)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(20); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+            {
+                Application.DoEvents();
+                if (done()) return true;
+            }
+            return false;
+        }
+
         public static object Call(object o, string name, params object[] args)
         {
             return o.GetType().GetMethod(name, Any).Invoke(o, args);
@@ -66,6 +77,15 @@ namespace DL_Logger.Tests
         public static string AppDir
         {
             get { return Path.GetDirectoryName(new Uri(typeof(frmAbout).Assembly.CodeBase).LocalPath); }
+        }
+
+        /// <summary>
+        /// A device of the device stand-in (stubs/DeviceSim/devices.txt, which .ci/run starts it
+        /// with): model, MAC, alias, address and unit.
+        /// </summary>
+        public static string[] SimDevice(string model)
+        {
+            return File.ReadAllLines(Path.Combine(AppDir, "devices.txt")).Select(l => l.Split(';')).First(d => d[0] == model);
         }
 
         public static string LanguageFile

@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DL_Logger.Class.Device;
+using DL_Logger.Class.Project;
+using Iocomp.Instrumentation.Plotting;
+using Mono.Data.Sqlite;
+using Xunit;
+
+namespace DL_Logger.Tests
+{
+    /// <summary>The main window as the program starts it, from the program's folder.</summary>
+    public class MainWindowTests
+    {
+        static string ProjectFile { get { return Path.Combine(Helpers.AppDir, "DL-300.xml"); } }
+
+        /// <summary>A fresh program folder holding a project with the given devices.</summary>
+        static void FreshFolder(params string[] macs)
+        {
+            File.Delete(ProjectFile);
+            File.Delete(Path.Combine(Helpers.AppDir, "galtara_database.mdb"));
+            if (Directory.Exists(Path.Combine(Helpers.AppDir, "Log"))) Directory.Delete(Path.Combine(Helpers.AppDir, "Log"), true);
+            Project project = new Project { ProjectFilePath = ProjectFile };
+            foreach (string mac in macs)
+                project.AddDevice(mac, "", "", "", "", "", "", "", "", "", "", "", "", "", "");
+            project.Save();
+        }
+
+        static frmMain Start()
+        {
+            frmMain frm = new frmMain();
+            frm.Show();
+            return frm;
+        }
+
+        static void Stop(frmMain frm)
+        {
+            foreach (string thread in new[] { "threadScan", "threadScaniKAN" })
+            {
+                Thread t = Helpers.Field<Thread>(frm, thread);
+                if (t.IsAlive) { t.Abort(); t.Join(); }
+            }
+            frm.log.Close();
+            Helpers.Dialogs(() => frm.Dispose());
+        }
+
+        /// <summary>Restarts the poll loop fast (no delay, a 1 s timeout) for the devices set up by prepare.</summary>
+        static List<DeviceProperty> RepollFast(frmMain frm, Action<List<DeviceProperty>> prepare)
+        {
+            Thread poll = Helpers.Field<Thread>(frm, "threadScan");
+            poll.Abort();
+            poll.Join();
+            Helpers.SetField(frm, "PollDelay", 0);
+            Helpers.SetField(frm, "TimeOut", 1000);
+            List<DeviceProperty> devices = Helpers.Field<List<DeviceProperty>>(frm, "listDevice");
+            prepare(devices);
+            Helpers.Call(frm, "tsb_ListAll_Click", frm, EventArgs.Empty);
+            return devices;
+        }
+
+        [Fact]
+        public void TheWindowStartsOnAFreshFolderAndListsTheProjectsDevices()
+        {
+            FreshFolder("00:11:22:33:44:01", "00:11:22:33:44:02");
+            frmMain frm = Start();
+            try
+            {
+                Assert.StartsWith("DL-300 Utility ", frm.Text);
+                Assert.Equal("List All", Helpers.Field<ToolStripButton>(frm, "tsb_ListAll").Text);
+                Assert.Equal("Dew Point", Helpers.Field<DataGridViewColumn>(frm, "dgvcAllDewPoint").HeaderText);
+                foreach (string grid in new[] { "dgvDeviceStatus", "dgvDeviceInProject", "dgvTrendList" })
+                    Assert.Equal(2, Helpers.Field<DataGridView>(frm, grid).Rows.Count);
+                Assert.True(File.Exists(Path.Combine(Helpers.AppDir, "galtara_database.mdb")));
+                Assert.Single(Directory.GetFiles(Path.Combine(Helpers.AppDir, "Log"), "*(log).txt"));
+                Assert.True(Helpers.Field<Thread>(frm, "threadScan").IsAlive);
+            }
+            finally
+            {
+                Stop(frm);
+            }
+        }
+
+        [Fact]
+        public void PollGivesADeviceItCannotReachItsTimeoutStatusAndErrorCount()
+        {
+            FreshFolder("00:11:22:33:44:09");
+            frmMain frm = Start();
+            try
+            {
+                List<DeviceProperty> devices = RepollFast(frm, list => { list[0].IP = "127.0.0.1"; list[0].TCPPort = 1; list[0].Alias = "Nowhere"; });
+                DataGridView status = Helpers.Field<DataGridView>(frm, "dgvDeviceStatus");
+                Assert.True(Helpers.Pump(() => (string)status.Rows[0].Cells[2].Value == "Connection Timeout"));
+                Assert.InRange(devices[0].ErrorCount, 1, 4);
+                DataGridView errors = Helpers.Field<DataGridView>(frm, "dgvErrorLog");
+                Assert.StartsWith("Nowhere", (string)errors.Rows[0].Cells[0].Value);
+            }
+            finally
+            {
+                Stop(frm);
+            }
+        }
+
+        [Fact]
+        public void PollShowsTheDevicesNewestRecordTrendsItAndRaisesAnAlarmPastTheLimit()
+        {
+            string[] sim = Helpers.SimDevice("DL-300-4G");
+            FreshFolder(sim[1]);
+            frmMain frm = Start();
+            try
+            {
+                Helpers.SetField(frm, "Limit_CO2H", 100.0);
+                Helpers.SetField(frm, "Limit_CO2HH", 10000.0);
+                List<DeviceProperty> devices = RepollFast(frm, list => { list[0].IP = sim[3]; list[0].Name = sim[0]; list[0].MAC = sim[1]; });
+                DataGridView status = Helpers.Field<DataGridView>(frm, "dgvDeviceStatus");
+                Assert.True(Helpers.Pump(() => (string)status.Rows[0].Cells[2].Value == "Connected OK"));
+                Assert.InRange(devices[0].CO2, 400, 800);
+                Assert.InRange(devices[0].T, 20, 26);
+                Assert.InRange(devices[0].H, 40, 60);
+                Assert.Equal(devices[0].CO2.ToString("0.##"), status.Rows[0].Cells[3].Value);
+
+                DataGridView warnings = Helpers.Field<DataGridView>(frm, "dgvWarning");
+                Assert.True(Helpers.Pump(() => warnings.Rows.Count > 0));
+                Assert.Equal(sim[1], warnings.Rows[0].Cells[0].Value);
+                Assert.Equal("CO2 High", warnings.Rows[0].Cells[14].Value);
+                using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(Helpers.AppDir, "galtara_database.mdb")))
+                {
+                    conn.Open();
+                    Assert.Equal("CO2 High", new SqliteCommand("SELECT Msg FROM warnings WHERE MAC = '" + sim[1] + "'", conn).ExecuteScalar());
+                }
+
+                Plot plot = Helpers.Field<Plot>(frm, "plot_co2");
+                Assert.True(Helpers.Pump(() => plot.Channels.Trace[0].Count > 0));
+                Assert.Equal(devices[0].CO2, plot.Channels.Trace[0].DataY(0));
+            }
+            finally
+            {
+                Stop(frm);
+            }
+        }
+
+        [Fact]
+        public void ColumnWidthsAreSavedAndRestored()
+        {
+            FreshFolder("00:11:22:33:44:01");
+            frmMain frm = Start();
+            Helpers.Field<DataGridView>(frm, "dgvDeviceStatus").Columns[3].Width = 150;
+            Stop(frm);
+            frm = Start();
+            try
+            {
+                Assert.Equal(150, Helpers.Field<DataGridView>(frm, "dgvDeviceStatus").Columns[3].Width);
+            }
+            finally
+            {
+                Stop(frm);
+            }
+        }
+    }
+}
