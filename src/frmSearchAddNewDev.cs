@@ -147,8 +147,8 @@ namespace DL_Logger
                 // keeps repeated visits from adding every port twice.
                 List<string> listCom = new List<string>(SerialPort.GetPortNames());
 
-                // Sort by number
-                listCom.Sort((name1, name2) => Convert.ToInt32(name1.Remove(0, 3)) - Convert.ToInt32(name2.Remove(0, 3)));
+                // Sort by the number that ends the name: COM3 on Windows, /dev/ttyUSB0 under Mono
+                listCom.Sort((name1, name2) => Convert.ToInt32(name1.Remove(0, name1.TrimEnd("0123456789".ToCharArray()).Length)) - Convert.ToInt32(name2.Remove(0, name2.TrimEnd("0123456789".ToCharArray()).Length)));
 
                 // Set for combobox
                 cbBCOM.Items.AddRange(listCom.ToArray());

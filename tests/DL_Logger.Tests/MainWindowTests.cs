@@ -142,6 +142,37 @@ namespace DL_Logger.Tests
         }
 
         [Fact]
+        public void ADeviceAddedByItsAddressJoinsTheProjectAndTheDeviceList()
+        {
+            FreshFolder();
+            frmMain frm = Start();
+            try
+            {
+                Helpers.Dialogs(() => Helpers.Call(frm, "btnDeviceAddNewIP_Click", frm, EventArgs.Empty), dialog =>
+                {
+                    frmSearchAddNewDev add = dialog as frmSearchAddNewDev;
+                    if (add == null) return;
+                    add.txtIP.Text = "127.0.0.3";
+                    add.txtMask.Text = "255.255.255.0";
+                    add.txtGateway.Text = "127.0.0.1";
+                    TextBox[] mac = { add.txtMAC1, add.txtMAC2, add.txtMAC3, add.txtMAC4, add.txtMAC5, add.txtMAC6 };
+                    for (int i = 0; i < mac.Length; i++) mac[i].Text = "0" + i;
+                    add.txtAlias.Text = "Lab";
+                    add.btnOK.PerformClick();
+                });
+                Project saved = new Project { ProjectFilePath = ProjectFile };
+                Assert.Equal(new[] { "MAC000102030405" }, saved.GetDeviceMAC());
+                Assert.Equal(new[] { "127.0.0.3", "Lab", "DL-310P" },
+                    new[] { saved.GetDevice("MAC000102030405", "IP"), saved.GetDevice("MAC000102030405", "Alias"), saved.GetDevice("MAC000102030405", "Name") });
+                Assert.Equal(1, Helpers.Field<DataGridView>(frm, "dgvDeviceInProject").Rows.Count);
+            }
+            finally
+            {
+                Stop(frm);
+            }
+        }
+
+        [Fact]
         public void ColumnWidthsAreSavedAndRestored()
         {
             FreshFolder("00:11:22:33:44:01");
