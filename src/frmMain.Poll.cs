@@ -168,17 +168,22 @@ namespace DL_Logger
             }
         }
 
+        /// <summary>Sets a cell of a device's row; a row the grid no longer has (it was reloaded meanwhile) is left.</summary>
+        static void SetCell(DataGridView grid, int row, int cell, object value, Color? color)
+        {
+            if (row < 0 || row >= grid.Rows.Count)
+                return;
+            grid.Rows[row].Cells[cell].Value = value;
+            if (color != null)
+                grid.Rows[row].Cells[cell].Style.BackColor = color.Value;
+        }
+
         void ShowStatus(DeviceProperty dev, string status, Color color)
         {
             dgvDeviceStatus.Invoke((MethodInvoker)delegate
             {
-                dgvDeviceStatus.Rows[dev.StatusRowIndex].Cells[2].Value = status;
-                dgvDeviceStatus.Rows[dev.StatusRowIndex].Cells[2].Style.BackColor = color;
-                if (dev.GroupRowIndex >= 0)
-                {
-                    dgvDeviceInGroup.Rows[dev.GroupRowIndex].Cells[2].Value = status;
-                    dgvDeviceInGroup.Rows[dev.GroupRowIndex].Cells[2].Style.BackColor = color;
-                }
+                SetCell(dgvDeviceStatus, dev.StatusRowIndex, 2, status, color);
+                SetCell(dgvDeviceInGroup, dev.GroupRowIndex, 2, status, color);
             });
         }
 
@@ -217,19 +222,13 @@ namespace DL_Logger
                 for (int k = 0; k < values.Length; k++)
                 {
                     Color color = states[k] == DeviceState.Normal ? Color.White : states[k] == DeviceState.High || states[k] == DeviceState.Low ? Color.Yellow : Color.Red;
-                    dgvDeviceStatus.Rows[dev.StatusRowIndex].Cells[3 + k].Value = texts[k];
-                    dgvDeviceStatus.Rows[dev.StatusRowIndex].Cells[3 + k].Style.BackColor = color;
-                    if (dev.GroupRowIndex >= 0)
-                    {
-                        dgvDeviceInGroup.Rows[dev.GroupRowIndex].Cells[3 + k].Value = texts[k];
-                        dgvDeviceInGroup.Rows[dev.GroupRowIndex].Cells[3 + k].Style.BackColor = color;
-                    }
+                    SetCell(dgvDeviceStatus, dev.StatusRowIndex, 3 + k, texts[k], color);
+                    SetCell(dgvDeviceInGroup, dev.GroupRowIndex, 3 + k, texts[k], color);
                 }
                 for (int k = 0; k < 8; k++)
                 {
-                    dgvDeviceStatus.Rows[dev.StatusRowIndex].Cells[15 + k].Value = extra[k];
-                    if (dev.GroupRowIndex >= 0)
-                        dgvDeviceInGroup.Rows[dev.GroupRowIndex].Cells[14 + k].Value = extra[k];
+                    SetCell(dgvDeviceStatus, dev.StatusRowIndex, 15 + k, extra[k], null);
+                    SetCell(dgvDeviceInGroup, dev.GroupRowIndex, 14 + k, extra[k], null);
                 }
             });
             ShowStatus(dev, Language.GetValue("Status", "Connected OK"), Color.White);
