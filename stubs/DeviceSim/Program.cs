@@ -205,11 +205,11 @@ namespace DeviceSim
             foreach (Device d in devices)
                 Console.WriteLine("{0} {1} {2} at {3}, unit {4}", d.Model, d.Mac, d.Alias, d.Address, d.Unit);
 
+            TcpListener listener = new TcpListener(IPAddress.Any, modbusPort);
+            listener.Start();
             new Thread(() => Search(searchPort)) { IsBackground = true }.Start();
             if (serial != null)
                 new Thread(() => SerialLine(serial)) { IsBackground = true }.Start();
-            TcpListener listener = new TcpListener(IPAddress.Any, modbusPort);
-            listener.Start();
             Console.WriteLine("Modbus TCP on port {0}, search on port {1}", modbusPort, searchPort);
             while (true)
             {
