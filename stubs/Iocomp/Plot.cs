@@ -77,8 +77,6 @@ namespace Iocomp.Classes
 
         public PlotChannelTrace this[int index] { get { return traces[index]; } }
 
-        public int Count { get { return traces.Count; } }
-
         public void Add(PlotChannelTrace trace)
         {
             traces.Add(trace);

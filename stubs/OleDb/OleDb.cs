@@ -16,7 +16,7 @@ namespace System.Data.OleDb
         Date = 7,
     }
 
-    public class OleDbConnection : IDisposable
+    public class OleDbConnection
     {
         internal SqliteConnection Sqlite;
 
@@ -33,11 +33,6 @@ namespace System.Data.OleDb
         public void Close()
         {
             if (Sqlite != null) Sqlite.Close();
-        }
-
-        public void Dispose()
-        {
-            Close();
         }
 
         public OleDbCommand CreateCommand()
