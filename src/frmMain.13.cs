@@ -569,15 +569,17 @@ namespace DL_Logger
 
         #region ErrorLog_Add used for thread communication
         /// <summary>
-        /// Inserts a grid row through Invoke on the UI thread, then fills row 0 with the message
-        /// and time. It assumes the callback puts the new row at the top. The cell writes
-        /// themselves run on the caller's thread, not inside the Invoke.
+        /// Inserts a grid row at the top and fills it with the message and time, all through
+        /// Invoke on the UI thread.
         /// </summary>
         public void ErrorLog_Add(string log, string time)
         {
-            dgvErrorLog.Invoke(new UpdateErrorLogGridViewCallback(UpdateErrorLogGridView));
-            dgvErrorLog.Rows[0].Cells[0].Value = log;
-            dgvErrorLog.Rows[0].Cells[1].Value = time;
+            dgvErrorLog.Invoke((MethodInvoker)delegate
+            {
+                UpdateErrorLogGridView();
+                dgvErrorLog.Rows[0].Cells[0].Value = log;
+                dgvErrorLog.Rows[0].Cells[1].Value = time;
+            });
         }
         #endregion ErrorLog_Add
 

@@ -38,21 +38,28 @@ namespace DL_Logger.Tests
 
         static void Stop(frmMain frm)
         {
+            // An empty device list first lets the poll go idle: under Mono a thread aborted
+            // inside an Invoke can leave that Invoke waiting for good.
+            Helpers.SetField(frm, "listDevice", new List<DeviceProperty>());
+            DateTime idle = DateTime.Now.AddSeconds(3);
+            Helpers.Pump(() => DateTime.Now > idle);
             foreach (string thread in new[] { "threadScan", "threadScaniKAN" })
-            {
-                Thread t = Helpers.Field<Thread>(frm, thread);
-                if (t.IsAlive) { t.Abort(); t.Join(); }
-            }
+                End(Helpers.Field<Thread>(frm, thread));
             frm.log.Close();
             Helpers.Dialogs(() => frm.Dispose());
+        }
+
+        /// <summary>Ends a poll thread, turning the message loop meanwhile.</summary>
+        static void End(Thread t)
+        {
+            if (t.IsAlive) t.Abort();
+            Assert.True(Helpers.Pump(() => !t.IsAlive));
         }
 
         /// <summary>Restarts the poll loop fast (no delay, a 1 s timeout) for the devices set up by prepare.</summary>
         static List<DeviceProperty> RepollFast(frmMain frm, Action<List<DeviceProperty>> prepare)
         {
-            Thread poll = Helpers.Field<Thread>(frm, "threadScan");
-            poll.Abort();
-            poll.Join();
+            End(Helpers.Field<Thread>(frm, "threadScan"));
             Helpers.SetField(frm, "PollDelay", 0);
             Helpers.SetField(frm, "TimeOut", 1000);
             List<DeviceProperty> devices = Helpers.Field<List<DeviceProperty>>(frm, "listDevice");
@@ -90,16 +97,25 @@ namespace DL_Logger.Tests
             frmMain frm = Start();
             try
             {
-                List<DeviceProperty> devices = RepollFast(frm, list => { list[0].IP = "127.0.0.1"; list[0].TCPPort = 1; list[0].Alias = "Nowhere"; });
+                RepollFast(frm, list => { list[0].IP = "127.0.0.1"; list[0].TCPPort = 1; list[0].Alias = "Nowhere"; });
                 DataGridView status = Helpers.Field<DataGridView>(frm, "dgvDeviceStatus");
                 Assert.True(Helpers.Pump(() => (string)status.Rows[0].Cells[2].Value == "Connection Timeout"));
-                Assert.InRange(devices[0].ErrorCount, 1, 4);
+                // Each failure is logged by the poll thread; the fifth in a row counts as a device timeout.
                 DataGridView errors = Helpers.Field<DataGridView>(frm, "dgvErrorLog");
-                Assert.StartsWith("Nowhere", (string)errors.Rows[0].Cells[0].Value);
+                Assert.True(Helpers.Pump(() => errors.Rows.Cast<DataGridViewRow>().Any(r => ("" + r.Cells[0].Value).StartsWith("Nowhere  127.0.0.1 Device Timeout: "))));
             }
             finally
             {
                 Stop(frm);
+            }
+        }
+
+        static object StoredAlarm(string mac)
+        {
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(Helpers.AppDir, "galtara_database.mdb")))
+            {
+                conn.Open();
+                return new SqliteCommand("SELECT Msg FROM warnings WHERE MAC = '" + mac + "'", conn).ExecuteScalar();
             }
         }
 
@@ -121,15 +137,12 @@ namespace DL_Logger.Tests
                 Assert.InRange(devices[0].H, 40, 60);
                 Assert.Equal(devices[0].CO2.ToString("0.##"), status.Rows[0].Cells[3].Value);
 
+                // The poll thread fills the alarm row, then stores the alarm.
+                Assert.True(Helpers.Pump(() => StoredAlarm(sim[1]) != null));
+                Assert.Equal("CO2 High", StoredAlarm(sim[1]));
                 DataGridView warnings = Helpers.Field<DataGridView>(frm, "dgvWarning");
-                Assert.True(Helpers.Pump(() => warnings.Rows.Count > 0));
                 Assert.Equal(sim[1], warnings.Rows[0].Cells[0].Value);
                 Assert.Equal("CO2 High", warnings.Rows[0].Cells[14].Value);
-                using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(Helpers.AppDir, "galtara_database.mdb")))
-                {
-                    conn.Open();
-                    Assert.Equal("CO2 High", new SqliteCommand("SELECT Msg FROM warnings WHERE MAC = '" + sim[1] + "'", conn).ExecuteScalar());
-                }
 
                 Plot plot = Helpers.Field<Plot>(frm, "plot_co2");
                 Assert.True(Helpers.Pump(() => plot.Channels.Trace[0].Count > 0));
