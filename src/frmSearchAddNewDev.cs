@@ -148,7 +148,8 @@ namespace DL_Logger
                 List<string> listCom = new List<string>(SerialPort.GetPortNames());
 
                 // Sort by the number that ends the name: COM3 on Windows, /dev/ttyUSB0 under Mono
-                listCom.Sort((name1, name2) => Convert.ToInt32(name1.Remove(0, name1.TrimEnd("0123456789".ToCharArray()).Length)) - Convert.ToInt32(name2.Remove(0, name2.TrimEnd("0123456789".ToCharArray()).Length)));
+                Func<string, int> number = name => Convert.ToInt32(name.Remove(0, name.TrimEnd("0123456789".ToCharArray()).Length));
+                listCom.Sort((name1, name2) => number(name1) - number(name2));
 
                 // Set for combobox
                 cbBCOM.Items.AddRange(listCom.ToArray());
