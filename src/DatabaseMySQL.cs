@@ -6,7 +6,8 @@ namespace DL_Logger
     /// <summary>
     /// The MySQL copy of a device's log, the counterpart of DL_Database: one table named by the
     /// device's mac, with that model's columns as DL_Database lays them out. As in DL_Database, the
-    /// values of an AddData_* call fill the table's columns in order from Time. When not enabled it
+    /// values of an AddData_* call fill the table's columns in order from Time. When not enabled, or
+    /// when its server cannot be reached (reported on the console, as DatabaseWarning does), it
     /// does nothing, like DL_Database built with checkUpdate false.
     /// </summary>
     class DatabaseMySQL
@@ -22,13 +23,21 @@ namespace DL_Logger
         {
             if (!enabled)
                 return;
-            conn = new MySqlConnection(ConnectionString(server, user, pass, dbName, port));
-            conn.Open();
-            new MySqlCommand("CREATE TABLE IF NOT EXISTS `" + mac + "` (Time DATETIME, " + Layout(devName) + ")", conn).ExecuteNonQuery();
-            using (MySqlDataReader reader = new MySqlCommand("SELECT * FROM `" + mac + "` LIMIT 0", conn).ExecuteReader())
+            try
             {
-                columns = new string[reader.FieldCount];
-                for (int i = 0; i < columns.Length; i++) columns[i] = reader.GetName(i);
+                conn = new MySqlConnection(ConnectionString(server, user, pass, dbName, port));
+                conn.Open();
+                new MySqlCommand("CREATE TABLE IF NOT EXISTS `" + mac + "` (Time DATETIME, " + Layout(devName) + ")", conn).ExecuteNonQuery();
+                using (MySqlDataReader reader = new MySqlCommand("SELECT * FROM `" + mac + "` LIMIT 0", conn).ExecuteReader())
+                {
+                    columns = new string[reader.FieldCount];
+                    for (int i = 0; i < columns.Length; i++) columns[i] = reader.GetName(i);
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("error:" + ex.Message);
+                conn = null;
             }
         }
 

@@ -26,6 +26,15 @@ namespace DL_Logger.Tests
             again.Disconnect();
         }
 
+        [Fact]
+        public void AServerThatCannotBeReachedLeavesTheCopyIdle()
+        {
+            DatabaseMySQL db = new DatabaseMySQL("MACnone", "DL-100-485", true, Server, User, Pass, Database, "1");
+            db.AddData_DL100T485("MACnone", "2026-01-02 03:14:05", "46.0", "21.5");
+            Assert.Equal(new DateTime(2000, 1, 1), db.GetRecordLast("MACnone"));
+            db.Disconnect();
+        }
+
         static frmMySQL Open(Project project, string pass)
         {
             frmMySQL frm = new frmMySQL { project = project };
