@@ -208,7 +208,7 @@ namespace DL_Logger
         #region dgViewTrendList_CellContentClick
         /// <summary>
         /// Toggles the row's checkbox and the visibility of that row's trace on each plot. The
-        /// trace index equals the row index. The O2 plot is not toggled here.
+        /// trace index equals the row index.
         /// </summary>
         private void dgvTrendList_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -225,6 +225,7 @@ namespace DL_Logger
                     plot_pm25.Channels.Trace[e.RowIndex].Visible = false;
                     plot_H2S.Channels.Trace[e.RowIndex].Visible = false;
                     plot_TVOC.Channels.Trace[e.RowIndex].Visible = false;
+                    plot_O2.Channels.Trace[e.RowIndex].Visible = false;
                 }
                 else
                 {
@@ -237,6 +238,7 @@ namespace DL_Logger
                     plot_pm25.Channels.Trace[e.RowIndex].Visible = true;
                     plot_H2S.Channels.Trace[e.RowIndex].Visible = true;
                     plot_TVOC.Channels.Trace[e.RowIndex].Visible = true;
+                    plot_O2.Channels.Trace[e.RowIndex].Visible = true;
                 }
         }
         #endregion dgViewTrendList_CellContentClick

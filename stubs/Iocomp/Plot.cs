@@ -1,7 +1,7 @@
 // Stand-in for Iocomp's commercial plot controls, which cannot be had here. It holds what the
 // program sets and reads back, and a Plot draws its visible traces as lines over the range of its
-// first X and Y axes. Everything else (cursors, data views, toolbar commands, themes) is only
-// stored. Only the types and members the program uses.
+// first X and Y axes, which move on with the newest point. Everything else (cursors, data views,
+// toolbar commands, themes) is only stored. Only the types and members the program uses.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -31,6 +31,7 @@ namespace Iocomp.Classes
     public class PlotChannelTrace : PlotObject
     {
         internal readonly List<KeyValuePair<double, double>> Points = new List<KeyValuePair<double, double>>();
+        internal Iocomp.Instrumentation.Plotting.Plot Plot;
         int ringBufferCount = 10000;
 
         public Color Color { get; set; }
@@ -55,10 +56,19 @@ namespace Iocomp.Classes
             return Points[index].Value;
         }
 
+        /// <summary>
+        /// Adds a point and repaints the plot the trace was added to; a point past the end of the
+        /// plot's X range moves the range on, so that the point is at its right edge.
+        /// </summary>
         public void AddXY(DateTime x, double y)
         {
             Points.Add(new KeyValuePair<double, double>(x.ToOADate(), y));
             Trim();
+            if (Plot == null) return;
+            PlotScaleRange range = Plot.XAxes[0].ScaleRange;
+            if (x.ToOADate() > range.Min + range.Span)
+                range.Min = x.ToOADate() - range.Span;
+            Plot.Invalidate();
         }
 
         void Trim()
@@ -71,7 +81,7 @@ namespace Iocomp.Classes
     public class PlotChannelCollection
     {
         readonly List<PlotChannelTrace> traces = new List<PlotChannelTrace>();
-        internal Control Owner;
+        internal Iocomp.Instrumentation.Plotting.Plot Owner;
 
         public PlotChannelCollection Trace { get { return this; } }
 
@@ -80,6 +90,7 @@ namespace Iocomp.Classes
         public void Add(PlotChannelTrace trace)
         {
             traces.Add(trace);
+            trace.Plot = Owner;
             Owner.Invalidate();
         }
 

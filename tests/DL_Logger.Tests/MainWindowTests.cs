@@ -155,6 +155,27 @@ namespace DL_Logger.Tests
         }
 
         [Fact]
+        public void ATrendRowTickHidesAndShowsItsTraceOnEveryPlot()
+        {
+            FreshFolder("00:11:22:33:44:01");
+            frmMain frm = Start();
+            try
+            {
+                Plot[] plots = new[] { "plot_co2", "plot_T", "plot_H", "plot_co", "plot_pm25", "plot_H2S", "plot_TVOC", "plot_O2" }
+                    .Select(name => Helpers.Field<Plot>(frm, name)).ToArray();
+                foreach (bool visible in new[] { false, true })
+                {
+                    Helpers.Call(frm, "dgvTrendList_CellContentClick", frm, new DataGridViewCellEventArgs(1, 0));
+                    Assert.All(plots, plot => Assert.Equal(visible, plot.Channels.Trace[0].Visible));
+                }
+            }
+            finally
+            {
+                Stop(frm);
+            }
+        }
+
+        [Fact]
         public void ADeviceAddedByItsAddressJoinsTheProjectAndTheDeviceList()
         {
             FreshFolder();
