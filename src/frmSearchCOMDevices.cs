@@ -630,25 +630,17 @@ namespace DL_Logger
             {
                 for (int i = 0; i < cbCOMDev.CheckedItems.Count; i++)
                 {
+                    // The search listed each device as "<name> at Port <port> Slave Address=<n>
+                    // Channel=<c>.", and its alias as "<name> Alias <n>".
+                    string selItm = cbCOMDev.CheckedItems[i].ToString();
+                    string listed = selItm.Remove(selItm.IndexOf(" Channel="));
+                    string slaveStr = listed.Substring(listed.IndexOf(" Slave Address=") + 15);
                     int j = 0;
                     for (; j < listSearchedDev.Count; j++)
                     {
-                        //Correct the format String
-                        if (listSearchedDev[j].Alias.Replace(" Slave Addr : ", listSearchedDev[j].COMPort) == cbCOMDev.CheckedItems[i].ToString().Substring(0, cbCOMDev.CheckedItems[i].ToString().Length - 15).Replace(" on Port ", "").Replace(" with Slave Address : ", "").Replace(" Add to list? ", "").Replace("Found ",""))
+                        if (listSearchedDev[j].Alias.Replace(" Alias ", " at Port " + listSearchedDev[j].COMPort + " Slave Address=") == listed)
                         {
-                            string selItm = cbCOMDev.CheckedItems[i].ToString();
-                            int indFoundAdd = selItm.IndexOf(" with Slave Address : ");
-                            // The device name is cut from the item text starting at index 3, and
-                            // only up to the first space.
-                            string dName = selItm.Substring(3, indFoundAdd - 4); if (dName.IndexOf(" ") > -1) dName = dName.Remove(dName.IndexOf(" "));
-                            string port = selItm.Substring(selItm.IndexOf("on Port"), selItm.IndexOf("with Slave Address") - selItm.IndexOf("on Port"));
-                            string slaveStr = selItm.Substring(selItm.IndexOf("with Slave Address : ") + 6, selItm.IndexOf("Add to list? ") - selItm.IndexOf("with Slave Address : ") - 6);
-                            // The decimal address text is turned back into hex after an "S" prefix
-                            // for the MAC passed to AddDevice.
-                            string slave_str = "S" + int.Parse(slaveStr).ToString("X");
-                            string MAC = dName + port + slave_str;
-                            MAC = MAC.Replace(" ", "");
-                            project.AddDevice(MAC, listSearchedDev[j].IP, listSearchedDev[j].Mask, listSearchedDev[j].Gateway, "192.168.1.1", "", listSearchedDev[j].Alias, listSearchedDev[j].Name, slaveStr, "", listSearchedDev[j].COMPort, listSearchedDev[j].Baudrate.ToString(), listSearchedDev[j].theParity.ToString(), listSearchedDev[j].Databit.ToString(), listSearchedDev[j].StopBit.ToString());
+                            project.AddDevice(listSearchedDev[j].MAC, listSearchedDev[j].IP, listSearchedDev[j].Mask, listSearchedDev[j].Gateway, "", "", listSearchedDev[j].Alias, listSearchedDev[j].Name, slaveStr, "", listSearchedDev[j].COMPort, listSearchedDev[j].Baudrate.ToString(), listSearchedDev[j].theParity.ToString(), listSearchedDev[j].Databit.ToString(), listSearchedDev[j].StopBit.ToString());
                             // Only the first matching searched device is added for each checked
                             // entry.
                             break;
@@ -657,19 +649,9 @@ namespace DL_Logger
                     int k = 0;
                     for (; k < listSearchedDevM.Count; k++)
                     {
+                        if (listSearchedDevM[k].Alias.Replace(" Alias ", " at Port " + listSearchedDevM[k].COMPort + " Slave Address=") == listed)
                         {
-                            string selItm = cbCOMDev.CheckedItems[i].ToString();
-
-                            string dName = selItm.Substring(3, 3); 
-                            string port = selItm.Substring(selItm.IndexOf("on Port"), selItm.IndexOf("with Slave Address") - selItm.IndexOf("on Port"));
-                            string sn2 = selItm.Substring(selItm.IndexOf("with Slave Address : ") + 6, selItm.IndexOf("Add to list? ") - selItm.IndexOf("with Slave Address : ") - 6);
-
-                            string slave_str = "S" + int.Parse(sn2).ToString("X");
-
-                            string MAC = dName + port + slave_str;
-                            project.AddDevice(MAC, listSearchedDevM[k].IP, listSearchedDevM[k].Mask, listSearchedDevM[k].Gateway, "192.168.1.1", "", listSearchedDevM[k].Alias, listSearchedDevM[k].Name, sn2, "", listSearchedDevM[k].COMPort, listSearchedDevM[k].Baudrate.ToString(), listSearchedDevM[k].theParity.ToString(), listSearchedDevM[k].Databit.ToString(), listSearchedDevM[k].StopBit.ToString());
-                            // This loop always stops after its first pass, so at most the first
-                            // entry of listSearchedDevM is added for each checked item.
+                            project.AddDevice(listSearchedDevM[k].MAC, listSearchedDevM[k].IP, listSearchedDevM[k].Mask, listSearchedDevM[k].Gateway, "", "", listSearchedDevM[k].Alias, listSearchedDevM[k].Name, slaveStr, "", listSearchedDevM[k].COMPort, listSearchedDevM[k].Baudrate.ToString(), listSearchedDevM[k].theParity.ToString(), listSearchedDevM[k].Databit.ToString(), listSearchedDevM[k].StopBit.ToString());
                             break;
                         }
                     }

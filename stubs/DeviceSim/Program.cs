@@ -321,9 +321,14 @@ namespace DeviceSim
             {
                 List<byte> buffer = new List<byte>();
                 byte[] one = new byte[256];
+                DateTime last = DateTime.MinValue;
                 while (true)
                 {
                     int n = line.Read(one, 0, one.Length);
+                    // a pause in the line ends a frame, as in Modbus RTU: an unfinished request
+                    // before it is dropped
+                    if (DateTime.Now - last > TimeSpan.FromMilliseconds(50)) buffer.Clear();
+                    last = DateTime.Now;
                     for (int i = 0; i < n; i++)
                     {
                         buffer.Add(one[i]);

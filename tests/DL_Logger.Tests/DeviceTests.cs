@@ -45,21 +45,31 @@ namespace DL_Logger.Tests
         }
 
         [Fact]
-        public void TheComSearchFindsTheSerialDeviceOnThePseudoTerminal()
+        public void TheComSearchFindsTheSerialDeviceAndAddsItToTheProject()
         {
             string[] line = Helpers.SimDevice("DL-212-485");
-            using (frmSearchCOMDevices frm = new frmSearchCOMDevices { project = new Project() })
+            Project project = new Project { ProjectFilePath = Path.Combine(Helpers.TempDir(), "DL-300.xml") };
+            using (frmSearchCOMDevices frm = new frmSearchCOMDevices { project = project })
             {
                 frm.SetDeviceList(new List<DeviceProperty>());
                 frm.Show();
                 Helpers.Field<ComboBox>(frm, "cmbPorts").SelectedItem = "/dev/ttyUSB0";
+                // up to 31: the binary probes of slaves 28 and 31 end in a byte that starts no frame
                 Helpers.Field<TextBox>(frm, "txtSlaveStart").Text = line[4];
-                Helpers.Field<TextBox>(frm, "txtSlaveEnd").Text = line[4];
+                Helpers.Field<TextBox>(frm, "txtSlaveEnd").Text = "31";
                 Helpers.Field<TextBox>(frm, "txtTimeout").Text = "300";
-                frm.btnSearch.PerformClick();
-                Assert.Contains(Helpers.Field<CheckedListBox>(frm, "cbCOMDev").Items.Cast<string>(),
-                    item => item.Contains(" at Port /dev/ttyUSB0 Slave Address=" + line[4] + " "));
+                for (int search = 0; search < 2; search++)
+                {
+                    frm.btnSearch.PerformClick();
+                    Assert.Contains(Helpers.Field<CheckedListBox>(frm, "cbCOMDev").Items.Cast<string>(),
+                        item => item.Contains(" at Port /dev/ttyUSB0 Slave Address=" + line[4] + " "));
+                    frm.btnAddDevice.PerformClick();
+                }
             }
+            Project saved = new Project { ProjectFilePath = project.ProjectFilePath };
+            string key = Assert.Single(saved.GetDeviceMAC());
+            Assert.Equal(new[] { "/dev/ttyUSB0", line[4], "4800" },
+                new[] { saved.GetDevice(key, "COMPort"), saved.GetDevice(key, "SlaveID"), saved.GetDevice(key, "Baudrate") });
         }
 
         [Fact]
