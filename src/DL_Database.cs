@@ -25,8 +25,8 @@ namespace DL_Logger
             bool newfileflag = false;
             string fileName = "";
             // Each device gets its own file named after its mac, and inside it a table also named
-            // after the mac.
-            fileName = App.AppHelper.Path + "/data/" + mac + ".mdb";
+            // after the mac. A serial device's mac holds its port name, which may be a path (/dev/tty..).
+            fileName = App.AppHelper.Path + "/data/" + mac.Replace(System.IO.Path.DirectorySeparatorChar, '_') + ".mdb";
             // The existence check must come before the copy, because after the copy the file
             // always exists and the new table would never be created.
             if (System.IO.File.Exists(fileName)== false) newfileflag = true;

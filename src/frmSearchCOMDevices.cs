@@ -187,11 +187,10 @@ namespace DL_Logger
                 string findStringStand = "!" + slaveAddr + "99\r";
                 if (resp.IndexOf(findStringStand) > -1)
                 {//Stand A Found
-                    // The three characters starting two past "99\r" (the "\r" and the two after
-                    // it) serve as the type code. A reply too short for this makes Substring throw
-                    // and ends the whole search.
-                    string devName = "S H50: YEW " + resp.Substring(resp.IndexOf("99\r") + 2, 3);
-                    string typeCode = resp.Substring(resp.IndexOf("99\r") + 2, 3);
+                    // The three characters after "99\r" serve as the type code. A reply too short
+                    // for this makes Substring throw and ends the whole search.
+                    string devName = "S H50: YEW " + resp.Substring(resp.IndexOf("99\r") + 3, 3);
+                    string typeCode = resp.Substring(resp.IndexOf("99\r") + 3, 3);
                     resp = sendCommandToCOM("QOT" + slaveAddr + "\r");
                     string chNum = resp.Substring(resp.IndexOf("OH,") + 1, 3);
                     resp = sendCommandToCOM("QON" + slaveAddr + "\r");
@@ -238,7 +237,7 @@ namespace DL_Logger
                 else if (resp.IndexOf("CMD ERR CODE=99") > -1)
                 {//Falsh A Found
                     string devName = "F " + resp.Substring(2, 9);
-                    string typeCode = resp.Substring(resp.IndexOf("99\r") + 2, 3);
+                    string typeCode = resp.Substring(resp.IndexOf("99\r") + 3, 3);
 
                     resp = sendCommandToCOM("QOT" + slaveAddr + "\r");
                     string chNum = resp.Substring(resp.IndexOf("OOT") + 1, 3);

@@ -359,10 +359,9 @@ namespace DeviceSim
                 string addr = cmd.Substring(3);
                 Device d = devices.FirstOrDefault(x => x.Serial && x.Unit.ToString("X") == addr);
                 if (d == null) return new byte[0];
-                string model = new string(d.Model.Where(char.IsLetterOrDigit).ToArray());
                 switch (cmd.Substring(0, 3))
                 {
-                    case "QUN": return Encoding.ASCII.GetBytes("!" + addr + "99\r" + model + "\r");
+                    case "QUN": return Encoding.ASCII.GetBytes("!" + addr + "99\r" + d.Model + "\r");
                     case "QOT": return Encoding.ASCII.GetBytes("!" + addr + "OH,1\r");
                     case "QON": return Encoding.ASCII.GetBytes("!" + addr + "ON," + d.Mac + "\r");
                 }

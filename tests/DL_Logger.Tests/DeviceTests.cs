@@ -47,7 +47,7 @@ namespace DL_Logger.Tests
         [Fact]
         public void TheComSearchFindsTheSerialDeviceAndAddsItToTheProject()
         {
-            string[] line = Helpers.SimDevice("DL-212-485");
+            string[] line = Helpers.SimDevice("DL-303");
             Project project = new Project { ProjectFilePath = Path.Combine(Helpers.TempDir(), "DL-300.xml") };
             using (frmSearchCOMDevices frm = new frmSearchCOMDevices { project = project })
             {
@@ -68,8 +68,8 @@ namespace DL_Logger.Tests
             }
             Project saved = new Project { ProjectFilePath = project.ProjectFilePath };
             string key = Assert.Single(saved.GetDeviceMAC());
-            Assert.Equal(new[] { "/dev/ttyUSB0", line[4], "4800" },
-                new[] { saved.GetDevice(key, "COMPort"), saved.GetDevice(key, "SlaveID"), saved.GetDevice(key, "Baudrate") });
+            Assert.Equal(new[] { "S H50: YEW " + line[0].Substring(0, 3), "/dev/ttyUSB0", line[4], "4800" },
+                new[] { saved.GetDevice(key, "Name"), saved.GetDevice(key, "COMPort"), saved.GetDevice(key, "SlaveID"), saved.GetDevice(key, "Baudrate") });
         }
 
         [Fact]

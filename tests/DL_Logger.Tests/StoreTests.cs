@@ -27,10 +27,12 @@ namespace DL_Logger.Tests
             return rows;
         }
 
-        [Fact]
-        public void ADeviceStoreIsMadeFromTheTemplateAndGivesItsNewestRecord()
+        [Theory]
+        [InlineData("MAC")]
+        [InlineData("DL-/dev/ttyUSB0M")]
+        public void ADeviceStoreIsMadeFromTheTemplateAndGivesItsNewestRecord(string kind)
         {
-            string mac = "MAC" + Guid.NewGuid().ToString("N");
+            string mac = kind + Guid.NewGuid().ToString("N");
             DL_Database db = new DL_Database(mac, "DL-100-485", true);
             Assert.Equal(new DateTime(2000, 1, 1), db.GetRecordLast(mac));
             db.AddData_DL100485(mac, "46.0", "21.50", new DateTime(2026, 1, 2, 3, 14, 5));
@@ -41,7 +43,7 @@ namespace DL_Logger.Tests
             DL_Database again = new DL_Database(mac, "DL-100-485", true);
             Assert.Equal(new DateTime(2026, 1, 2, 3, 14, 5), again.GetRecordLast(mac));
             again.Disconnect();
-            Assert.Equal(2, Rows(Path.Combine(Helpers.AppDir, "data", mac + ".mdb"), "SELECT * FROM [" + mac + "]").Count);
+            Assert.Equal(2, Rows(Path.Combine(Helpers.AppDir, "data", mac.Replace('/', '_') + ".mdb"), "SELECT * FROM [" + mac + "]").Count);
         }
 
         [Fact]
