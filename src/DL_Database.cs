@@ -322,7 +322,7 @@ namespace DL_Logger
 
         public void AddData_CL212(string table, DateTime dt, string co2, string pm, string humidity, string temp, string dewpoint)
         {
-            string sql = "INSERT INTO [" + table + "] VALUES (?, ?, ?, ?, ?, ?)";
+            string sql = "INSERT INTO [" + table + "] (Time, CO2, PM, Humidity, Temp, Dewpoint) VALUES (?, ?, ?, ?, ?, ?)";
 
             cmd.CommandText = sql;
             SetInsertParameters(dt, co2, pm, humidity, temp, dewpoint);
@@ -356,7 +356,7 @@ namespace DL_Logger
 
         public void AddData_CL210(string table, DateTime dt, string pm, string humidity, string temp, string dewpoint)
         {
-            string sql = "INSERT INTO [" + table + "] VALUES (?, ?, ?, ?, ?)";
+            string sql = "INSERT INTO [" + table + "] (Time, PM, Humidity, Temp, Dewpoint) VALUES (?, ?, ?, ?, ?)";
 
             cmd.CommandText = sql;
             SetInsertParameters(dt, pm, humidity, temp, dewpoint);
@@ -365,7 +365,7 @@ namespace DL_Logger
 
         public void AddData_CL211(string table, DateTime dt, string co, string pm, string humidity, string temp, string dewpoint)
         {
-            string sql = "INSERT INTO [" + table + "] VALUES (?, ?, ?, ?, ?, ?)";
+            string sql = "INSERT INTO [" + table + "] (Time, CO, PM, Humidity, Temp, Dewpoint) VALUES (?, ?, ?, ?, ?, ?)";
 
             cmd.CommandText = sql;
             SetInsertParameters(dt, co, pm, humidity, temp, dewpoint);
@@ -375,7 +375,7 @@ namespace DL_Logger
         public void AddData_CL213(string table, DateTime dt, string co2, string pm, string co, string humidity, string temp, string dewpoint)
         {
             // 7 placeholders: Time, co2, pm, co, humidity, temp and dewpoint.
-            string sql = "INSERT INTO [" + table + "] VALUES (?, ?, ?, ?, "
+            string sql = "INSERT INTO [" + table + "] (Time, CO2, PM, CO, Humidity, Temp, Dewpoint) VALUES (?, ?, ?, ?, "
                 + "?, ?, ?)";
 
             cmd.CommandText = sql;
@@ -450,11 +450,12 @@ namespace DL_Logger
         }
 
         /// <summary>
-        /// Values are bound in argument order: humidity, temp, H2S, then Dew, each after Time.
+        /// Values are bound in argument order: humidity, temp, H2S, then Dew, each after Time, into
+        /// the columns of that name.
         /// </summary>
         public void AddData_CL206(string table, DateTime dt, string humidity, string temp, string H2S, string Dew)
         {
-            string sql = "INSERT INTO [" + table + "] VALUES (?, ?, ?, ?, ?)";
+            string sql = "INSERT INTO [" + table + "] (Time, Humidity, Temp, H2S, Dewpoint) VALUES (?, ?, ?, ?, ?)";
 
             cmd.CommandText = sql;
             SetInsertParameters(dt, humidity, temp, H2S, Dew);
@@ -462,11 +463,12 @@ namespace DL_Logger
         }
 
         /// <summary>
-        /// Values are bound in argument order: humidity, temp, CO, then Dew, each after Time.
+        /// Values are bound in argument order: humidity, temp, CO, then Dew, each after Time, into
+        /// the columns of that name.
         /// </summary>
         public void AddData_CL201(string table, DateTime dt, string humidity, string temp, string CO, string Dew)
         {
-            string sql = "INSERT INTO [" + table + "] VALUES (?, ?, ?, ?, ?)";
+            string sql = "INSERT INTO [" + table + "] (Time, Humidity, Temp, CO, Dewpoint) VALUES (?, ?, ?, ?, ?)";
 
             cmd.CommandText = sql;
             SetInsertParameters(dt, humidity, temp, CO, Dew);
@@ -475,7 +477,7 @@ namespace DL_Logger
 
         public void AddData_DL1050(string table, DateTime dt, string o2, string humidity, string temp, string dewpoint)
         {
-            string sql = "INSERT INTO [" + table + "] VALUES (?, ?, ?, ?, ?)";
+            string sql = "INSERT INTO [" + table + "] (Time, O2, Humidity, Temp, Dewpoint) VALUES (?, ?, ?, ?, ?)";
 
             cmd.CommandText = sql;
             SetInsertParameters(dt, o2, humidity, temp, dewpoint);

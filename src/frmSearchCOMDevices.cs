@@ -120,6 +120,7 @@ namespace DL_Logger
         {
             cbCOMDev.Items.Clear();
             listSearchedDev.Clear();
+            listSearchedDevM.Clear();
 
             // The port is closed before its settings change, so the new name and framing apply
             // from the next Open.
@@ -127,7 +128,7 @@ namespace DL_Logger
                 comPort.Close();
             // The baud text must parse as an integer. Since cmbBaud is editable, typed text that
             // is not a number throws FormatException.
-            comPort.BaudRate = int.Parse(cmbBaud.Items[cmbBaud.SelectedIndex].ToString());
+            comPort.BaudRate = int.Parse(cmbBaud.Text);
             // Maps the four parity entries to framing. All use 8 data bits: NONE-1 and NONE-2
             // differ only in stop bits, and any index above 2 (including -1) falls to Even with
             // one stop bit.
@@ -167,6 +168,8 @@ namespace DL_Logger
             // methods.
             cmdTimeout = int.Parse(txtTimeout.Text);
             comPort.Open();
+            try
+            {
             string resp = "";
 
             // The range is inclusive at both ends. A start above the end skips the loop and no
@@ -270,9 +273,7 @@ namespace DL_Logger
                         dev.theParity = comPort.Parity;
                         dev.Databit = comPort.DataBits;
                         dev.StopBit = comPort.StopBits;
-                        // Devices found this way go to listSearchedDevM, not listSearchedDev. This
-                        // method never clears listSearchedDevM, so its entries persist across
-                        // searches.
+                        // Devices found this way go to listSearchedDevM, not listSearchedDev.
                         listSearchedDevM.Add(dev);
 
                         System.Threading.Thread.Sleep(0);
@@ -506,9 +507,12 @@ namespace DL_Logger
                 cbCOMDev.SelectionMode = SelectionMode.None;
             }
 
-            // The port is closed only on this normal path. An exception earlier in the scan leaves
-            // it open until the next Search closes it first.
-            comPort.Close();
+            }
+            finally
+            {
+                // Closed on every path, also when a reply too short for the scan throws.
+                comPort.Close();
+            }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

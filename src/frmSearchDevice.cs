@@ -52,7 +52,8 @@ namespace DL_Logger
             DeviceListBox.Items.Clear();           
         }
         /// <summary>
-        /// Each checked line is matched back to a found entry by IP and added with fixed defaults;
+        /// Each checked line is matched back to a found entry by IP, skipping units the project
+        /// already holds, and added with fixed defaults;
         /// only network fields and names come from the search.
         /// </summary>
         private void btAddDevice_Click(object sender, EventArgs e)
@@ -63,7 +64,7 @@ namespace DL_Logger
                 {
                     for (int j = 0; j < listDeviceProperty.Count; j++)
                     {
-                        if (DeviceListBox.CheckedItems[i].ToString().StartsWith(listDeviceProperty[j].IP + " ("))
+                        if (DeviceListBox.CheckedItems[i].ToString().StartsWith(listDeviceProperty[j].IP + " (") && !listDevice.Exists(d => d.MAC == listDeviceProperty[j].MAC))
                         {                            
                             project.AddDevice(listDeviceProperty[j].MAC, listDeviceProperty[j].IP, listDeviceProperty[j].Mask, listDeviceProperty[j].Gateway, "", "", listDeviceProperty[j].Alias, listDeviceProperty[j].Name, "", "", "", "", "", "", "");
                             break;
@@ -71,7 +72,7 @@ namespace DL_Logger
                     }
                     for (int j = 0; j < listiKANProperty.Count; j++)
                     {
-                        if (DeviceListBox.CheckedItems[i].ToString().StartsWith(listiKANProperty[j].IP + " ("))
+                        if (DeviceListBox.CheckedItems[i].ToString().StartsWith(listiKANProperty[j].IP + " (") && !listiKAN.Exists(d => d.MAC == listiKANProperty[j].MAC))
                         {                                                        
                             project.AddiKAN(listiKANProperty[j].MAC, listiKANProperty[j].IP, listiKANProperty[j].Mask, listiKANProperty[j].Gateway, "", "", listiKANProperty[j].Alias, listiKANProperty[j].Name, "", "", "", "", "", "", "");
                             break;

@@ -154,7 +154,7 @@ namespace App
             dtp.Height = 22;
             dtp.Parent = testDialog;
             dtp.ShowUpDown = true;
-            dtp.CustomFormat = "HH/MM MMMM dd, yyyy";
+            dtp.CustomFormat = "HH:mm MMMM dd, yyyy";
             // Default must lie between the picker's MinDate and MaxDate, or this assignment
             // throws.
             dtp.Value = Default;

@@ -60,6 +60,8 @@ namespace DL_Logger.Tests
                 Helpers.Field<TextBox>(frm, "txtTimeout").Text = "300";
                 for (int search = 0; search < 2; search++)
                 {
+                    // the second search at a rate typed in, which the list lacks
+                    if (search == 1) Helpers.Field<ComboBox>(frm, "cmbBaud").Text = "57600";
                     frm.btnSearch.PerformClick();
                     Assert.Contains(Helpers.Field<CheckedListBox>(frm, "cbCOMDev").Items.Cast<string>(),
                         item => item.Contains(" at Port /dev/ttyUSB0 Slave Address=" + line[4] + " "));
@@ -68,7 +70,7 @@ namespace DL_Logger.Tests
             }
             Project saved = new Project { ProjectFilePath = project.ProjectFilePath };
             string key = Assert.Single(saved.GetDeviceMAC());
-            Assert.Equal(new[] { "S H50: YEW " + line[0].Substring(0, 3), "/dev/ttyUSB0", line[4], "4800" },
+            Assert.Equal(new[] { "S H50: YEW " + line[0].Substring(0, 3), "/dev/ttyUSB0", line[4], "57600" },
                 new[] { saved.GetDevice(key, "Name"), saved.GetDevice(key, "COMPort"), saved.GetDevice(key, "SlaveID"), saved.GetDevice(key, "Baudrate") });
         }
 

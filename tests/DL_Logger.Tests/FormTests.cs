@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using DL_Logger.Class.Project;
 using Xunit;
 
@@ -35,6 +36,15 @@ namespace DL_Logger.Tests
             string key = "MACDL-303/dev/ttyUSB0S1A";
             Assert.Equal(new[] { "Line 2", "/dev/ttyUSB1", "19200", "7", "Even", "Two", "27", "Lab", "by the door" },
                 new[] { "Name", "COMPort", "Baudrate", "Databit", "Parity", "StopBit", "SlaveID", "Group", "Description" }.Select(f => saved.GetDevice(key, f)));
+        }
+
+        [Fact]
+        public void TheDateTimeBoxShowsTheMinutesAfterTheHour()
+        {
+            string shown = null;
+            Helpers.Dialogs(() => App.AppHelper.InputDateTimeBox("Date", "", new DateTime(2026, 3, 5, 14, 37, 0)),
+                dialog => shown = dialog.Controls.OfType<DateTimePicker>().Single().Text);
+            Assert.StartsWith("14:37 ", shown);
         }
 
         [Fact]

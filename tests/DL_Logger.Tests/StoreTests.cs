@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -44,6 +45,20 @@ namespace DL_Logger.Tests
             Assert.Equal(new DateTime(2026, 1, 2, 3, 14, 5), again.GetRecordLast(mac));
             again.Disconnect();
             Assert.Equal(2, Rows(Path.Combine(Helpers.AppDir, "data", mac.Replace('/', '_') + ".mdb"), "SELECT * FROM [" + mac + "]").Count);
+        }
+
+        [Theory]
+        [InlineData("DL-206-485")]
+        [InlineData("DL-201-485")]
+        public void AGasReadingLandsInItsOwnColumn(string model)
+        {
+            string mac = "MAC" + Guid.NewGuid().ToString("N");
+            DL_Database db = new DL_Database(mac, model, true);
+            if (model == "DL-206-485") db.AddData_CL206(mac, DateTime.Now, "55", "21", "3.5", "12");
+            else db.AddData_CL201(mac, DateTime.Now, "55", "21", "3.5", "12");
+            db.Disconnect();
+            object[] row = Rows(Path.Combine(Helpers.AppDir, "data", mac + ".mdb"), "SELECT * FROM [" + mac + "]")[0];
+            Assert.Equal("3.5 55 21 12", string.Join(" ", row.Skip(1).Take(4)));
         }
 
         [Fact]
