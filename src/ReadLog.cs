@@ -134,11 +134,11 @@ namespace DL_Logger {
                         // The unit ID is the hex text after the first '-' in the mac string. For
                         // example, "AB-1F" gives 31. Without a '-', IndexOf returns -1 and the
                         // whole string is parsed. A value above 255 throws, and the catch below
-                        // prints it.
+                        // prints it; the port then stays unopened and the reads below fail.
+						comPort = new SerialPort();
                         string str16 = listMAC[n].Substring(listMAC[n].IndexOf("-") + "-".Length);
                         modbusID = Convert.ToByte(Convert.ToInt32(str16, 16));
                         
-						comPort = new SerialPort();
 						comPort.PortName = listIP[n];
                         comPort.BaudRate = listBaudRate[n];
                         comPort.Parity = listParity[n];
@@ -175,12 +175,14 @@ namespace DL_Logger {
 
                 else {
 					client = new TcpClient();
-		            // Modbus TCP on port 502, with at most 1 s to connect. On timeout the client
-		            // is closed and the next device is tried.
+		            // Modbus TCP on port 502, with at most 1 s to connect. On timeout or refusal the
+		            // client and the stores are closed and the next device is tried.
 		            IAsyncResult ar = client.BeginConnect(listIP[n], 502, null, null);
 		            ar.AsyncWaitHandle.WaitOne(1000, true);
-		            if(!ar.IsCompleted) {
+		            if(!client.Connected) {
 		                client.Close();
+                        if (chkMDB) db.Disconnect();
+                        if (chkMySQL) db_mysql.Disconnect();
                         continue;
 		            }
                     master = ModbusIpMaster.CreateIp(client);
@@ -293,6 +295,9 @@ namespace DL_Logger {
                         long index = 0;
 
                         for(int i=0; i<2; i++) {
+                            // Each pass starts from the first record unless its own store resumes.
+                            index = 0;
+                            ModbusRegister = 0;
                             // A stored last record only counts when its year is after 2000. An
                             // empty store yields default(DateTime), whose year is 1, so index
                             // stays 0 and reading starts from the first record.
@@ -307,14 +312,14 @@ namespace DL_Logger {
                                 if (i == 0 && chkMDB) master.WriteMultipleRegisters(modbusID, 898, b);
                                 else if (i == 1 && chkMySQL) master.WriteMultipleRegisters(modbusID, 898, c2);
 
-                                ushort[] dataB = master.ReadHoldingRegisters(0x01, 896, 2);
+                                ushort[] dataB = master.ReadHoldingRegisters(modbusID, 896, 2);
                                 // Same low-word-first layout as the count: dataB[1] is the high
                                 // word and dataB[0] the low word.
                                 index = (uint)(dataB[1] << 16 | dataB[0]);
                                 // An index above 600000 is treated as invalid, and reading
                                 // restarts from 0.
                                 if (index > 600000) index = 0;
-                            } else if (dayBegin.Year > 2000 && listName[n] == "CL-81-T500-G3-H5D") { // Case: CL-81-T500-G3-H5D..
+                            } else if ((i == 0 ? dayBegin : dayEnd).Year > 2000 && listName[n] == "CL-81-T500-G3-H5D") { // Case: CL-81-T500-G3-H5D..
                                 if ((i == 0 && !chkMDB) || (i == 1 && !chkMySQL)) continue;
 
                                 ushort[] base2 = master.ReadInputRegisters(modbusID, 65529, 6);
@@ -327,12 +332,12 @@ namespace DL_Logger {
                                 mi = base2[2] >> 8;
                                 s1 = base2[2] & 0x00ff;
                                 baseTime = new DateTime(y, m, d, h, mi, s1);
-                                TimeSpan ts = dayBegin - baseTime;
+                                TimeSpan ts = (i == 0 ? dayBegin : dayEnd) - baseTime;
                                 ushort[] write_81_t500 = new ushort[2];
                                 // Number of whole intervals between the device's log base time and
-                                // the last stored record. For example, 3600 s elapsed at sec = 600
-                                // gives 6. Convert.ToInt32 rounds TotalSeconds before the integer
-                                // division.
+                                // the last record in this pass's store. For example, 3600 s elapsed
+                                // at sec = 600 gives 6. Convert.ToInt32 rounds TotalSeconds before
+                                // the integer division.
                                 ModbusRegister = Convert.ToInt32(ts.TotalSeconds) / Convert.ToInt32(sec);
                                 write_81_t500[0] = (ushort)ModbusRegister;
                                 master.WriteMultipleRegisters(modbusID, 65527, write_81_t500);
@@ -341,7 +346,7 @@ namespace DL_Logger {
                                 // For this model, any index above 10000 restarts reading from 0.
                                 if (index > 10000) index = 0;
                             }
-                            else if (dayBegin.Year > 2000 && listName[n] == "DL-101-W-4K-H") { // Case: DL-101-W-4K-H..
+                            else if ((i == 0 ? dayBegin : dayEnd).Year > 2000 && listName[n] == "DL-101-W-4K-H") { // Case: DL-101-W-4K-H..
                                 if ((i == 0 && !chkMDB) || (i == 1 && !chkMySQL)) continue;
 
                                 string _bufferBasetime103 = sendCommandToCOM(":" + modbusID.ToString("X2") + "0100037A0006%");
@@ -380,8 +385,8 @@ namespace DL_Logger {
                                     // 0x0001 } = { 4464, 1 }.
                                     Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
                                     try {
-                                        master.WriteMultipleRegisters(0x01, 0x0368, read_01);
-                                        ushort[] rh_01 = master.ReadInputRegisters(0x01, 0x1000, 120);
+                                        master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
+                                        ushort[] rh_01 = master.ReadInputRegisters(modbusID, 0x1000, 120);
 
                                         // Each record is 7 registers, so the 17 records of a block
                                         // take 119 of the 120 registers read.
@@ -437,8 +442,9 @@ namespace DL_Logger {
                                     string[] g = d81t500.Split(new char[] { '%' });
                                     // The first timestamp written is one interval past record
                                     // ModbusRegister. With ModbusRegister = 6 and sec = 600, it is
-                                    // the base time plus 4200 s. Each later record then adds sec.
-                                    baseTime = baseTime.AddSeconds((int)(ModbusRegister+1) * sec);
+                                    // the base time plus 4200 s. Each later record then adds sec. The
+                                    // base time itself stays as read, for the next pass.
+                                    DateTime stamp = baseTime.AddSeconds((int)(ModbusRegister+1) * sec);
                                     // Reading starts at the record after the last stored one. A
                                     // reply with fewer fields than totalNum throws here, and the
                                     // catch ends this pass.
@@ -449,12 +455,12 @@ namespace DL_Logger {
                                         td = Convert.ToDouble(g[k].Substring(7, 5));
                                         c = ta.ToString("0.0");
                                         o = td.ToString("0.0");
-                                        if (i == 0 && chkMDB) db.AddData_DL100T485(listMAC[n], o, c, baseTime);
+                                        if (i == 0 && chkMDB) db.AddData_DL100T485(listMAC[n], o, c, stamp);
                                         if (i == 1 && chkMySQL) {
-                                            newStamp = baseTime.ToString("yyyy-MM-dd HH:mm:ss");
+                                            newStamp = stamp.ToString("yyyy-MM-dd HH:mm:ss");
                                             db_mysql.AddData_DL100T485(listMAC[n], newStamp, o, c);
                                         }
-                                        baseTime = baseTime.AddSeconds(sec);
+                                        stamp = stamp.AddSeconds(sec);
                                     }
                                 } catch (Exception ex3) {
                                     Console.WriteLine("CL-81-T500 series log read error: " + ex3.Message);
@@ -494,7 +500,6 @@ namespace DL_Logger {
                                             o = td.ToString("0.0");
                                             c = ta.ToString("0.0");
 
-                                            db.AddData_DL100485(listMAC[n], o, c, baseTime);
                                             if (i == 0 && chkMDB) db.AddData_DL100T485(listMAC[n], o, c, baseTime);
                                             if (i == 1 && chkMySQL) {
                                                 newStamp = baseTime.ToString("yyyy-MM-dd HH:mm:ss");
@@ -806,8 +811,8 @@ namespace DL_Logger {
                                     long[] lnum1_01 = new long[] { j };
                                     Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
                                     try {
-                                        master.WriteMultipleRegisters(0x01, 0x0368, read_01);
-                                        ushort[] rh_01 = master.ReadInputRegisters(0x01, 0x1000, 120);
+                                        master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
+                                        ushort[] rh_01 = master.ReadInputRegisters(modbusID, 0x1000, 120);
 
                                         // Each record is 6 registers: 20 × 6 = 120, the full read.
                                         for (int k = 0; k < 20; k++) {
@@ -835,7 +840,8 @@ namespace DL_Logger {
                                                 db_mysql.AddData_DL302(listMAC[n], newStamp, e, o, c, dtp);
                                             }
                                         }
-                                    } catch {
+                                    } catch (Exception ex11) {
+                                        Console.WriteLine("Log reading error: " + ex11.Message);
                                         break;
                                     }
                                 }

@@ -78,8 +78,9 @@ namespace DL_Logger
 
                 if (listProtocol[ip_index] == "modbusRTU")
                 {
-                    // Opening the port is retried until the counter reaches 9; the read section
-                    // below runs only while the counter stays under 9.
+                    // Opening the port is retried until the counter reaches 9, and the ninth
+                    // failure is logged; the read section below runs only while the counter stays
+                    // under 9.
                     while (ErrorCount_openCOM < 9)
                     {
                         try
@@ -89,9 +90,9 @@ namespace DL_Logger
                             // underscore makes IndexOf return -1, so the whole string is parsed. A
                             // value above 255 fails Convert.ToByte and counts as a failed open
                             // attempt.
+                            comPortReadLog = new SerialPort();
                             string comSpan = listMAC[ip_index].Substring(listMAC[ip_index].IndexOf("_") + "_".Length);
                             span_index = Convert.ToByte(Convert.ToInt32(comSpan, 16));
-                            comPortReadLog = new SerialPort();
                             comPortReadLog.PortName = listIP[ip_index]; ;
                             comPortReadLog.BaudRate = listBaudRate[ip_index];
                             comPortReadLog.Parity = listParity[ip_index];
@@ -110,7 +111,7 @@ namespace DL_Logger
                         }
                         catch (Exception e)
                         {
-                            if (ErrorCount_openCOM == 9)
+                            if (ErrorCount_openCOM == 8)
                             {
                                 time_errorlog = DateTime.Now.ToString();
                                 ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + listIP[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "CommunicationOpenFail"), time_errorlog);
@@ -155,7 +156,7 @@ namespace DL_Logger
                         }
                         catch (Exception e)
                         {
-                            if (ErrorCount_openCOM == 9)
+                            if (ErrorCount_openCOM == 8)
                             {
                                 time_errorlog = DateTime.Now.ToString();
                                 ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + listIP[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "CommunicationOpenFail"), time_errorlog);
@@ -172,19 +173,19 @@ namespace DL_Logger
                     // Modbus TCP port 502 is used.
                     tcpClient = new TcpClient();
                     var result = tcpClient.BeginConnect(listIP[ip_index], 502, null, null);
-                    // The connect is given one second; if it has not finished by then, this logger
-                    // is logged as failed and skipped with continue.
+                    // The connect is given one second; if it has not connected by then, or was
+                    // refused, this logger is logged as failed and skipped with continue.
                     result.AsyncWaitHandle.WaitOne(1000, true);
-                    // IsCompleted is also true when the connect finished with an error, so a
-                    // refused connection passes this check and fails later on the first request.
-                    if (!result.IsCompleted)
+                    if (!tcpClient.Connected)
                     {
                         tcpClient.Close();
+                        if (logToMdb) db_client.Disconnect();
+                        if (chkMySQL) db_server.Disconnect();
                         time_errorlog = DateTime.Now.ToString();
                         ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "ConnectionFail"), time_errorlog);
                         log.WriteLine(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + "Time Record: " + time_errorlog);
                         // Skipping with continue here leaves nothing else to dispose, because only
-                        // the TCP client was created in this branch.
+                        // the TCP client and the stores were opened for this logger.
                         continue;
                     }
                     // Five seconds per TCP request, longer than the 300 ms used on RTU.
@@ -372,6 +373,9 @@ namespace DL_Logger
                             // so the two stores can catch up by different amounts.
                             for (int ii = 0; ii < 2; ii++)
                             {
+                                // Each pass starts from the first record unless its own store resumes.
+                                sqlCount = 0;
+                                LoopCount = 0;
                                 // For generic Modbus models, the logger is told the last saved
                                 // time and answers with the index of the first record after it.
                                 if ((sqlRecordCount.Year > 2000 || sqlRecordCount_MySQL.Year > 2000) && (listName[ip_index] != "DL301" && listName[ip_index] != "DL-100_485"))
@@ -406,7 +410,7 @@ namespace DL_Logger
                                     // which makes the loops below re-read from the first record.
                                     if (sqlCount > 600000) sqlCount = 0;
                                 }
-                                else if (sqlRecordCount.Year > 2000 && listName[ip_index] == "DL301")
+                                else if ((ii == 0 ? sqlRecordCount : sqlRecordCount_MySQL).Year > 2000 && listName[ip_index] == "DL301")
                                 {
                                     if ((ii == 0 && !logToMdb) || (ii == 1 && !chkMySQL)) continue;
                                     // DL301 reports the time of its oldest stored record in packed
@@ -425,7 +429,7 @@ namespace DL_Logger
                                     // the last saved one gives the record index to resume from.
                                     // For example, 3600 seconds at a 600-second interval gives
                                     // LoopCount 6.
-                                    TimeSpan span_databack = sqlRecordCount - recordTime;
+                                    TimeSpan span_databack = (ii == 0 ? sqlRecordCount : sqlRecordCount_MySQL) - recordTime;
                                     ushort[] input5 = new ushort[2];
                                     // Both operands are rounded to int and the division is integer
                                     // division, so a partial interval is dropped. A zero interval
@@ -443,7 +447,7 @@ namespace DL_Logger
                                     // restarts from record 0.
                                     if (sqlCount > 10000) sqlCount = 0;
                                 }
-                                else if (sqlRecordCount.Year > 2000 && listName[ip_index] == "DL-100_485")
+                                else if ((ii == 0 ? sqlRecordCount : sqlRecordCount_MySQL).Year > 2000 && listName[ip_index] == "DL-100_485")
                                 {
                                     if ((ii == 0 && !logToMdb) || (ii == 1 && !chkMySQL)) continue;
                                     // The same clock reply layout as the header query; here it
@@ -527,7 +531,7 @@ namespace DL_Logger
                                                         if (input7[ii1 * 7 + 3] < 32767)
                                                             tempcelsius = input7[ii1 * 7 + 3] / 100.0;
                                                         else
-                                                            tempcelsius = -((65535 - input7[ii1 * 7 + 3]) / 100.0);
+                                                            tempcelsius = -((65536 - input7[ii1 * 7 + 3]) / 100.0);
 
                                                         vpsat = (17.27 * tempcelsius) / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
                                                         dewpoint = (237.7 * vpsat) / (17.27 - vpsat);
@@ -612,10 +616,11 @@ namespace DL_Logger
                                                 // The records carry no timestamps of their own;
                                                 // times are made from the reference time plus whole
                                                 // intervals. The first saved record is placed
-                                                // (LoopCount + 1) intervals after the reference.
-                                                recordTime = recordTime.AddSeconds((LoopCount + 1) * interval);
+                                                // (LoopCount + 1) intervals after the reference,
+                                                // which itself stays as read.
+                                                DateTime stamp = recordTime.AddSeconds((LoopCount + 1) * interval);
                                                 // Starts at LoopCount so that records already in the
-                                                // store are skipped.
+                                                // store, or saved by an earlier try, are skipped.
                                                 for (int ii1 = LoopCount; ii1 < Server_recordCount; ii1++)
                                                 {
                                                     // Each record holds temperature in characters 1 to 5
@@ -625,14 +630,15 @@ namespace DL_Logger
                                                     relhum = Convert.ToDouble(records[ii1].Substring(7, 5));
                                                     Tcelsius_s = tempcelsius.ToString("0.0#");
                                                     RH_s = relhum.ToString("0.0#");
-                                                    if (ii == 0 && logToMdb) db_client.AddData_DL100T485(listMAC[ip_index], RH_s, Tcelsius_s, recordTime);
+                                                    if (ii == 0 && logToMdb) db_client.AddData_DL100T485(listMAC[ip_index], RH_s, Tcelsius_s, stamp);
                                                     if (ii == 1 && chkMySQL)
                                                     {
-                                                        dateTimeLog = recordTime.ToString("yyyy-MM-dd HH:mm:ss");
+                                                        dateTimeLog = stamp.ToString("yyyy-MM-dd HH:mm:ss");
                                                         db_server.AddData_DL100T485(listMAC[ip_index], dateTimeLog, RH_s, Tcelsius_s);
                                                     }
+                                                    LoopCount = ii1 + 1;
                                                     // Each later record is one interval further on.
-                                                    recordTime = recordTime.AddSeconds(interval);
+                                                    stamp = stamp.AddSeconds(interval);
                                                 }
                                                 break;
                                             }
@@ -698,12 +704,9 @@ namespace DL_Logger
                                                     {
                                                         relhum = input7[ii1 * 4 + 1] / 100.0;
                                                         if (input7[ii1 * 4 + 0] < 32767) tempcelsius = input7[ii1 * 4 + 0] / 100.0;
-                                                        else tempcelsius = -((65535 - input7[ii1 * 4 + 0]) / 100.0);
+                                                        else tempcelsius = -((65536 - input7[ii1 * 4 + 0]) / 100.0);
                                                         RH_s = relhum.ToString("0.0#");
                                                         Tcelsius_s = tempcelsius.ToString("0.0#");
-                                                        // This write runs on every pass, apart from the
-                                                        // pass-specific local write on the next line.
-                                                        db_client.AddData_DL100485(listMAC[ip_index], RH_s, Tcelsius_s, recordTime);
                                                         if (ii == 0 && logToMdb) db_client.AddData_DL100T485(listMAC[ip_index], RH_s, Tcelsius_s, recordTime);
                                                         if (ii == 1 && chkMySQL)
                                                         {
@@ -753,7 +756,7 @@ namespace DL_Logger
                                                 valueB = input7[ii1 * 6 + 0] / 1.0;
                                                 relhum = input7[ii1 * 6 + 1] / 100.0;
                                                 if (input7[ii1 * 6 + 2] < 32767) tempcelsius = input7[ii1 * 6 + 2] / 100.0;
-                                                else tempcelsius = -((65535 - input7[ii1 * 6 + 2]) / 100.0);
+                                                else tempcelsius = -((65536 - input7[ii1 * 6 + 2]) / 100.0);
                                                 vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
@@ -809,7 +812,7 @@ namespace DL_Logger
                                                 podium = input7[ii1 * 16 + 2] / 1.0;
                                                 relhum = input7[ii1 * 16 + 3] / 100.0;
                                                 if (input7[ii1 * 16 + 4] < 32767) tempcelsius = input7[ii1 * 16 + 4] / 100.0;
-                                                else tempcelsius = -((65535 - input7[ii1 * 16 + 4]) / 100.0);
+                                                else tempcelsius = -((65536 - input7[ii1 * 16 + 4]) / 100.0);
                                                 vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
@@ -879,7 +882,7 @@ namespace DL_Logger
                                                 valueA = input7[ii1 * 14 + 0] / 1.0;
                                                 relhum = input7[ii1 * 14 + 1] / 100.0;
                                                 if (input7[ii1 * 14 + 2] < 32767) tempcelsius = input7[ii1 * 14 + 2] / 100.0;
-                                                else tempcelsius = -((65535 - input7[ii1 * 14 + 2]) / 100.0);
+                                                else tempcelsius = -((65536 - input7[ii1 * 14 + 2]) / 100.0);
                                                 vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
@@ -948,7 +951,7 @@ namespace DL_Logger
                                                 podium = input7[ii1 * 15 + 1] / 1.0;
                                                 relhum = input7[ii1 * 15 + 2] / 100.0;
                                                 if (input7[ii1 * 15 + 3] < 32767) tempcelsius = input7[ii1 * 15 + 3] / 100.0;
-                                                else tempcelsius = -((65535 - input7[ii1 * 15 + 3]) / 100.0);
+                                                else tempcelsius = -((65536 - input7[ii1 * 15 + 3]) / 100.0);
                                                 vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
@@ -1020,7 +1023,7 @@ namespace DL_Logger
                                                 valueD = input7[ii1 * 17 + 3] / 1.0;
                                                 relhum = input7[ii1 * 17 + 4] / 100.0;
                                                 if (input7[ii1 * 17 + 5] < 32767) tempcelsius = input7[ii1 * 17 + 5] / 100.0;
-                                                else tempcelsius = -((65535 - input7[ii1 * 17 + 5]) / 100.0);
+                                                else tempcelsius = -((65536 - input7[ii1 * 17 + 5]) / 100.0);
                                                 vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
@@ -1090,7 +1093,7 @@ namespace DL_Logger
                                                 valueA = input7[ii1 * 6 + 0] / 1.0;
                                                 relhum = input7[ii1 * 6 + 1] / 100.0;
                                                 if (input7[ii1 * 6 + 2] < 32767) tempcelsius = input7[ii1 * 6 + 2] / 100.0;
-                                                else tempcelsius = -((65535 - input7[ii1 * 6 + 2]) / 100.0);
+                                                else tempcelsius = -((65536 - input7[ii1 * 6 + 2]) / 100.0);
                                                 vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
@@ -1143,7 +1146,7 @@ namespace DL_Logger
                                                 valueB = input7[ii1 * 7 + 1] / 1.0;
                                                 relhum = input7[ii1 * 7 + 2] / 100.0;
                                                 if (input7[ii1 * 7 + 3] < 32767) tempcelsius = input7[ii1 * 7 + 3] / 100.0;
-                                                else tempcelsius = -((65535 - input7[ii1 * 7 + 3]) / 100.0);
+                                                else tempcelsius = -((65536 - input7[ii1 * 7 + 3]) / 100.0);
                                                 vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
@@ -1195,7 +1198,7 @@ namespace DL_Logger
                                             {
                                                 relhum = input7[ii1 * 5 + 0] / 100.0;
                                                 if (input7[ii1 * 5 + 1] < 32767) tempcelsius = input7[ii1 * 5 + 1] / 100.0;
-                                                else tempcelsius = -((65535 - input7[ii1 * 5 + 1]) / 100.0);
+                                                else tempcelsius = -((65536 - input7[ii1 * 5 + 1]) / 100.0);
                                                 Year = (input7[ii1 * 5 + 2] >> 8) + 2000;
                                                 Month = input7[ii1 * 5 + 2] & 0x00FF;
                                                 Day = input7[ii1 * 5 + 3] >> 8;
@@ -1243,7 +1246,7 @@ namespace DL_Logger
                                                 podium = input7[ii1 * 7 + 1] / 1.0;
                                                 relhum = input7[ii1 * 7 + 2] / 100.0;
                                                 if (input7[ii1 * 7 + 3] < 32767) tempcelsius = input7[ii1 * 7 + 3] / 100.0;
-                                                else tempcelsius = -((65535 - input7[ii1 * 7 + 3]) / 100.0);
+                                                else tempcelsius = -((65536 - input7[ii1 * 7 + 3]) / 100.0);
                                                 vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
@@ -1295,7 +1298,7 @@ namespace DL_Logger
                                                 valueC = input7[ii1 * 6 + 0] / 1.0;
                                                 relhum = input7[ii1 * 6 + 1] / 100.0;
                                                 if (input7[ii1 * 6 + 2] < 32767) tempcelsius = input7[ii1 * 6 + 2] / 100.0;
-                                                else tempcelsius = -((65535 - input7[ii1 * 6 + 2]) / 100.0);
+                                                else tempcelsius = -((65536 - input7[ii1 * 6 + 2]) / 100.0);
                                                 vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
@@ -1362,7 +1365,7 @@ namespace DL_Logger
                                                         podium = input7[ii1 * 8 + 2] / 1.0;
                                                         relhum = input7[ii1 * 8 + 3] / 100.0;
                                                         if (input7[ii1 * 8 + 4] < 32767) tempcelsius = input7[ii1 * 8 + 4] / 100.0;
-                                                        else tempcelsius = -((65535 - input7[ii1 * 8 + 4]) / 100.0);
+                                                        else tempcelsius = -((65536 - input7[ii1 * 8 + 4]) / 100.0);
                                                         vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
                                                         dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                         dewpoint = tempcelsius - ((100 - relhum) / 5);
@@ -1442,7 +1445,7 @@ namespace DL_Logger
                                                         if (input7[ii1 * 7 + 3] < 32767)
                                                             tempcelsius = input7[ii1 * 7 + 3] / 100.0;
                                                         else
-                                                            tempcelsius = -((65535 - input7[ii1 * 7 + 3]) / 100.0);
+                                                            tempcelsius = -((65536 - input7[ii1 * 7 + 3]) / 100.0);
 
                                                         vpsat = (17.27 * tempcelsius) / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
                                                         dewpoint = (237.7 * vpsat) / (17.27 - vpsat);
@@ -1523,7 +1526,7 @@ namespace DL_Logger
                                                         level = input7[ii1 * 6 + 0] / 100.0;
                                                         relhum = input7[ii1 * 6 + 1] / 100.0;
                                                         if (input7[ii1 * 6 + 2] < 32767) tempcelsius = input7[ii1 * 6 + 2] / 100.0;
-                                                        else tempcelsius = -((65535 - input7[ii1 * 6 + 2]) / 100.0);
+                                                        else tempcelsius = -((65536 - input7[ii1 * 6 + 2]) / 100.0);
                                                         vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
                                                         dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                         dewpoint = tempcelsius - ((100 - relhum) / 5);
@@ -1596,7 +1599,7 @@ namespace DL_Logger
                                                         level = input7[ii1 * 6 + 0] / 100.0;
                                                         relhum = input7[ii1 * 6 + 1] / 100.0;
                                                         if (input7[ii1 * 6 + 2] < 32767) tempcelsius = input7[ii1 * 6 + 2] / 100.0;
-                                                        else tempcelsius = -((65535 - input7[ii1 * 6 + 2]) / 100.0);
+                                                        else tempcelsius = -((65536 - input7[ii1 * 6 + 2]) / 100.0);
                                                         vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
                                                         dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                         dewpoint = tempcelsius - ((100 - relhum) / 5);
@@ -1661,16 +1664,14 @@ namespace DL_Logger
                                             {
                                                 try
                                                 {
-                                                    // This branch always addresses unit 1, whatever the
-                                                    // unit number parsed from the MAC entry.
-                                                    ModbusCOM.WriteMultipleRegisters((byte)1, 0x0368, intBuffer);
-                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters((byte)1, 0x1000, 120);
+                                                    ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
+                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 120);
                                                     for (int ii1 = 0; ii1 < 20; ii1++)
                                                     {
                                                         podium = input7[ii1 * 6 + 0] / 1.0;
                                                         relhum = input7[ii1 * 6 + 1] / 100.0;
                                                         if (input7[ii1 * 6 + 2] < 32767) tempcelsius = input7[ii1 * 6 + 2] / 100.0;
-                                                        else tempcelsius = -((65535 - input7[ii1 * 6 + 2]) / 100.0);
+                                                        else tempcelsius = -((65536 - input7[ii1 * 6 + 2]) / 100.0);
                                                         vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
                                                         dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                         dewpoint = tempcelsius - ((100 - relhum) / 5);
@@ -1723,9 +1724,10 @@ namespace DL_Logger
                         // runs.
                         Console.WriteLine("Read log error, error msg:" + ee.Message);
                     }
+                }
 
-                    // Only the plain serial protocol has no Modbus master, so all other protocols
-                    // dispose it.
+                    // Cleanup runs also when the serial port never opened. Only the plain serial
+                    // protocol has no Modbus master, so all other protocols dispose it.
                     if (listProtocol[ip_index] != "COM") ModbusCOM.Dispose();
                     if (tcpClient != null) tcpClient.Close();
                     // The serial port is closed here as well as by the master, so it is released
@@ -1739,7 +1741,6 @@ namespace DL_Logger
                     // that decided whether it was used.
                     if (logToMdb) db_client.Disconnect();
                     if (chkMySQL) db_server.Disconnect();
-                }
             }
 
             // Cleared once after all loggers, so the flag stays raised for the whole polling run.
