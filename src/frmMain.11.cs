@@ -158,9 +158,9 @@ namespace DL_Logger
                 {
                     chkCO2Warning.Enabled = false;
                     chkCOWarning.Enabled = false;
-                    chkPM25Warning.Enabled = true;
+                    chkPM25Warning.Enabled = false;
                     chkH2SWarning.Enabled = false;
-                    chkTVOCWarning.Enabled = false;
+                    chkTVOCWarning.Enabled = true;
                     chkO2Warning.Enabled = false;
                     chkO2LWarning.Enabled = false;
                     chkCO2Warning.Checked = false;

@@ -62,6 +62,8 @@ namespace DL_Logger
 				// start at cell 2. A layout with an unmatched name adds no points and leaves the
 				// buttons as the designer set them, except the 7-column layout, which has its own
 				// fallback.
+				try
+				{
 				if (dgvQueryResult.Columns.Count == 7)
 				{
 					// "CO2" is tested before "CO." so that a name containing both takes the CO2
@@ -493,11 +495,21 @@ namespace DL_Logger
 					frmQueryTrend.rbPlotO2.Enabled = false;
 					frmQueryTrend.rbPlotO2.Checked = false;
 				}
+				}
+				catch (Exception ex)
+				{
+					// A result cell that is empty or not a number cannot be plotted.
+					this.Cursor = Cursors.Default;
+					frmQueryTrend.Dispose();
+					MessageBox.Show(ex.Message);
+					return;
+				}
 				// The cursor is restored before ShowDialog, which blocks until the trend window
 				// closes. Otherwise the wait cursor would stay on for the whole time the dialog is
 				// open.
 				this.Cursor = Cursors.Default;
 				frmQueryTrend.ShowDialog();
+				frmQueryTrend.Dispose();
 			}
 		}
 	}

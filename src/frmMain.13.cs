@@ -152,12 +152,13 @@ namespace DL_Logger
 
                 if (e.ColumnIndex == 7) //set new IP for ikan device, entered in the cell under RW column
                 {
-                    // Column 6 must hold a value; an empty cell makes ToString throw here.
-                    string Ip = ikanGrid.Rows[e.RowIndex].Cells[6].Value.ToString();
+                    // Column 6 must hold a value; with an empty cell nothing is sent.
+                    string Ip = Convert.ToString(ikanGrid.Rows[e.RowIndex].Cells[6].Value);
+                    if (Ip == "") return;
 
                     // The new address is sent to the device's current IP as a query parameter on a
-                    // POST. The response body is opened and closed without being read, and errors
-                    // from GetResponse are not caught in this method.
+                    // POST. The response body is opened and closed without being read; an error
+                    // from GetResponse is shown.
                     string url = "http://" + listiKAN[e.RowIndex].IP + "/settings?param=IP&newValue=" + Ip;
 
                     // The second argument asks Uri not to escape the string again, so the URL is
@@ -168,11 +169,18 @@ namespace DL_Logger
 
                     myHttpWebRequest.Method = "POST";
 
+                    try
+                    {
                     using (System.Net.WebResponse response = myHttpWebRequest.GetResponse())
                     {
                         using (new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("utf-8")))
                         {
                         }
+                    }
+                    }
+                    catch (System.Net.WebException ex)
+                    {
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }

@@ -1709,6 +1709,7 @@ namespace DL_Logger
             dgviKAN_Click.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             dgviKAN_Click.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             panel_Error_Log.Controls.Add(this.dgvErrorLog);
+            panel_Error_Log.Dock = System.Windows.Forms.DockStyle.Fill;
             panel_Error_Log.Location = new System.Drawing.Point(0, 72);
             panel_Error_Log.Name = "panel_Error_Log";
             panel_Error_Log.Size = new System.Drawing.Size(1115, 523);

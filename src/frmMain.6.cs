@@ -459,133 +459,133 @@ namespace DL_Logger
                                     // When the name matches but the IP does not, continue skips
                                     // the remaining name checks for this module and moves on to
                                     // the next one.
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("DL-202") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("DL-230") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("DL-430") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("DL-551") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("DL-221") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("DL-540") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("DL-221") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("DL-620") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("iKAN 2040Z") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("D202-MTCP") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("D202-MTCP2") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("D30N-MTCP") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("iKANDaq-Z") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("iKAN-Z") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("MTCP-Z100") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("MTCP-100") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("MTCP-300") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;
                                 }
                                 if (moduleInfo.sName.IndexOf("D201-MTCP") >= 0)
                                 {
-                                    if (moduleInfo.sIP.IndexOf(oldip) < 0)
+                                    if (moduleInfo.sIP != oldip)
                                         continue;
                                     index = i;
                                     break;

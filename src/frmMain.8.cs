@@ -20,13 +20,14 @@ namespace DL_Logger
             {
                 if (listiKAN.Count != 0)
                 {
-                    if (master_iKAN != null)
-                        master_iKAN.Dispose();
-                    if (tcpClient_iKAN != null)
-                        tcpClient_iKAN.Close();
                     {
                         for (int i = 0; i < listiKAN.Count; i++)
                         {
+                            // The last gateway's connection is closed before the next one opens.
+                            if (master_iKAN != null)
+                                master_iKAN.Dispose();
+                            if (tcpClient_iKAN != null)
+                                tcpClient_iKAN.Close();
                             // The pause is applied before every gateway, so one pass takes about
                             // 500 ms times listiKAN.Count.
                             Thread.Sleep(500);
@@ -49,14 +50,16 @@ namespace DL_Logger
                                         // This limits the connect attempt to 3 seconds instead of
                                         // the default socket timeout.
                                         result.AsyncWaitHandle.WaitOne(3000, true);
-                                        if (!result.IsCompleted)
+                                        if (!tcpClient_iKAN.Connected)
                                         {
-                                            // NOT connected
+                                            // NOT connected, in time or at all
                                             tcpClient_iKAN.Close();
                                             listiKAN[i].ErrorCount++;
                                             // After 5 consecutive failed connects, the gateway is
                                             // marked as timed out and skipped for iWaitforRetry
-                                            // passes.
+                                            // passes. The grid is written on the UI thread.
+                                            ikanGrid.Invoke((MethodInvoker)delegate
+                                            {
                                             if (listiKAN[i].ErrorCount == 5)
                                             {
                                                 listiKAN[i].ErrorCount = 0;
@@ -69,14 +72,19 @@ namespace DL_Logger
                                                 ikanGrid.Rows[listiKAN[i].StatusRowIndex].Cells[1].Value = Language.GetValue("Status", "Connection Timeout");
                                                 ikanGrid.Rows[listiKAN[i].StatusRowIndex].Cells[1].Style.BackColor = Color.Red;
                                             }
+                                            });
+                                            continue;
                                         }
 
                                         master_iKAN = Modbus.Device.ModbusIpMaster.CreateIp(tcpClient_iKAN);
                                         master_iKAN.Transport.Retries = 0;   //don't have to do retries
                                         master_iKAN.Transport.ReadTimeout = 2000;
                                         string value = Language.GetValue("Status", "Connected OK");
+                                        ikanGrid.Invoke((MethodInvoker)delegate
+                                        {
                                         ikanGrid.Rows[listiKAN[i].StatusRowIndex].Cells[1].Value = value;
                                         ikanGrid.Rows[listiKAN[i].StatusRowIndex].Cells[1].Style.BackColor = Color.White;
+                                        });
 
                                         if (listiKAN[i].WriteDevice == "Snap7/Omron FINS")
                                         {
@@ -95,7 +103,7 @@ namespace DL_Logger
                                             }
                                         }
 
-                                        ikanGrid.Rows[listiKAN[i].StatusRowIndex].Cells[7].Value = Language.GetValue("Operating Status", "Normal");
+                                        ikanGrid.Invoke((MethodInvoker)delegate { ikanGrid.Rows[listiKAN[i].StatusRowIndex].Cells[7].Value = Language.GetValue("Operating Status", "Normal"); });
 
                                     }
                                     catch (Exception)

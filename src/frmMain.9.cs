@@ -55,8 +55,10 @@ namespace DL_Logger
 				return;
 			}
 			myConnection = new System.Data.OleDb.OleDbConnection();
-			myConnection.ConnectionString = "Microsoft.Jet.OLEDB.4.0; Data Source=" + sDBFile;
+			myConnection.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + sDBFile;
 			myConnection.Open();
+			try
+			{
 			// The date and the time come from separate pickers and are joined with one space into
 			// "yyyy-MM-dd HH:mm:ss" text. These strings are placed in the BETWEEN bounds below, so
 			// both ends of the window are inclusive.
@@ -75,8 +77,8 @@ namespace DL_Logger
 			{
 				iFormat++;
 				// CO2 box, compared against Limit_CO2H.
-				if (bHaveValue == true) sCondition = sCondition + " [一氧化碳Co] > " + Limit_CO2H.ToString() + StringLookup.GetString(29412);
-				else sCondition = sCondition + " [一氧化碳Co] > " + Limit_CO2H.ToString() +" ";
+				if (bHaveValue == true) sCondition = sCondition + " [二氧化碳CO2] > " + Limit_CO2H.ToString() + StringLookup.GetString(29412);
+				else sCondition = sCondition + " [二氧化碳CO2] > " + Limit_CO2H.ToString() +" ";
                 bHaveValue = true;
             }
 			if(chkCOWarning.Checked == true)
@@ -500,9 +502,14 @@ namespace DL_Logger
 			// This assumes column 1 holds DateTime values. The format adds milliseconds, which the
 			// query bounds do not use.
 			dgvQueryResult.Columns[1].DefaultCellStyle.Format = "yyyy-MM-dd HH:mm:ss.fff";
-			// The cursor is restored only here on the normal path. The early returns above restore
-			// it themselves.
-			this.Cursor = Cursors.Default;
+			}
+			finally
+			{
+				// The file is released and the cursor restored also when the query or the headers
+				// fail. The early returns above restore the cursor themselves.
+				myConnection.Close();
+				this.Cursor = Cursors.Default;
+			}
 		}
 	}
 }

@@ -20,12 +20,19 @@ namespace DL_Logger.Tests
         /// <summary>A fresh program folder holding a project with the given devices.</summary>
         static void FreshFolder(params string[] macs)
         {
+            FreshFolder(macs, new string[0]);
+        }
+
+        static void FreshFolder(string[] macs, string[] gateways)
+        {
             File.Delete(ProjectFile);
             File.Delete(Path.Combine(Helpers.AppDir, "galtara_database.mdb"));
             if (Directory.Exists(Path.Combine(Helpers.AppDir, "Log"))) Directory.Delete(Path.Combine(Helpers.AppDir, "Log"), true);
             Project project = new Project { ProjectFilePath = ProjectFile };
             foreach (string mac in macs)
                 project.AddDevice(mac, "", "", "", "", "", "", "", "", "", "", "", "", "", "");
+            foreach (string mac in gateways)
+                project.AddiKAN(mac, "", "", "", "", "", "", "", "", "", "", "", "", "", "");
             project.Save();
         }
 
@@ -41,6 +48,7 @@ namespace DL_Logger.Tests
             // An empty device list first lets the poll go idle: under Mono a thread aborted
             // inside an Invoke can leave that Invoke waiting for good.
             Helpers.SetField(frm, "listDevice", new List<DeviceProperty>());
+            Helpers.SetField(frm, "listiKAN", new List<DeviceiKANProperty>());
             DateTime idle = DateTime.Now.AddSeconds(3);
             Helpers.Pump(() => DateTime.Now > idle);
             foreach (string thread in new[] { "threadScan", "threadScaniKAN" })
@@ -147,6 +155,74 @@ namespace DL_Logger.Tests
                 Plot plot = Helpers.Field<Plot>(frm, "plot_co2");
                 Assert.True(Helpers.Pump(() => plot.Channels.Trace[0].Count > 0));
                 Assert.Equal(devices[0].CO2, plot.Channels.Trace[0].DataY(0));
+            }
+            finally
+            {
+                Stop(frm);
+            }
+        }
+
+        [Fact]
+        public void AGatewayShowsWhetherItAnswersAndAnAddressItRefusesIsReported()
+        {
+            string[] sim = Helpers.SimDevice("iKAN-Z");
+            FreshFolder(new string[0], new[] { sim[1], "00:11:22:33:44:19" });
+            frmMain frm = Start();
+            try
+            {
+                List<DeviceiKANProperty> gateways = Helpers.Field<List<DeviceiKANProperty>>(frm, "listiKAN");
+                gateways[0].IP = sim[3];
+                gateways[1].IP = "127.0.0.1";
+                gateways[1].TCPPort = 1;
+                Helpers.Call(frm, "tsb_iKAN_Click", frm, EventArgs.Empty);
+                DataGridView grid = Helpers.Field<DataGridView>(frm, "ikanGrid");
+                Assert.True(Helpers.Pump(() => (string)grid.Rows[0].Cells[1].Value == "Connected OK" && (string)grid.Rows[1].Cells[1].Value == "Connection Timeout"));
+
+                // The new address typed in column 6 is posted to the gateway, which serves no web page here.
+                DataGridViewCellEventArgs setIP = new DataGridViewCellEventArgs(7, 0);
+                Assert.Empty(Helpers.Dialogs(() => Helpers.Call(frm, "dgviKAN_CellContentClick", frm, setIP)));
+                grid.Rows[0].Cells[6].Value = "127.0.0.9";
+                Assert.Single(Helpers.Dialogs(() => Helpers.Call(frm, "dgviKAN_CellContentClick", frm, setIP)));
+            }
+            finally
+            {
+                Stop(frm);
+            }
+        }
+
+        [Fact]
+        public void AQueryListsTheRecordsPastTheCO2LimitAndAnEmptyCellIsNoTrend()
+        {
+            FreshFolder("00:11:22:33:44:01");
+            frmMain frm = Start();
+            try
+            {
+                DeviceProperty device = Helpers.Field<List<DeviceProperty>>(frm, "listDevice")[0];
+                device.Name = "TVOC meter";
+                string dir = Path.Combine(Helpers.AppDir, "Database");
+                Directory.CreateDirectory(dir);
+                string file = Path.Combine(dir, device.Key + ".DLMDB");
+                File.Delete(file);
+                using (SqliteConnection conn = new SqliteConnection("Data Source=" + file))
+                {
+                    conn.Open();
+                    string day = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd ");
+                    new SqliteCommand("CREATE TABLE [DATA" + device.Key + "] (ID int, Time DATETIME, [温度] float, [湿度] float, [二氧化碳CO2] int);"
+                        + "INSERT INTO [DATA" + device.Key + "] VALUES (1, '" + day + "10:00:00', 21.5, 40, 900), (2, '" + day + "11:00:00', 22, NULL, 800),"
+                        + " (3, '" + day + "12:00:00', 22.5, 41, 400)", conn).ExecuteNonQuery();
+                }
+                Helpers.SetField(frm, "Limit_CO2H", 600.0);
+                Helpers.Call(frm, "tsb_Qusery_Click", frm, EventArgs.Empty);
+                Helpers.Field<ListBox>(frm, "lbSelectDevice").SelectedIndex = 0;
+                Assert.True(Helpers.Field<CheckBox>(frm, "chkTVOCWarning").Enabled);
+                Assert.False(Helpers.Field<CheckBox>(frm, "chkPM25Warning").Enabled);
+                Helpers.Field<CheckBox>(frm, "chkCO2Warning").Checked = true;
+                Helpers.Call(frm, "btQuery_Click", frm, EventArgs.Empty);
+                DataGridView result = Helpers.Field<DataGridView>(frm, "dgvQueryResult");
+                Assert.Equal(new[] { 900, 800 }, result.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells[4].Value)));
+
+                Assert.Single(Helpers.Dialogs(() => Helpers.Call(frm, "btExportTrend_Click", frm, EventArgs.Empty)));
+                Assert.Equal(Cursors.Default, frm.Cursor);
             }
             finally
             {
