@@ -348,7 +348,7 @@ namespace DL_Logger
 						catch (Exception ex)
 						{
 							Console.WriteLine(StringResources.StringLookup.ol99ukmDA(42180) + ex.Message);
-							if (ErrorCount_openCOM == 9)
+							if (ErrorCount_openCOM == 8)
 							{
 								time_errorlog = DateTime.Now.ToString();
 								fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(38710) + listIP[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
@@ -361,8 +361,8 @@ namespace DL_Logger
 						}
 					}
 					// A device whose port never opened is skipped before any Modbus object is
-					// created.
-					if (ErrorCount_openCOM == 9) { continue; }
+					// created, its stores closed.
+					if (ErrorCount_openCOM == 9) { if (Update_MDB) db.Disconnect(); if (Update_MySQL) dbMySQL.Disconnect(); continue; }
 					buswire = Modbus.Device.ModbusSerialMaster.CreateRtu(comPort);
 					// Retries are 0 because the loops below retry each failed request themselves,
 					// waiting one second each time.
@@ -400,7 +400,7 @@ namespace DL_Logger
 						catch (Exception ex)
 						{
 							Console.WriteLine(StringResources.StringLookup.ol99ukmDA(42200) + ex.Message);
-							if (ErrorCount_openCOM == 9)
+							if (ErrorCount_openCOM == 8)
 							{
 								time_errorlog = DateTime.Now.ToString();
 								fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(38710) + listIP[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
@@ -412,7 +412,7 @@ namespace DL_Logger
 							Thread.Sleep(1000);
 						}
 					}
-					if (ErrorCount_openCOM == 9) { continue; }
+					if (ErrorCount_openCOM == 9) { if (Update_MDB) db.Disconnect(); if (Update_MySQL) dbMySQL.Disconnect(); continue; }
 				}
 				else
 				{
@@ -421,11 +421,13 @@ namespace DL_Logger
 					// most 5 s.
 					IAsyncResult result = tcpClient.BeginConnect(listIP[j], 502, null, null);
 					result.AsyncWaitHandle.WaitOne(5000, true);
-					// A connection still pending after the wait is closed, and the device is
-					// skipped after the error is logged.
-					if (!result.IsCompleted)
+					// A connection still pending after the wait, or refused, is closed, and the
+					// device is skipped after the error is logged and its stores closed.
+					if (!tcpClient.Connected)
 					{
 						tcpClient.Close();
+						if (Update_MDB) db.Disconnect();
+						if (Update_MySQL) dbMySQL.Disconnect();
 						time_errorlog = DateTime.Now.ToString();
 						fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
     							 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(38830)), time_errorlog);	//Ethernet connect error
@@ -671,6 +673,9 @@ namespace DL_Logger
 						for (int i = 0; i < 2; i++)
 						{
 							leave = false;
+							// Each pass starts from the first record unless its own store resumes.
+							logOffset = 0;
+							starttime = 0;
 							while (!leave)
 							{
 								if (leave)
@@ -819,11 +824,11 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 7 + 2] / 100.0;//Humi
 
 													// Raw values of 32767 and above are read as negative
-													// hundredths. For example, a raw 65435 gives -(65535
-													// - 65435) / 100 = -1.00 °C, and a raw 2534 gives
+													// hundredths. For example, a raw 65436 gives -(65536
+													// - 65436) / 100 = -1.00 °C, and a raw 2534 gives
 													// 25.34 °C.
 													if (input_register[oo * 7 + 3] >= 32767)
-														temperature = -((65535 - input_register[oo * 7 + 3]) / 100.0);
+														temperature = -((65536 - input_register[oo * 7 + 3]) / 100.0);
 													else
 														temperature = (input_register[oo * 7 + 3] / 100.0);
 
@@ -929,8 +934,8 @@ namespace DL_Logger
 											// These records carry no timestamp. Times are rebuilt
 											// from the device clock read earlier, moved forward by
 											// (logOffset + 1) intervals, and then by one interval
-											// per record.
-											RTC = RTC.AddSeconds((logOffset + 1) * interval);
+											// per record; the clock reading itself stays as read.
+											DateTime stamp = RTC.AddSeconds((logOffset + 1) * interval);
 											// The loop indexes the split reply by record number. A
 											// reply with fewer '%' fields than numLog throws, and
 											// the whole read is retried.
@@ -944,16 +949,18 @@ namespace DL_Logger
 
 												#region Insert Value to DataBase
 												if (i == 0 && Update_MDB)
-													db.AddData_DL100T485(listMAC[j], sRelative_Humidity, sTemperature, RTC);
+													db.AddData_DL100T485(listMAC[j], sRelative_Humidity, sTemperature, stamp);
 
 												if (i == 1 && Update_MySQL)
 												{
-													datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
+													datetimeformat = stamp.ToString(StringResources.StringLookup.ol99ukmDA(39120));
 													dbMySQL.AddData_DL100T485(listMAC[j], datetimeformat, sRelative_Humidity, sTemperature);
 												}
 												#endregion
 
-												RTC = RTC.AddSeconds(interval);
+												// A retry goes on after the records saved so far.
+												logOffset = oo + 1;
+												stamp = stamp.AddSeconds(interval);
 
 												SetDataCountDL100(oo, numLog);
 											}
@@ -1022,7 +1029,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 4 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 4] >= 32767)
-														temperature = -((65535 - input_register[oo * 4]) / 100.0);
+														temperature = -((65536 - input_register[oo * 4]) / 100.0);
 													else
 														temperature = (input_register[oo * 4] / 100.0);
 
@@ -1093,7 +1100,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 6 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 6 + 2] >= 32767)
-														temperature = -((65535 - input_register[oo * 6 + 2]) / 100.0);
+														temperature = -((65536 - input_register[oo * 6 + 2]) / 100.0);
 													else
 														temperature = (input_register[oo * 6 + 2] / 100.0);
 
@@ -1177,7 +1184,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 5] / 100.0;//Humi
 
 													if (input_register[oo * 5 + 1] >= 32767)
-														temperature = -((65535 - input_register[oo * 5 + 1]) / 100.0);
+														temperature = -((65536 - input_register[oo * 5 + 1]) / 100.0);
 													else
 														temperature = (input_register[oo * 5 + 1] / 100.0);
 
@@ -1251,15 +1258,15 @@ namespace DL_Logger
 												buswire.WriteMultipleRegisters(deviceAddress, 872, holdingLogOffset);//reg 872
 
 												// Reads 102 registers (17 rows of 6) and steps by
-												// 17, but the loop below stores only rows 0-15.
+												// 17, storing all 17 rows.
 												ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 102);
-												for (int oo = 0; oo < 16; oo++)
+												for (int oo = 0; oo < 17; oo++)
 												{
 													Tair = (input_register[oo * 6] / 1.0);
 													relative_humidity = input_register[oo * 6 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 6 + 2] >= 32767)
-														temperature = -((65535 - input_register[oo * 6 + 2]) / 100.0);
+														temperature = -((65536 - input_register[oo * 6 + 2]) / 100.0);
 													else
 														temperature = (input_register[oo * 6 + 2] / 100.0);
 
@@ -1350,7 +1357,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 7 + 2] / 100.0;//Humi
 
 													if (input_register[oo * 7 + 3] >= 32767)
-														temperature = -((65535 - input_register[oo * 7 + 3]) / 100.0);
+														temperature = -((65536 - input_register[oo * 7 + 3]) / 100.0);
 													else
 														temperature = (input_register[oo * 7 + 3] / 100.0);
 
@@ -1441,7 +1448,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 7 + 2] / 100.0;//Humi
 
 													if (input_register[oo * 7 + 3] >= 32767)
-														temperature = -((65535 - input_register[oo * 7 + 3]) / 100.0);
+														temperature = -((65536 - input_register[oo * 7 + 3]) / 100.0);
 													else
 														temperature = (input_register[oo * 7 + 3] / 100.0);
 
@@ -1535,7 +1542,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 8 + 3] / 100.0;//Humi
 
 													if (input_register[oo * 8 + 4] >= 32767)
-														temperature = -((65535 - input_register[oo * 8 + 4]) / 100.0);
+														temperature = -((65536 - input_register[oo * 8 + 4]) / 100.0);
 													else
 														temperature = (input_register[oo * 8 + 4] / 100.0);
 
@@ -1629,7 +1636,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 7 + 2] / 100.0;//Humi
 
 													if (input_register[oo * 7 + 3] >= 32767)
-														temperature = -((65535 - input_register[oo * 7 + 3]) / 100.0);
+														temperature = -((65536 - input_register[oo * 7 + 3]) / 100.0);
 													else
 														temperature = (input_register[oo * 7 + 3] / 100.0);
 
@@ -1659,12 +1666,12 @@ namespace DL_Logger
 
 
 													if (i == 0 && Update_MDB)
-														db.AddData_DL303(listMAC[j], RTC, sAoperative, lux, sRelative_Humidity, sTemperature, sDew_Point);
+														db.AddData_DL303(listMAC[j], RTC, lux, sAoperative, sRelative_Humidity, sTemperature, sDew_Point);
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_DL303(listMAC[j], datetimeformat, sAoperative, lux, sRelative_Humidity, sTemperature, sDew_Point);
+														dbMySQL.AddData_DL303(listMAC[j], datetimeformat, lux, sAoperative, sRelative_Humidity, sTemperature, sDew_Point);
 													}
 
 												}
@@ -1722,7 +1729,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 6 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 6 + 2] >= 32767)
-														temperature = -((65535 - input_register[oo * 6 + 2]) / 100.0);
+														temperature = -((65536 - input_register[oo * 6 + 2]) / 100.0);
 													else
 														temperature = (input_register[oo * 6 + 2] / 100.0);
 
@@ -1806,7 +1813,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 6 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 6 + 2] >= 32767)
-														temperature = -((65535 - input_register[oo * 6 + 2]) / 100.0);
+														temperature = -((65536 - input_register[oo * 6 + 2]) / 100.0);
 													else
 														temperature = (input_register[oo * 6 + 2] / 100.0);
 
@@ -1898,7 +1905,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 16 + 3] / 100.0;//Humi
 
 													if (input_register[oo * 16 + 4] >= 32767)
-														temperature = -((65535 - input_register[oo * 16 + 4]) / 100.0);
+														temperature = -((65536 - input_register[oo * 16 + 4]) / 100.0);
 													else
 														temperature = (input_register[oo * 16 + 4] / 100.0);
 
@@ -1999,7 +2006,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 14 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 14 + 2] >= 32767)
-														temperature = -((65535 - input_register[oo * 14 + 2]) / 100.0);
+														temperature = -((65536 - input_register[oo * 14 + 2]) / 100.0);
 													else
 														temperature = (input_register[oo * 14 + 2] / 100.0);
 
@@ -2099,7 +2106,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 15 + 2] / 100.0;//Humi
 
 													if (input_register[oo * 15 + 3] >= 32767)
-														temperature = -((65535 - input_register[oo * 15 + 3]) / 100.0);
+														temperature = -((65536 - input_register[oo * 15 + 3]) / 100.0);
 													else
 														temperature = (input_register[oo * 15 + 3] / 100.0);
 
@@ -2201,7 +2208,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 17 + 4] / 100.0;//Humi
 
 													if (input_register[oo * 17 + 5] >= 32767)
-														temperature = -((65535 - input_register[oo * 17 + 5]) / 100.0);
+														temperature = -((65536 - input_register[oo * 17 + 5]) / 100.0);
 													else
 														temperature = (input_register[oo * 17 + 5] / 100.0);
 
@@ -2300,7 +2307,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 6 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 6 + 2] >= 32767)
-														temperature = -((65535 - input_register[oo * 6 + 2]) / 100.0);
+														temperature = -((65536 - input_register[oo * 6 + 2]) / 100.0);
 													else
 														temperature = (input_register[oo * 6 + 2] / 100.0);
 
@@ -2383,7 +2390,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 6 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 6 + 2] >= 32767)
-														temperature = -((65535 - input_register[oo * 6 + 2]) / 100.0);
+														temperature = -((65536 - input_register[oo * 6 + 2]) / 100.0);
 													else
 														temperature = (input_register[oo * 6 + 2] / 100.0);
 
@@ -2480,7 +2487,7 @@ namespace DL_Logger
 													relative_humidity = input_register[oo * 6 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 6 + 2] >= 32767)
-														temperature = -((65535 - input_register[oo * 6 + 2]) / 100.0);
+														temperature = -((65536 - input_register[oo * 6 + 2]) / 100.0);
 													else
 														temperature = (input_register[oo * 6 + 2] / 100.0);
 
@@ -2764,9 +2771,7 @@ namespace DL_Logger
 		{
 			if (labDataCount.InvokeRequired)
 			{
-				// Off the UI thread this marshals to SetDataCount, so worker calls are rounded to
-				// a multiple of 20, not 17.
-				labDataCount.Invoke(new Action<long, long>(SetDataCount), new object[] { index, count });
+				labDataCount.Invoke(new Action<long, long>(SetDataCount_DL303), new object[] { index, count });
 			}
 			else
 			{
@@ -2804,9 +2809,7 @@ namespace DL_Logger
 		{
 			if (labDataCount.InvokeRequired)
 			{
-				// Off the UI thread this marshals to SetDataCount, so worker calls are rounded to
-				// a multiple of 20, not 15.
-				labDataCount.Invoke(new Action<long, long>(SetDataCount), new object[] { index, count });
+				labDataCount.Invoke(new Action<long, long>(SetDataCount_CL213), new object[] { index, count });
 			}
 			else
 			{
@@ -2830,6 +2833,8 @@ namespace DL_Logger
 		/// </summary>
 		private void btRecords_Click(object sender, EventArgs e)
 		{
+			// The log run owns the shared port until it ends.
+			if (bLogging) return;
 			int sel = cbDevices.SelectedIndex;
 
 			string receive="";
@@ -2845,11 +2850,11 @@ namespace DL_Logger
 			{
 				try
 				{
+					comPort = new SerialPort();
 					//convert address to dec from hex
 					string ad = listMAC[sel].Substring(listMAC[sel].IndexOf(StringResources.StringLookup.ol99ukmDA(25314)) + StringResources.StringLookup.ol99ukmDA(25314).Length);
 					deviceAddress = Convert.ToByte(Convert.ToInt32(ad, 16));
 
-					comPort = new SerialPort();
 					comPort.PortName = listIP[sel];
 					comPort.BaudRate = listBaudRate[sel];
 					comPort.Parity = listParity[sel];
@@ -2865,7 +2870,7 @@ namespace DL_Logger
 					Console.WriteLine(StringResources.StringLookup.ol99ukmDA(42180) + ex.Message);
 				}
 				// The master is created even if opening the port failed. Its requests then throw
-				// and are swallowed below, leaving the label unchanged.
+				// and are reported below, leaving the label unchanged.
 				buswire = Modbus.Device.ModbusSerialMaster.CreateRtu(comPort);
 				buswire.Transport.Retries = 0;  //don't have to do retries
 				buswire.Transport.ReadTimeout = 300;
@@ -2902,9 +2907,10 @@ namespace DL_Logger
 				IAsyncResult result = tcpClient.BeginConnect(listIP[sel], 502, null, null);
 				// Shorter waits than the reading thread uses, because this runs on the UI thread.
 				result.AsyncWaitHandle.WaitOne(1000, true);
-				if (!result.IsCompleted)
+				if (!tcpClient.Connected)
 				{
 					tcpClient.Close();
+					return;
 				}
 				buswire = Modbus.Device.ModbusIpMaster.CreateIp(tcpClient);
 				buswire.Transport.Retries = 0;  //don't have to do retries
@@ -2937,12 +2943,15 @@ namespace DL_Logger
 					}
 					catch (Exception)
 					{
+						throw;
 					}
 				}
 				labRecords.Text = tempvalue.ToString();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				// A failed read leaves the label as it was and says why.
+				MessageBox.Show(ex.Message);
 			}
 			if(listProtocol[sel] != StringResources.StringLookup.ol99ukmDA(38818)) buswire.Dispose();
 			if (tcpClient != null) tcpClient.Close();
@@ -2958,6 +2967,8 @@ namespace DL_Logger
 		/// </summary>
 		private void btClear_Click(object sender, EventArgs e)
 		{
+			// The log run owns the shared port until it ends.
+			if (bLogging) return;
 			if (DialogResult.Yes == MessageBox.Show(StringResources.StringLookup.ol99ukmDA(42518), "", MessageBoxButtons.YesNo))
 			{
 				int sel = cbDevices.SelectedIndex;
@@ -2969,11 +2980,11 @@ namespace DL_Logger
 				{
 					try
 					{
+						comPort = new SerialPort();
 						//convert address to dec from hex
 						string ad = listMAC[sel].Substring(listMAC[sel].IndexOf(StringResources.StringLookup.ol99ukmDA(25314)) + StringResources.StringLookup.ol99ukmDA(25314).Length);
 						deviceAddress = Convert.ToByte(Convert.ToInt32(ad, 16));
 
-						comPort = new SerialPort();
 						comPort.PortName = listIP[sel];
 						comPort.BaudRate = listBaudRate[sel];
 						comPort.Parity = listParity[sel];
@@ -3023,9 +3034,10 @@ namespace DL_Logger
 					tcpClient = new TcpClient();
 					IAsyncResult result = tcpClient.BeginConnect(listIP[sel], 502, null, null);
 					result.AsyncWaitHandle.WaitOne(1000, true);
-					if (!result.IsCompleted)
+					if (!tcpClient.Connected)
 					{
 						tcpClient.Close();
+						return;
 					}
 					buswire = Modbus.Device.ModbusIpMaster.CreateIp(tcpClient);
 					buswire.Transport.Retries = 0;  //don't have to do retries
@@ -3057,11 +3069,14 @@ namespace DL_Logger
 						}
 						catch (Exception)
 						{
+							throw;
 						}
 					}
 				}
-				catch (Exception)
-				{ 
+				catch (Exception ex)
+				{
+					// A clear that fails says why.
+					MessageBox.Show(ex.Message);
 				}
 				if (listProtocol[sel] != StringResources.StringLookup.ol99ukmDA(38818)) buswire.Dispose();
 				if (tcpClient != null) tcpClient.Close();

@@ -96,6 +96,28 @@ namespace DL_Logger.Tests
             }
         }
 
+        [Fact]
+        public void TheReadLogFormShowsADevicesRecordCountAndNoneForOneItCannotReach()
+        {
+            string[] logger = Helpers.SimDevice("DL-300-4G");
+            // the device logs on meanwhile
+            Func<long> count = () => { ushort[] c = Holding(logger[3], 870, 2); return c[1] << 16 | c[0]; };
+            long before = count();
+            using (frmReadLog frm = new frmReadLog { project = new Project() })
+            {
+                frm.AddDeviceToRead(logger[3], "MAC" + logger[1], logger[0], 0, Parity.None, 0, StopBits.None, "XXX", logger[2]);
+                // an address of the documentation range, which no host answers
+                frm.AddDeviceToRead("192.0.2.1", "MACnone", logger[0], 0, Parity.None, 0, StopBits.None, "XXX", "Nowhere");
+                frm.Show();
+                Label records = Helpers.Field<Label>(frm, "labRecords");
+                Assert.Empty(Helpers.Dialogs(() => Helpers.Call(frm, "btRecords_Click", frm, EventArgs.Empty)));
+                Assert.InRange(long.Parse(records.Text), before, count());
+                Helpers.Field<ComboBox>(frm, "cbDevices").SelectedIndex = 1;
+                Assert.Empty(Helpers.Dialogs(() => Helpers.Call(frm, "btRecords_Click", frm, EventArgs.Empty)));
+                Assert.Equal("", records.Text);
+            }
+        }
+
         static bool Coil(string ip, ushort address)
         {
             using (TcpClient client = new TcpClient(ip, 502))
