@@ -477,7 +477,7 @@ namespace DL_Logger
 				{
 					// Any other column count is treated as a temperature/humidity layout, with
 					// temperature in cell 2 and humidity in cell 3. If the result has fewer than 4
-					// columns, reading cell 3 throws.
+					// columns, reading cell 3 throws and the error is shown.
 					for (int m = 0; m < dgvQueryResult.Rows.Count; m++)
 					{
 						frmQueryTrend.plot_H.Channels.Trace[0].AddXY(Convert.ToDateTime(dgvQueryResult.Rows[m].Cells[1].Value), Convert.ToDouble(dgvQueryResult.Rows[m].Cells[3].Value));

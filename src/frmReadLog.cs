@@ -2936,15 +2936,8 @@ namespace DL_Logger
 				}
 				else
 				{
-					try
-					{
-						holding_register = buswire.ReadHoldingRegisters(deviceAddress, 870, 2);
-						tempvalue = (((uint)holding_register[1] << 16) | (uint)holding_register[0]);
-					}
-					catch (Exception)
-					{
-						throw;
-					}
+					holding_register = buswire.ReadHoldingRegisters(deviceAddress, 870, 2);
+					tempvalue = (((uint)holding_register[1] << 16) | (uint)holding_register[0]);
 				}
 				labRecords.Text = tempvalue.ToString();
 			}
@@ -3056,21 +3049,14 @@ namespace DL_Logger
 					}
 					else
 					{
-						try
-						{
-							ushort[] control = new ushort[2];
-							// Other devices are cleared by writing 0 to control register 875 and
-							// then writing back its previous value, which keeps the remaining
-							// control settings.
-							control = buswire.ReadHoldingRegisters(deviceAddress, 875, 1);
-							buswire.WriteSingleRegister(deviceAddress, 875, 0);
-							buswire.WriteSingleRegister(deviceAddress, 875, control[0]);
-							control = null;
-						}
-						catch (Exception)
-						{
-							throw;
-						}
+						ushort[] control = new ushort[2];
+						// Other devices are cleared by writing 0 to control register 875 and
+						// then writing back its previous value, which keeps the remaining
+						// control settings.
+						control = buswire.ReadHoldingRegisters(deviceAddress, 875, 1);
+						buswire.WriteSingleRegister(deviceAddress, 875, 0);
+						buswire.WriteSingleRegister(deviceAddress, 875, control[0]);
+						control = null;
 					}
 				}
 				catch (Exception ex)
