@@ -2,7 +2,7 @@ namespace DL_Logger
 {
     /// <summary>
     /// Keys of the system settings that frmSystem keeps in the project. TEVT_SYSTEM_TimeOut is the
-    /// serial timeout the log reader takes (frmMain.16.cs reads "DataCollectionCOMTimeOut").
+    /// serial timeout the log reader takes (frmMain.ReadDataIntoDatabase.cs reads "DataCollectionCOMTimeOut").
     /// </summary>
     static class DB
     {

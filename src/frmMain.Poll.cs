@@ -13,7 +13,7 @@ namespace DL_Logger
     {
         /// <summary>
         /// Record layouts of the models that keep their log in the registers at 870 (count),
-        /// 872 (read pointer) and 4096 (record window), as frmMain.16.cs reads them: the model
+        /// 872 (read pointer) and 4096 (record window), as frmMain.ReadDataIntoDatabase.cs reads them: the model
         /// name, the readings before humidity and temperature, and whether eight more values follow
         /// the record's three time registers. A name that fits none is read as CO2, humidity,
         /// temperature, time.
@@ -125,7 +125,7 @@ namespace DL_Logger
             m.Transport.ReadTimeout = TimeOut;
 
             // DL301 keeps its log in the 0xFFxx registers, four registers a record, temperature
-            // first (frmMain.16.cs); the other models as PollLayouts gives.
+            // first (frmMain.ReadDataIntoDatabase.cs); the other models as PollLayouts gives.
             bool dl301 = dev.Name == "DL301";
             string[] layout = Array.Find(PollLayouts, l => dev.Name.IndexOf(l[0]) > -1);
             string[] fields = dl301 || layout[1] == "" ? new string[0] : layout[1].Split(',');
@@ -149,7 +149,7 @@ namespace DL_Logger
             ShowReadings(dev, extra);
         }
 
-        /// <summary>Temperature as frmMain.16.cs reads it: hundredths, raw values of 32767 and above negative.</summary>
+        /// <summary>Temperature as frmMain.ReadDataIntoDatabase.cs reads it: hundredths, raw values of 32767 and above negative.</summary>
         static double Signed(ushort raw)
         {
             return raw < 32767 ? raw / 100.0 : -((65535 - raw) / 100.0);

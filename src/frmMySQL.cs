@@ -7,7 +7,7 @@ namespace DL_Logger
 {
     /// <summary>
     /// MySQL settings: shows the saved server, port, user, password and database, tests a
-    /// connection with them and saves them under the keys the log reader takes (frmMain.16.cs).
+    /// connection with them and saves them under the keys the log reader takes (frmMain.ReadDataIntoDatabase.cs).
     /// </summary>
     public partial class frmMySQL : Form
     {

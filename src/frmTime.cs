@@ -104,7 +104,7 @@ namespace DL_Logger
         /// <summary>
         /// The code holds no register of its own for a device's clock. This writes the date block
         /// [Y, M, D, h, m, s] at holding register 898, the block the log readers write to these
-        /// devices (frmReadLog.cs, frmMain.16.cs), to unit 1 over TCP or, on a serial line, to the
+        /// devices (frmReadLog.cs, frmMain.ReadDataIntoDatabase.cs), to unit 1 over TCP or, on a serial line, to the
         /// unit the hex digits at the end of the device's key give.
         /// </summary>
         void SetClock(int i, DateTime now)

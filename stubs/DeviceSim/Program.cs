@@ -5,7 +5,7 @@
 // here) and, on a pseudo-terminal that socat makes, Modbus RTU and the text commands of the COM
 // search for the serial devices. A device's log grows by a record every Interval seconds of its
 // own clock, with readings that vary over time, in the register map and the record layouts the
-// program reads (frmMain.16.cs, frmReadLog.cs); a gateway keeps what is written to it.
+// program reads (frmMain.ReadDataIntoDatabase.cs, frmReadLog.cs); a gateway keeps what is written to it.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -22,7 +22,7 @@ namespace DeviceSim
     {
         public const int Interval = 10;
 
-        /// <summary>Model name, readings before humidity and temperature, values after the time (frmMain.16.cs).</summary>
+        /// <summary>Model name, readings before humidity and temperature, values after the time (frmMain.ReadDataIntoDatabase.cs).</summary>
         static readonly string[][] Layouts =
         {
             new[] { "DL-1023", "pm25,CO,CO2", "8" },

@@ -263,7 +263,7 @@ namespace Iocomp.Instrumentation.Plotting
 
 namespace Iocomp.Instrumentation
 {
-    // The program imports this namespace (frmMain.13.cs) but uses nothing from it; this class only
+    // The program imports this namespace (frmMain.Trend.cs) but uses nothing from it; this class only
     // makes the namespace exist. So do the two below.
     static class Namespace
     {

@@ -263,7 +263,7 @@ namespace Modbus.Device
 
 namespace nModbusPC
 {
-    // The program imports this namespace (frmMain.5.cs) but uses nothing from it; this class only
+    // The program imports this namespace (frmMain.DeviceList.cs) but uses nothing from it; this class only
     // makes the namespace exist.
     static class Namespace
     {
