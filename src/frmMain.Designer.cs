@@ -22,8 +22,6 @@ namespace DL_Logger
         /// Designer-generated layout; all panels dock Fill at the same spot, so which page shows
         /// depends on visibility set elsewhere, not on add order here.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(
-            System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void InitializeComponent() {
             components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(

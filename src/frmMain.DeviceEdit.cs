@@ -6,18 +6,12 @@ using System.Text;
 using System.Windows.Forms;
 using System.Net.Sockets;
 using System.IO.Ports;
-using System.Runtime.CompilerServices;
 using MySql.Data.MySqlClient;
 
 namespace DL_Logger
 {
     public partial class frmMain : Form
     {
-        /// <summary>
-        /// NoInlining keeps each handler as its own method frame instead of letting the JIT merge
-        /// it into callers.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ToolStripMenuItemSystem_Click(object sender, EventArgs e)
         {
             frmSystem fsys = new frmSystem();
@@ -39,7 +33,6 @@ namespace DL_Logger
                 UpdateSystemSetting();
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ToolStripMenuItemDevice_Click(object sender, EventArgs e)
         {
             panel_DeviceEdit.BringToFront();
@@ -52,7 +45,6 @@ namespace DL_Logger
           
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ToolStripMenuItemTime_Click(object sender, EventArgs e)
         {
             // The window is shown modeless, and closing a modeless form disposes it. It is reused
@@ -86,7 +78,6 @@ namespace DL_Logger
             timeForm.TopMost = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ToolStripMenuItemnReadLogNow_Click(object sender, EventArgs e)
         {
             // The window is reused while it is open and recreated after closing disposes it.
@@ -121,14 +112,12 @@ namespace DL_Logger
         #region 設備掃描(Device Scanning)
         // Device list form functions
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void dgvDeviceStatus_DoubleClick(object sender, EventArgs e)
         {
         }
         #endregion
 
         #region 設備分群(Device collecting groups)
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadGroups()
         {
             tsb_Group.Enabled = true;
@@ -150,7 +139,6 @@ namespace DL_Logger
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private int GetGroupIndex(string group)
         {
             for (int i = 0; i < listGroup.Count; i++)
@@ -164,7 +152,6 @@ namespace DL_Logger
             return -1;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void lbGroup_SelectedIndexChanged(object sender, EventArgs e)
         {
             // SelectedIndex is -1 when the list is cleared or nothing is selected, so there is no
@@ -203,7 +190,6 @@ namespace DL_Logger
 
         #region 設備群組(Device collecting groups)
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btDeviceSearchNew_Click(object sender, EventArgs e)
         {
             frmSearchDevice frmsearch = new frmSearchDevice();
@@ -230,7 +216,6 @@ namespace DL_Logger
             frmsearch.Dispose();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btSearchCOMDevice_Click(object sender, EventArgs e)
         {
             //0616/2015 加入提示訊息
@@ -267,7 +252,6 @@ namespace DL_Logger
             frmsearch.Dispose();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btDeviceModify_Click(object sender, EventArgs e)
         {
             if (dgvDeviceInProject.SelectedRows.Count > 0)
@@ -662,7 +646,6 @@ namespace DL_Logger
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btDeviceDelete_Click(object sender, EventArgs e)
         {
             if (dgvDeviceInProject.SelectedRows.Count > 0)
@@ -683,7 +666,6 @@ namespace DL_Logger
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsb_DeviceEdit_Click(object sender, EventArgs e)
         {
             panel_DeviceEdit.BringToFront();
@@ -699,7 +681,6 @@ namespace DL_Logger
 
         #region 設備管理(Device Management)
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnDeviceAddNewIP_Click(object sender, EventArgs e)
         {
             List<string> groups = new List<string>();
@@ -794,7 +775,6 @@ namespace DL_Logger
             frmadd.Dispose();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void dgvDeviceInProject_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             // CellFormatting also fires for header cells with an index of -1. Any exception from

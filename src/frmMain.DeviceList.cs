@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.IO.Ports;
 using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using Iocomp.Classes;
@@ -24,7 +23,6 @@ namespace DL_Logger
     public partial class frmMain : Form
     {
         // 系統初始資料尋訪
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReadAllDevice()
         {
             double oadate = Convert.ToDouble(DateTime.Now.ToOADate());  //取得目前的時間OADate格式;
@@ -298,13 +296,11 @@ namespace DL_Logger
             }
         }
         // 專案內裝置的管理
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Refresh_DeviceInProject()
         {
         }
 
         // 系統設定值
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateSystemSetting()
         {
             string tempStr = project.GetSystem(mstm.ol99ukmDA(26092));  //AUTO_LOG
@@ -414,7 +410,6 @@ namespace DL_Logger
             ReadAllDevice();                       
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsb_ListAll_Click(object sender, EventArgs e)
         {
             panel_DeviceStatus.BringToFront();
@@ -430,26 +425,22 @@ namespace DL_Logger
             threadScaniKAN.Abort();          
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
             panel_Plot.BringToFront();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsb_Group_Click(object sender, EventArgs e)
         {
             panel_GroupView.BringToFront();
             
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsmiMain_Click(object sender, EventArgs e)
         {
             Show();
             WindowState = FormWindowState.Normal;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsmiExit_Click(object sender, EventArgs e)
         {
             // The database connection is closed and the polling threads are stopped before the
@@ -461,13 +452,11 @@ namespace DL_Logger
             Application.Exit();
         }        
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsb_Alarm_Click(object sender, EventArgs e)
         {
             panel_Warning.BringToFront();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsb_Qusery_Click(object sender, EventArgs e)
         {
             lbSelectDevice.Items.Clear();
@@ -484,13 +473,11 @@ namespace DL_Logger
             panel_Query.BringToFront();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsbErrorLog_Click(object sender, EventArgs e)
         {
             panel_Error_Log.BringToFront();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsmi_lng_Click(object sender, EventArgs e)
         {
             string sSelLan = ((ToolStripMenuItem)sender).Text;
@@ -507,14 +494,12 @@ namespace DL_Logger
             Cursor.Current = Cursors.Default;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ToolStripMenuItemAbout_Click(object sender, EventArgs e)
         {
             frmAbout frm_about = new frmAbout();
             frm_about.ShowDialog();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void toolStripMenuItemMySQL_Click(object sender, EventArgs e)
         {
             frmMySQL frmsql = new frmMySQL();
@@ -532,7 +517,6 @@ namespace DL_Logger
             frmsql.ShowDialog();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ToolStripMenuItemGroup_Click(object sender, EventArgs e)
         {
             frmGroupEdit frmGrp = new frmGroupEdit();

@@ -1,6 +1,5 @@
 using DL_Logger;
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 
 namespace DL_Logger
 {
@@ -9,7 +8,6 @@ namespace DL_Logger
         /// <summary>
         /// 改变READLOG界面布局
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private frmReadLog Chang_RdLogLanguage(string sLngPath, frmReadLog frm)
         {
             // Fills every caption on the given read-log dialog and hands back the same instance,
@@ -40,7 +38,6 @@ namespace DL_Logger
         /// <summary>
         /// Time语言
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private frmTime Chang_TimeLanguage(string sLngPath, frmTime frt)
         {
             // Only the time-update dialog's own members are set. The dialog keeps the captions it
@@ -55,7 +52,6 @@ namespace DL_Logger
         /// <summary>
         /// 改变MySQL界面布局
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private frmMySQL Chang_MySQLLanguage(string sLngPath, frmMySQL frm)
         {
             // Only the three buttons are translated. The other captions on this dialog stay as
@@ -69,7 +65,6 @@ namespace DL_Logger
         /// <summary>
         /// 改变SYSTEM界面布局
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private frmSystem Chang_SysLanguage(string sLngPath, frmSystem frmS)
         {
             frmS.Text = Language.GetValue("拉取记录", "frmSys");
@@ -113,7 +108,6 @@ namespace DL_Logger
         /// <summary>
         /// 改变组界面布局
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private frmGroupEdit Chang_GrpLanguage(string sLngPath, frmGroupEdit frm)
         {
             frm.Text = Language.GetValue("拉取记录", "frmGroupEdit");
@@ -128,7 +122,6 @@ namespace DL_Logger
         /// <summary>
         /// 改变搜索框布局界面
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private frmSearchDevice Chang_SearchDevLng(string sLngPath, frmSearchDevice frm)
         {
             // The search dialogs and the property dialogs all read from the same section, so their
@@ -142,7 +135,6 @@ namespace DL_Logger
         /// <summary>
         /// 改变SearchAddNew界面布局
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private frmSearchAddNewDev Chang_SearchAddNew(string sLngPath, frmSearchAddNewDev frm)
         {
             frm.Text = Language.GetValue("搜寻", "frmSearchAddNewDev");
@@ -175,7 +167,6 @@ namespace DL_Logger
         /// <summary>
         /// 改变DeviceProperty布局
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private frmDeviceProperty Chang_DevPropertyLanguage(string sLngPath, frmDeviceProperty frm)
         {
             // Unlike the add-new dialog, the property dialog adds no " :" suffix. The same key
@@ -198,7 +189,6 @@ namespace DL_Logger
         /// <summary>
         /// 改变DeviceProperty布局
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private frmDeviceProperty_COM Chang_COMDevPropertyLanguage(string sLngPath, frmDeviceProperty_COM frm)
         {
             // This is the serial counterpart of the property dialog above. It shares the alias,

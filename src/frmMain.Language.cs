@@ -1,6 +1,5 @@
 #region usings
 
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 #endregion usings
@@ -15,7 +14,6 @@ namespace DL_Logger
         /// designer text, so calling it again with another file switches the whole UI without
         /// restarting. Controls not listed here keep whatever text they already had.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Change_Language(string sFilePath)
         {
             // Must run first: every GetValue call below reads from the table it loads, so calling

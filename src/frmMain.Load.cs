@@ -8,7 +8,6 @@ using System.IO.Ports;
 using Iocomp.Classes;
 using System.IO;
 using Iocomp.Instrumentation.Plotting;
-using System.Runtime.CompilerServices;
 using App;
 
 namespace DL_Logger
@@ -16,7 +15,6 @@ namespace DL_Logger
     public partial class frmMain : Form
     {
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private frmQueryTrend Change_QueryTrendLanguage(string sLngPath, frmQueryTrend frm)
         {
             frm.rbPlotCO2.Text = Language.GetValue(sLngPath, "frmQueryTrend.rbPlotCO2.Text");
@@ -39,7 +37,6 @@ namespace DL_Logger
             return frm;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private frmSearchCOMDevices Change_COMSearchDevLng(string sLngPath, frmSearchCOMDevices frm)
         {
             frm.Text = Language.GetValue(sLngPath, "frmSearchCOMDevices.Text");
@@ -54,7 +51,6 @@ namespace DL_Logger
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private frmiKANSetting Change_iKANSetting(string sLngPath, frmiKANSetting frm)
         {
             frm.lbDevices.Text = Language.GetValue(sLngPath, "frmiKANSetting.lbDevices.Text");
@@ -64,7 +60,6 @@ namespace DL_Logger
             return frm;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private frmiKANBool Change_iKANBool(string sLngPath, frmiKANBool frm)
         {
             // The iKAN bool, float and int forms reuse the frmiKANSetting keys, so changing one of
@@ -76,7 +71,6 @@ namespace DL_Logger
             return frm;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private frmiKANFloat Change_iKANFloat(string sLngPath, frmiKANFloat frm)
         {
             frm.btWriteFloat.Text = Language.GetValue(sLngPath, "frmiKANSetting.btWrite.Text");
@@ -86,7 +80,6 @@ namespace DL_Logger
             return frm;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private frmiKANInt Change_iKANInt(string sLngPath, frmiKANInt frm)
         {
             frm.btWriteINT.Text = Language.GetValue(sLngPath, "frmiKANSetting.btWrite.Text");
@@ -95,7 +88,6 @@ namespace DL_Logger
             return frm;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public frmMain()
         {
             InitializeComponent();
@@ -104,17 +96,13 @@ namespace DL_Logger
 
         public bool ReadLogIsGoing
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {return _ReadLogIsGoing; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _ReadLogIsGoing = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnKeyDown(KeyEventArgs e)
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void frmMain_Load(object sender, EventArgs e)
         {
             this.Text = @"DL-300 Utility " + AppInfo.AssemblyVersion + @" " + AppInfo.AssemblyBuildDate + @"";
@@ -186,14 +174,12 @@ namespace DL_Logger
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void frmMain_Resize(object sender, EventArgs e)
         {
             // Minimizing hides the window; notifyIcon1_DoubleClick is the way to show it again.
             if (System.Windows.Forms.FormWindowState.Minimized == WindowState) this.Hide();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void notifyIcon1_DoubleClick(object sender, EventArgs e)
         {
             this.Show();
@@ -201,7 +187,6 @@ namespace DL_Logger
             this.WindowState = System.Windows.Forms.FormWindowState.Normal;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing only hides the form unless the user confirms shutdown; bExit marks a
@@ -231,7 +216,6 @@ namespace DL_Logger
             else dbw.Disconnect();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetGridColumnWidth()
         {
             // bLoaded stays false while widths are applied, and is set true again only after every
@@ -295,7 +279,6 @@ namespace DL_Logger
             this.bLoaded = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void cbHeader_CheckedChanged(object sender, EventArgs e)
         {
             // Focus is moved away from the grid before the rows are rewritten.
@@ -324,7 +307,6 @@ namespace DL_Logger
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateAllAndRefresh()
         {
             UpdateSystemSetting();

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.IO.Ports;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Data.OleDb;
@@ -14,10 +13,6 @@ namespace DL_Logger
 {
     public partial class frmMain : System.Windows.Forms.Form
     {
-		/// <summary>
-		/// Kept out of inlining so the handler stays a separate frame.
-		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btQuery_Click(object sender, System.EventArgs e)
 		{
 			// SelectedIndex is -1 when no device is selected. The same index is used into

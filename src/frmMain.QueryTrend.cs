@@ -14,7 +14,6 @@ namespace DL_Logger
 		/// <summary>
 		/// 趋势图
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void btExportTrend_Click(object sender, System.EventArgs e)
 		{
 			// No columns means no query result is loaded yet, so there is nothing to plot and the

@@ -13,11 +13,6 @@ namespace DL_Logger
     public partial class frmMain : System.Windows.Forms.Form
     {
         #region ReadLog
-        /// <summary>
-        /// Keeps the JIT from inlining this method into its callers, so it always runs as its own
-        /// call frame.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ReadDataIntoDatabase()
         {
             double tempcelsius, relhum, podium, dewpoint, vpsat, valueB, valueA;
