@@ -14,7 +14,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 using System.Diagnostics;
 using StringResources;
-using mstm = StringResources.StringLookup;
 using App;
 using DL_Logger.Class.Device;
 
@@ -92,23 +91,23 @@ namespace DL_Logger
                     {
                         DeviceProperty addDevice = new DeviceProperty();
                         addDevice.Key = ListDeviceMAC[iDevice];
-                        addDevice.IP = project.GetDevice(ListDeviceMAC[iDevice], mstm.ol99ukmDA(26054));  //IP
-                        addDevice.Description = project.GetDevice(ListDeviceMAC[iDevice], mstm.ol99ukmDA(21414));  //Description
-                        addDevice.Group = project.GetDevice(ListDeviceMAC[iDevice], mstm.ol99ukmDA(21400));  //Group
-                        if (addDevice.Group == "") addDevice.Group = mstm.ol99ukmDA(22164);  //None
-                        addDevice.Name = project.GetDevice(ListDeviceMAC[iDevice], mstm.ol99ukmDA(24128));  //Name
-                        addDevice.Alias = project.GetDevice(ListDeviceMAC[iDevice], mstm.ol99ukmDA(21386));  //Alias
-                        addDevice.MAC = project.GetDevice(ListDeviceMAC[iDevice], mstm.ol99ukmDA(21376));  //MAC
-                        addDevice.Mask = project.GetDevice(ListDeviceMAC[iDevice], mstm.ol99ukmDA(22198));  //Mask
-                        addDevice.Gateway = project.GetDevice(ListDeviceMAC[iDevice], mstm.ol99ukmDA(25038));  //Gateway
+                        addDevice.IP = project.GetDevice(ListDeviceMAC[iDevice], StringLookup.ol99ukmDA(26054));  //IP
+                        addDevice.Description = project.GetDevice(ListDeviceMAC[iDevice], StringLookup.ol99ukmDA(21414));  //Description
+                        addDevice.Group = project.GetDevice(ListDeviceMAC[iDevice], StringLookup.ol99ukmDA(21400));  //Group
+                        if (addDevice.Group == "") addDevice.Group = StringLookup.ol99ukmDA(22164);  //None
+                        addDevice.Name = project.GetDevice(ListDeviceMAC[iDevice], StringLookup.ol99ukmDA(24128));  //Name
+                        addDevice.Alias = project.GetDevice(ListDeviceMAC[iDevice], StringLookup.ol99ukmDA(21386));  //Alias
+                        addDevice.MAC = project.GetDevice(ListDeviceMAC[iDevice], StringLookup.ol99ukmDA(21376));  //MAC
+                        addDevice.Mask = project.GetDevice(ListDeviceMAC[iDevice], StringLookup.ol99ukmDA(22198));  //Mask
+                        addDevice.Gateway = project.GetDevice(ListDeviceMAC[iDevice], StringLookup.ol99ukmDA(25038));  //Gateway
 
-                        string tempStr = project.GetDevice(ListDeviceMAC[iDevice], mstm.ol99ukmDA(21516));  //Slave ID
+                        string tempStr = project.GetDevice(ListDeviceMAC[iDevice], StringLookup.ol99ukmDA(21516));  //Slave ID
                         // When the Slave ID or TCP port is empty, the Modbus defaults are used:
                         // unit 1 and port 502. A non-numeric value, or a Slave ID above 255, makes
                         // byte.Parse or int.Parse throw, which stops the whole load.
                         addDevice.SlaveID = tempStr == "" ? (byte)1 : byte.Parse(tempStr);
 
-                        string tempStrPort = project.GetDevice(ListDeviceMAC[iDevice], mstm.ol99ukmDA(26062));  //TCPPort
+                        string tempStrPort = project.GetDevice(ListDeviceMAC[iDevice], StringLookup.ol99ukmDA(26062));  //TCPPort
                         addDevice.TCPPort = tempStrPort == "" ? 502 : int.Parse(tempStrPort);
 
                         addDevice.GroupIndex = GetGroupIndex(addDevice.Group);
@@ -134,23 +133,23 @@ namespace DL_Logger
                         // IP column.
                         if (addDevice.MAC.IndexOf(searchStr) > -1)
                         {
-                            addDevice.COMPort = project.GetDevice(ListDeviceMAC[iDevice], mstm.ol99ukmDA(21440));  //COM Port
+                            addDevice.COMPort = project.GetDevice(ListDeviceMAC[iDevice], StringLookup.ol99ukmDA(21440));  //COM Port
                             addDevice.IP = addDevice.COMPort;
                             // The baud rate and data bit values are parsed with no default here,
                             // unlike Slave ID and TCP port, so an empty entry throws.
-                            addDevice.Baudrate = int.Parse(project.GetDevice(ListDeviceMAC[iDevice], mstm.ol99ukmDA(21452)));  //Baudrate
+                            addDevice.Baudrate = int.Parse(project.GetDevice(ListDeviceMAC[iDevice], StringLookup.ol99ukmDA(21452)));  //Baudrate
 
-                            string tempPar = project.GetDevice(ListDeviceMAC[iDevice], mstm.ol99ukmDA(21464));  //Parity
+                            string tempPar = project.GetDevice(ListDeviceMAC[iDevice], StringLookup.ol99ukmDA(21464));  //Parity
                             // Any parity text other than the two matched values falls back to
                             // Even.
-                            if (tempPar == mstm.ol99ukmDA(22164)) addDevice.theParity = System.IO.Ports.Parity.None;
-                            else if (tempPar == mstm.ol99ukmDA(22188)) addDevice.theParity = System.IO.Ports.Parity.Odd;
+                            if (tempPar == StringLookup.ol99ukmDA(22164)) addDevice.theParity = System.IO.Ports.Parity.None;
+                            else if (tempPar == StringLookup.ol99ukmDA(22188)) addDevice.theParity = System.IO.Ports.Parity.Odd;
                             else addDevice.theParity = System.IO.Ports.Parity.Even;
 
-                            addDevice.Databit = int.Parse(project.GetDevice(ListDeviceMAC[iDevice], mstm.ol99ukmDA(21480)));  //Databit
-                            string tempStop = project.GetDevice(ListDeviceMAC[iDevice], mstm.ol99ukmDA(21498));  //Stop Bit
+                            addDevice.Databit = int.Parse(project.GetDevice(ListDeviceMAC[iDevice], StringLookup.ol99ukmDA(21480)));  //Databit
+                            string tempStop = project.GetDevice(ListDeviceMAC[iDevice], StringLookup.ol99ukmDA(21498));  //Stop Bit
                             // Any stop bit text other than the matched value falls back to Two.
-                            if (tempStop == mstm.ol99ukmDA(22300)) addDevice.StopBit = System.IO.Ports.StopBits.One;
+                            if (tempStop == StringLookup.ol99ukmDA(22300)) addDevice.StopBit = System.IO.Ports.StopBits.One;
                             else addDevice.StopBit = System.IO.Ports.StopBits.Two;
                         }
 
@@ -242,25 +241,25 @@ namespace DL_Logger
                     {
                         DeviceiKANProperty addDevice = new DeviceiKANProperty();
                         addDevice.Key = ListiKANMAC[iDevice2];
-                        addDevice.IP = project.GetiKAN(ListiKANMAC[iDevice2], mstm.ol99ukmDA(26054));  //IP
-                        addDevice.Description = project.GetiKAN(ListiKANMAC[iDevice2], mstm.ol99ukmDA(21414));  //Description
-                        addDevice.Group = project.GetiKAN(ListiKANMAC[iDevice2], mstm.ol99ukmDA(21400));  //Group
-                        if (addDevice.Group == "") addDevice.Group = mstm.ol99ukmDA(22164);  //None
-                        addDevice.Name = project.GetiKAN(ListiKANMAC[iDevice2], mstm.ol99ukmDA(24128));  //Name
-                        addDevice.Alias = project.GetiKAN(ListiKANMAC[iDevice2], mstm.ol99ukmDA(21386));  //Alias
-                        addDevice.MAC = project.GetiKAN(ListiKANMAC[iDevice2], mstm.ol99ukmDA(21376));  //MAC
-                        addDevice.Mask = project.GetiKAN(ListiKANMAC[iDevice2], mstm.ol99ukmDA(22198));  //Mask
-                        addDevice.Gateway = project.GetiKAN(ListiKANMAC[iDevice2], mstm.ol99ukmDA(25038));  //Gateway
+                        addDevice.IP = project.GetiKAN(ListiKANMAC[iDevice2], StringLookup.ol99ukmDA(26054));  //IP
+                        addDevice.Description = project.GetiKAN(ListiKANMAC[iDevice2], StringLookup.ol99ukmDA(21414));  //Description
+                        addDevice.Group = project.GetiKAN(ListiKANMAC[iDevice2], StringLookup.ol99ukmDA(21400));  //Group
+                        if (addDevice.Group == "") addDevice.Group = StringLookup.ol99ukmDA(22164);  //None
+                        addDevice.Name = project.GetiKAN(ListiKANMAC[iDevice2], StringLookup.ol99ukmDA(24128));  //Name
+                        addDevice.Alias = project.GetiKAN(ListiKANMAC[iDevice2], StringLookup.ol99ukmDA(21386));  //Alias
+                        addDevice.MAC = project.GetiKAN(ListiKANMAC[iDevice2], StringLookup.ol99ukmDA(21376));  //MAC
+                        addDevice.Mask = project.GetiKAN(ListiKANMAC[iDevice2], StringLookup.ol99ukmDA(22198));  //Mask
+                        addDevice.Gateway = project.GetiKAN(ListiKANMAC[iDevice2], StringLookup.ol99ukmDA(25038));  //Gateway
                         // iKAN status rows are numbered from 0 in ikanGrid, separately from the
                         // network devices.
                         addDevice.StatusRowIndex = iDevice2;  //狀態欄在第幾列
-                        string tempiKANIDStr = project.GetiKAN(ListiKANMAC[iDevice2], mstm.ol99ukmDA(21516));  //Slave ID
+                        string tempiKANIDStr = project.GetiKAN(ListiKANMAC[iDevice2], StringLookup.ol99ukmDA(21516));  //Slave ID
                         addDevice.SlaveID = tempiKANIDStr == "" ? (byte)1 : byte.Parse(tempiKANIDStr);
 
-                        string tempiKANPortStr = project.GetiKAN(ListiKANMAC[iDevice2], mstm.ol99ukmDA(26062));  //TCPPort
+                        string tempiKANPortStr = project.GetiKAN(ListiKANMAC[iDevice2], StringLookup.ol99ukmDA(26062));  //TCPPort
                         addDevice.TCPPort = tempiKANPortStr == "" ? 502 : int.Parse(tempiKANPortStr);
-                        addDevice.WriteDevice = project.GetiKAN(ListiKANMAC[iDevice2], mstm.ol99ukmDA(22434));  //WriteDevice
-                        string tempiKANWCStr = project.GetiKAN(ListiKANMAC[iDevice2], mstm.ol99ukmDA(22486));  //WriteDeviceCount
+                        addDevice.WriteDevice = project.GetiKAN(ListiKANMAC[iDevice2], StringLookup.ol99ukmDA(22434));  //WriteDevice
+                        string tempiKANWCStr = project.GetiKAN(ListiKANMAC[iDevice2], StringLookup.ol99ukmDA(22486));  //WriteDeviceCount
                         // An empty WriteDeviceCount defaults to 1.
                         addDevice.WriteDeviceCount = tempiKANWCStr == "" ? 1 : int.Parse(tempiKANWCStr);
                         listiKAN.Add(addDevice);
@@ -289,7 +288,7 @@ namespace DL_Logger
                         ikanGrid.Rows[iDevice2].Cells[2].ReadOnly = true;
                         ikanGrid.Rows[iDevice2].Cells[3].ReadOnly = true;
                         ikanGrid.Rows[iDevice2].Cells[4].ReadOnly = true;
-                        ikanGrid.Rows[iDevice2].Cells[7].Value = Language.GetValue(mstm.ol99ukmDA(23032), mstm.ol99ukmDA(26080));
+                        ikanGrid.Rows[iDevice2].Cells[7].Value = Language.GetValue(StringLookup.ol99ukmDA(23032), StringLookup.ol99ukmDA(26080));
                         ikanGrid.Rows[iDevice2].Cells[7].ReadOnly = true;
                     }
                 }
@@ -303,107 +302,107 @@ namespace DL_Logger
         // 系統設定值
         private void UpdateSystemSetting()
         {
-            string tempStr = project.GetSystem(mstm.ol99ukmDA(26092));  //AUTO_LOG
+            string tempStr = project.GetSystem(StringLookup.ol99ukmDA(26092));  //AUTO_LOG
             // An empty AUTO_LOG value is treated as enabled, the same as AUTOMDB. AUTOMYSQL
             // defaults the other way, to disabled.
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(22460);  //E
-            if (tempStr == mstm.ol99ukmDA(22460)) bReadLog = true;
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(22460);  //E
+            if (tempStr == StringLookup.ol99ukmDA(22460)) bReadLog = true;
             else bReadLog = false;
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(24814));  //AUTOMDB
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(22460);  //E
-            if (tempStr == mstm.ol99ukmDA(22460)) bAutoUpMDB = true;
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(24814));  //AUTOMDB
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(22460);  //E
+            if (tempStr == StringLookup.ol99ukmDA(22460)) bAutoUpMDB = true;
             else bAutoUpMDB = false;
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(24844));  //AUTOMYSQL
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(22472);  //D
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(24844));  //AUTOMYSQL
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(22472);  //D
             // Only the enabled value turns MySQL upload on. Any other text, including the default,
             // leaves it off.
-            if (tempStr == mstm.ol99ukmDA(22460)) bAutoUpMySQL = true;
+            if (tempStr == StringLookup.ol99ukmDA(22460)) bAutoUpMySQL = true;
             else bAutoUpMySQL = false;
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26112));  //SCANSECOND
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26140);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26112));  //SCANSECOND
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26140);
             // Each setting falls back to a built-in value when it is empty. A value that is
             // present but not numeric throws from int.Parse or double.Parse.
             iStartLogTime = int.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26146));  //ALARM_TH_LIMIT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26164);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26146));  //ALARM_TH_LIMIT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26164);
             Limit_TH = double.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26172));  //ALARM_CO2H_LIMIT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26194);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26172));  //ALARM_CO2H_LIMIT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26194);
             Limit_CO2H = double.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26206));  //ALARM_THH_LIMIT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26226);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26206));  //ALARM_THH_LIMIT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26226);
             Limit_THH = double.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26234));  //ALARM_CO2HH_LIMIT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26258);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26234));  //ALARM_CO2HH_LIMIT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26258);
             Limit_CO2HH = double.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26270));  //ALARM_CO_LIMIT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26290);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26270));  //ALARM_CO_LIMIT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26290);
             Limit_COH = double.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26298));  //ALARM_COHH_LIMIT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26320);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26298));  //ALARM_COHH_LIMIT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26320);
             Limit_COHH = double.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26328));  //ALARM_PM25_LIMIT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26348);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26328));  //ALARM_PM25_LIMIT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26348);
             Limit_PM25H = double.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26356));  //ALARM_PM25HH_LIMIT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26378);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26356));  //ALARM_PM25HH_LIMIT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26378);
             Limit_PM25HH = double.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26386));  //ALARM_H2S_LIMIT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(22264);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26386));  //ALARM_H2S_LIMIT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(22264);
             Limit_H2SH = double.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26408));  //ALARM_H2SHH_LIMIT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26432);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26408));  //ALARM_H2SHH_LIMIT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26432);
             Limit_H2SHH = double.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26440));  //ALARM_TVOC_LIMIT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26044);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26440));  //ALARM_TVOC_LIMIT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26044);
             Limit_TVOCH = double.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26464));  //ALARM_TVOCHH_LIMIT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26194);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26464));  //ALARM_TVOCHH_LIMIT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26194);
             Limit_TVOCHH = double.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26490));  //ALARM_O2H_LIMIT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26510);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26490));  //ALARM_O2H_LIMIT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26510);
             Limit_O2H = double.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26518));  //ALARM_O2HH_LIMIT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26540);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26518));  //ALARM_O2HH_LIMIT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26540);
             Limit_O2HH = double.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26548));  //ALARM_O2MIN_LIMIT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26568);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26548));  //ALARM_O2MIN_LIMIT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26568);
             Limit_O2min = double.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(26576));
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26598);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(26576));
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26598);
             Limit_O2minm = double.Parse(tempStr);            
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(24878));  //PLOTTIME
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26606);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(24878));  //PLOTTIME
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26606);
             // PlotTimeBase has to be read before ReadAllDevice, because it sizes every trend ring
             // buffer there.
             PlotTimeBase = int.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(24926));  //POLL
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26026);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(24926));  //POLL
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26026);
             PollDelay = int.Parse(tempStr);
 
-            tempStr = project.GetSystem(mstm.ol99ukmDA(24946));  //TIMEOUT
-            if (tempStr == "") tempStr = mstm.ol99ukmDA(26194);
+            tempStr = project.GetSystem(StringLookup.ol99ukmDA(24946));  //TIMEOUT
+            if (tempStr == "") tempStr = StringLookup.ol99ukmDA(26194);
             TimeOut = int.Parse(tempStr);
             // The device reload comes last, so that plot sizing and limits reflect the settings
             // just read.
@@ -485,10 +484,10 @@ namespace DL_Logger
 
             // The language file path is built from the menu item text, so each language menu
             // entry's Text must match its file name.
-            sLngPath = AppHelper.Path + mstm.ol99ukmDA(25570) + sSelLan + mstm.ol99ukmDA(25606);
+            sLngPath = AppHelper.Path + StringLookup.ol99ukmDA(25570) + sSelLan + StringLookup.ol99ukmDA(25606);
             Change_Language(sLngPath);
 
-            project.SetSystem(mstm.ol99ukmDA(24042), sLngPath);    //SelectLanguage
+            project.SetSystem(StringLookup.ol99ukmDA(24042), sLngPath);    //SelectLanguage
             // The chosen language is saved to the project so that it persists.
             project.Save();
             Cursor.Current = Cursors.Default;

@@ -143,14 +143,14 @@ namespace DL_Logger
             Rectangle rect = dgvTrendList.GetCellDisplayRectangle(0, -1, true);
             rect.X = dgvTrendList.Columns[1].Width - 16;
             rect.Y = 5;
-            CheckBox ckA = new CheckBox();
-            ckA.Checked = true;
-            ckA.Name = "cbHeader";
-            ckA.Size = new Size(16, 16);
-            ckA.Location = rect.Location;
-            ckA.CheckedChanged +=
+            CheckBox cbHeader = new CheckBox();
+            cbHeader.Checked = true;
+            cbHeader.Name = "cbHeader";
+            cbHeader.Size = new Size(16, 16);
+            cbHeader.Location = rect.Location;
+            cbHeader.CheckedChanged +=
                 new EventHandler(cbHeader_CheckedChanged);
-            dgvTrendList.Controls.Add(ckA);
+            dgvTrendList.Controls.Add(cbHeader);
 
             if (Directory.Exists(AppHelper.Path + "//language"))
             {

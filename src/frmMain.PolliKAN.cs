@@ -95,11 +95,11 @@ namespace DL_Logger
                                             // must not exceed listDevice.Count.
                                             for (int j = 0; j < listiKAN[i].WriteDeviceCount; j++)
                                             {
-                                                HexStringToFloat(listDevice[j].T, j * 10);
-                                                HexStringToFloat(listDevice[j].CO2, j * 10 + 2);
-                                                HexStringToFloat(listDevice[j].CO, j * 10 + 4);
-                                                HexStringToFloat(listDevice[j].H, j * 10 + 6);
-                                                HexStringToFloat(listDevice[j].pm25, j * 10 + 8);
+                                                WriteFloatToRegisters(listDevice[j].T, j * 10);
+                                                WriteFloatToRegisters(listDevice[j].CO2, j * 10 + 2);
+                                                WriteFloatToRegisters(listDevice[j].CO, j * 10 + 4);
+                                                WriteFloatToRegisters(listDevice[j].H, j * 10 + 6);
+                                                WriteFloatToRegisters(listDevice[j].pm25, j * 10 + 8);
                                             }
                                         }
 
@@ -122,7 +122,7 @@ namespace DL_Logger
             }
         }
 
-        void HexStringToFloat(double device_source, int device_address)
+        void WriteFloatToRegisters(double device_source, int device_address)
         {
             var floatValue = Convert.ToSingle(device_source);
             // Each value takes two consecutive holding registers starting at 128 + device_address,
@@ -171,7 +171,7 @@ namespace DL_Logger
 
         private string sendCommandToCOM(string buffer)
         {
-            bool flag1;
+            bool timedOut;
             string psResponse = "";
             if (comPort.IsOpen == true)
             {
@@ -179,15 +179,15 @@ namespace DL_Logger
                 // part of this reply.
                 if (comPort.BytesToRead > 0)
                 {
-                    string incomingStr = comPort.ReadExisting();
+                    comPort.ReadExisting();
                 }
-                flag1 = false;
+                timedOut = false;
                 comportt1 = GetTickCount();
                 comPort.Write(buffer + "\r\n");
 
                 // This always waits the full 300 ms and returns whatever arrived in that time;
                 // there is no end-of-reply marker.
-                while (!flag1)
+                while (!timedOut)
                 {
                     if (comPort.BytesToRead > 0)
                     {
@@ -198,7 +198,7 @@ namespace DL_Logger
                     // GetTickCount wraps around.
                     if (comportt2 - comportt1 > 300) //300ms
                     {
-                        flag1 = true;
+                        timedOut = true;
                     }
                 }
                 return psResponse;

@@ -37,9 +37,9 @@ namespace DL_Logger
 				}
 				else
 				{
-					sStr = string.Concat("Please select corresponding devices which will be trend analysed!");
+					sStr = "Please select corresponding devices which will be trend analysed!";
 				}
-				MessageBox.Show(sStr, string.Concat("Tip"));
+				MessageBox.Show(sStr, "Tip");
 			}
 			else
 			{
@@ -55,7 +55,7 @@ namespace DL_Logger
 				}
 				// The title is the device alias followed by the start and end pickers as 14-digit
 				// yyyyMMddHHmmss stamps joined by a dash.
-				frmQueryTrend.Text = string.Concat("") + listDevice[index].Alias + " " + (this.dtpStartDate.Value).ToString("yyyyMMddHHmmss") + "-" + (this.dtpEndDate.Value).ToString("yyyyMMddHHmmss");
+				frmQueryTrend.Text = listDevice[index].Alias + " " + this.dtpStartDate.Value.ToString("yyyyMMddHHmmss") + "-" + this.dtpEndDate.Value.ToString("yyyyMMddHHmmss");
 				// The branch is chosen first by the result's column count and then by the device
 				// name. In every layout, cell 1 holds the timestamp used as X and the measurements
 				// start at cell 2. A layout with an unmatched name adds no points and leaves the

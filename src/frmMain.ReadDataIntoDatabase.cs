@@ -25,8 +25,8 @@ namespace DL_Logger
 
             int intContact1 = 0;
             int j = 0;
-            int GoBackTest = 0;
-            bool flag_13 = false;
+            int headerRetry = 0;
+            bool readFinished = false;
 
             // j is still 0 here, so the busy flag is always raised; it is cleared again only after
             // every logger has been visited.
@@ -45,8 +45,8 @@ namespace DL_Logger
                 // Retry and stop state is reset per logger, so one logger's failures do not cut
                 // short the next one.
                 j = 0;
-                flag_13 = false;
-                GoBackTest = 0;
+                readFinished = false;
+                headerRetry = 0;
                 ErrorCount_openCOM = 0;
                 time_errorlog = "";
                 // Both database clients are built for every logger, even when the matching store
@@ -68,7 +68,7 @@ namespace DL_Logger
                 comPortReadLog = null;
                 // Defaults to unit 1; the serial branches below replace it with the number parsed
                 // from the MAC suffix. The TCP branch keeps 1.
-                byte span_index = (byte)1;
+                byte slaveID = 1;
 
 
                 if (listProtocol[ip_index] == "modbusRTU")
@@ -87,8 +87,8 @@ namespace DL_Logger
                             // attempt.
                             comPortReadLog = new SerialPort();
                             string comSpan = listMAC[ip_index].Substring(listMAC[ip_index].IndexOf("_") + "_".Length);
-                            span_index = Convert.ToByte(Convert.ToInt32(comSpan, 16));
-                            comPortReadLog.PortName = listIP[ip_index]; ;
+                            slaveID = Convert.ToByte(Convert.ToInt32(comSpan, 16));
+                            comPortReadLog.PortName = listIP[ip_index];
                             comPortReadLog.BaudRate = listBaudRate[ip_index];
                             comPortReadLog.Parity = listParity[ip_index];
                             comPortReadLog.DataBits = listDataBit[ip_index];
@@ -109,8 +109,8 @@ namespace DL_Logger
                             if (ErrorCount_openCOM == 8)
                             {
                                 time_errorlog = DateTime.Now.ToString();
-                                ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + listIP[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "CommunicationOpenFail"), time_errorlog);
-                                log.WriteLine(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + listIP[ip_index].ToString() + " " + "Time Record: " + time_errorlog);
+                                ErrorLog_Add(listAlias[ip_index] + " " + listName[ip_index] + " " + listIP[ip_index] + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "CommunicationOpenFail"), time_errorlog);
+                                log.WriteLine(listAlias[ip_index] + " " + listName[ip_index] + " " + listIP[ip_index] + " " + "Time Record: " + time_errorlog);
                             }
                             ErrorCount_openCOM++;
                             Thread.Sleep(1000);
@@ -135,7 +135,7 @@ namespace DL_Logger
                         try
                         {
                             string comSpan = listMAC[ip_index].Substring(listMAC[ip_index].IndexOf("_") + "_".Length);
-                            span_index = Convert.ToByte(Convert.ToInt32(comSpan, 16));
+                            slaveID = Convert.ToByte(Convert.ToInt32(comSpan, 16));
                             comPortReadLog = new SerialPort();
                             comPortReadLog.PortName = listIP[ip_index];
                             comPortReadLog.BaudRate = listBaudRate[ip_index];
@@ -154,8 +154,8 @@ namespace DL_Logger
                             if (ErrorCount_openCOM == 8)
                             {
                                 time_errorlog = DateTime.Now.ToString();
-                                ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + listIP[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "CommunicationOpenFail"), time_errorlog);
-                                log.WriteLine(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + listIP[ip_index].ToString() + " " + "Time Record: " + time_errorlog);
+                                ErrorLog_Add(listAlias[ip_index] + " " + listName[ip_index] + " " + listIP[ip_index] + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "CommunicationOpenFail"), time_errorlog);
+                                log.WriteLine(listAlias[ip_index] + " " + listName[ip_index] + " " + listIP[ip_index] + " " + "Time Record: " + time_errorlog);
                             }
                             ErrorCount_openCOM++;
 
@@ -177,8 +177,8 @@ namespace DL_Logger
                         if (logToMdb) db_client.Disconnect();
                         if (chkMySQL) db_server.Disconnect();
                         time_errorlog = DateTime.Now.ToString();
-                        ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "ConnectionFail"), time_errorlog);
-                        log.WriteLine(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + "Time Record: " + time_errorlog);
+                        ErrorLog_Add(listAlias[ip_index] + " " + listName[ip_index] + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "ConnectionFail"), time_errorlog);
+                        log.WriteLine(listAlias[ip_index] + " " + listName[ip_index] + " " + "Time Record: " + time_errorlog);
                         // Skipping with continue here leaves nothing else to dispose, because only
                         // the TCP client and the stores were opened for this logger.
                         continue;
@@ -206,19 +206,19 @@ namespace DL_Logger
                             // Each header query gets up to five tries, one second apart; on the
                             // fifth failure the loss is logged and the count stays 0, so nothing
                             // is read.
-                            while (GoBackTest < 5)
+                            while (headerRetry < 5)
                             {
                                 try
                                 {
                                     ushort[] input3 = new ushort[2];
                                     // On DL301 only the first of the two count registers is used,
                                     // so the count is limited to 0 to 65535.
-                                    input2 = ModbusCOM.ReadHoldingRegisters(span_index, 0xFFF3, 2);
+                                    input2 = ModbusCOM.ReadHoldingRegisters(slaveID, 0xFFF3, 2);
                                     Server_recordCount = input2[0];
                                     //寫入要讀取的第一筆資料
-                                    ModbusCOM.WriteMultipleRegisters(span_index, 0xFFF7, input3);
+                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0xFFF7, input3);
                                     //讀取記錄間隔時間
-                                    ushort[] input4 = ModbusCOM.ReadInputRegisters(span_index, 0xFFF5, 1);
+                                    ushort[] input4 = ModbusCOM.ReadInputRegisters(slaveID, 0xFFF5, 1);
 
                                     //取得秒數基數
                                     switch ((ushort)(input4[0] & 0x00FF))
@@ -241,21 +241,21 @@ namespace DL_Logger
                                 }
                                 catch (Exception e)
                                 {
-                                    if (GoBackTest == 4)
+                                    if (headerRetry == 4)
                                     {
                                         time_errorlog = DateTime.Now.ToString();
-                                        ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
-                                        log.WriteLine(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + "Time Record: " + time_errorlog);
+                                        ErrorLog_Add(listAlias[ip_index] + " " + listName[ip_index] + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
+                                        log.WriteLine(listAlias[ip_index] + " " + listName[ip_index] + " " + "Time Record: " + time_errorlog);
                                         break;
                                     }
-                                    GoBackTest++;
+                                    headerRetry++;
                                     Thread.Sleep(1000);
                                 }
                             }
                         }
                         else if (listName[ip_index] == "DL-100_485")
                         {
-                            while (GoBackTest < 5)
+                            while (headerRetry < 5)
                             {
                                 try
                                 {
@@ -263,7 +263,7 @@ namespace DL_Logger
                                     // starting at character 3; for example "1F4" padded to "01F4"
                                     // gives 500. intContact1 keeps the same count for the log
                                     // download call further down.
-                                    response = sendCommandToCOMRL(StringResources.StringLookup.GetString(39008) + span_index.ToString("00") + StringResources.StringLookup.GetString(39014));
+                                    response = sendCommandToCOMRL(StringResources.StringLookup.GetString(39008) + slaveID.ToString("00") + StringResources.StringLookup.GetString(39014));
                                     string strTemp1 = response.Substring(3, 4);
                                     intContact1 = Convert.ToInt32(strTemp1, 16);
                                     Server_recordCount = Convert.ToInt32(strTemp1, 16);
@@ -271,7 +271,7 @@ namespace DL_Logger
                                     // The interval code is two hex characters at position 3 of the
                                     // reply. This table differs from the DL301 table: here code 06
                                     // means 30 minutes.
-                                    string unit = sendCommandToCOMRL(StringResources.StringLookup.GetString(39020) + span_index.ToString("00") + StringResources.StringLookup.GetString(39026)).Substring(3, 2);
+                                    string unit = sendCommandToCOMRL(StringResources.StringLookup.GetString(39020) + slaveID.ToString("00") + StringResources.StringLookup.GetString(39026)).Substring(3, 2);
                                     switch (unit)
                                     {
                                         case "00": interval = 10; break;
@@ -293,13 +293,13 @@ namespace DL_Logger
                                     // character 3: year offset from 2000, month, day, hour,
                                     // minute, second. A reply shorter than 15 characters throws,
                                     // which counts as a failed try.
-                                    string RTC03toRTC09 = sendCommandToCOMRL(StringResources.StringLookup.GetString(39008) + span_index.ToString("00") + StringResources.StringLookup.GetString(39026));
-                                    Year = Convert.ToInt32(RTC03toRTC09.Substring(3, 2), 16) + 2000;
-                                    Month = Convert.ToInt32(RTC03toRTC09.Substring(5, 2), 16);
-                                    Day = Convert.ToInt32(RTC03toRTC09.Substring(7, 2), 16);
-                                    Hour = Convert.ToInt32(RTC03toRTC09.Substring(9, 2), 16);
-                                    Min = Convert.ToInt32(RTC03toRTC09.Substring(11, 2), 16);
-                                    Sec = Convert.ToInt32(RTC03toRTC09.Substring(13, 2), 16);
+                                    string clockReply = sendCommandToCOMRL(StringResources.StringLookup.GetString(39008) + slaveID.ToString("00") + StringResources.StringLookup.GetString(39026));
+                                    Year = Convert.ToInt32(clockReply.Substring(3, 2), 16) + 2000;
+                                    Month = Convert.ToInt32(clockReply.Substring(5, 2), 16);
+                                    Day = Convert.ToInt32(clockReply.Substring(7, 2), 16);
+                                    Hour = Convert.ToInt32(clockReply.Substring(9, 2), 16);
+                                    Min = Convert.ToInt32(clockReply.Substring(11, 2), 16);
+                                    Sec = Convert.ToInt32(clockReply.Substring(13, 2), 16);
                                     // This time is the reference from which the timestamps of
                                     // downloaded records are counted forward.
                                     recordTime = new DateTime(Year, Month, Day, Hour, Min, Sec);
@@ -308,27 +308,27 @@ namespace DL_Logger
                                 }
                                 catch (Exception e6)
                                 {
-                                    if (GoBackTest == 4)
+                                    if (headerRetry == 4)
                                     {
                                         time_errorlog = DateTime.Now.ToString();
-                                        ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
-                                        log.WriteLine(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + "Time Record: " + time_errorlog);
+                                        ErrorLog_Add(listAlias[ip_index] + " " + listName[ip_index] + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
+                                        log.WriteLine(listAlias[ip_index] + " " + listName[ip_index] + " " + "Time Record: " + time_errorlog);
                                         break;
                                     }
-                                    GoBackTest++;
+                                    headerRetry++;
                                     Thread.Sleep(1000);
                                 }
                             }
                         }
                         else
                         {
-                            while (GoBackTest < 5)
+                            while (headerRetry < 5)
                             {
                                 try
                                 {
                                     // Other Modbus models keep a 32-bit record count in two
                                     // registers, low word first.
-                                    input2 = ModbusCOM.ReadHoldingRegisters(span_index, 0x0366, 2);
+                                    input2 = ModbusCOM.ReadHoldingRegisters(slaveID, 0x0366, 2);
                                     // Example: input2[0] = 0x0010 and input2[1] = 0x0001 give
                                     // 0x00010010, which is 65552.
                                     Server_recordCount = (UInt32)((input2[1] << 16) | input2[0]);
@@ -336,14 +336,14 @@ namespace DL_Logger
                                 }
                                 catch (Exception e)
                                 {
-                                    if (GoBackTest == 4)
+                                    if (headerRetry == 4)
                                     {
                                         time_errorlog = DateTime.Now.ToString();
-                                        ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
-                                        log.WriteLine(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + "Time Record: " + time_errorlog);
+                                        ErrorLog_Add(listAlias[ip_index] + " " + listName[ip_index] + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
+                                        log.WriteLine(listAlias[ip_index] + " " + listName[ip_index] + " " + "Time Record: " + time_errorlog);
                                         break;
                                     }
-                                    GoBackTest++;
+                                    headerRetry++;
                                     Thread.Sleep(1000);
                                 }
                             }
@@ -355,11 +355,11 @@ namespace DL_Logger
                         if (Server_recordCount > 0)
                         {
                             //取得DB端記錄筆數
-                            DateTime sqlRecordCount = new DateTime();
-                            DateTime sqlRecordCount_MySQL = new DateTime();
+                            DateTime lastRecordTime = new DateTime();
+                            DateTime lastRecordTime_MySQL = new DateTime();
                             string dateTimeLog = "";
-                            if (logToMdb) sqlRecordCount = db_client.GetRecordLast(listMAC[ip_index]);
-                            if (chkMySQL) sqlRecordCount_MySQL = db_server.GetRecordLast(listMAC[ip_index]);
+                            if (logToMdb) lastRecordTime = db_client.GetRecordLast(listMAC[ip_index]);
+                            if (chkMySQL) lastRecordTime_MySQL = db_server.GetRecordLast(listMAC[ip_index]);
 
                             long sqlCount = 0;
 
@@ -373,12 +373,12 @@ namespace DL_Logger
                                 LoopCount = 0;
                                 // For generic Modbus models, the logger is told the last saved
                                 // time and answers with the index of the first record after it.
-                                if ((sqlRecordCount.Year > 2000 || sqlRecordCount_MySQL.Year > 2000) && (listName[ip_index] != "DL301" && listName[ip_index] != "DL-100_485"))
+                                if ((lastRecordTime.Year > 2000 || lastRecordTime_MySQL.Year > 2000) && (listName[ip_index] != "DL301" && listName[ip_index] != "DL-100_485"))
                                 {
                                     // Both arrays are built on every pass; which one is sent
                                     // depends on the pass number.
-                                    ushort[] sqlData = { (ushort)sqlRecordCount.Year, (ushort)sqlRecordCount.Month, (ushort)sqlRecordCount.Day, (ushort)sqlRecordCount.Hour, (ushort)sqlRecordCount.Minute, (ushort)sqlRecordCount.Second };
-                                    ushort[] sqlData_MySQL = { (ushort)sqlRecordCount_MySQL.Year, (ushort)sqlRecordCount_MySQL.Month, (ushort)sqlRecordCount_MySQL.Day, (ushort)sqlRecordCount_MySQL.Hour, (ushort)sqlRecordCount_MySQL.Minute, (ushort)sqlRecordCount_MySQL.Second };
+                                    ushort[] sqlData = { (ushort)lastRecordTime.Year, (ushort)lastRecordTime.Month, (ushort)lastRecordTime.Day, (ushort)lastRecordTime.Hour, (ushort)lastRecordTime.Minute, (ushort)lastRecordTime.Second };
+                                    ushort[] sqlData_MySQL = { (ushort)lastRecordTime_MySQL.Year, (ushort)lastRecordTime_MySQL.Month, (ushort)lastRecordTime_MySQL.Day, (ushort)lastRecordTime_MySQL.Hour, (ushort)lastRecordTime_MySQL.Minute, (ushort)lastRecordTime_MySQL.Second };
 
                                     try
                                     {
@@ -388,11 +388,11 @@ namespace DL_Logger
                                         if ((ii == 0 && !logToMdb) || (ii == 1 && !chkMySQL)) continue;
                                         // The six registers hold year, month, day, hour, minute
                                         // and second as plain numbers, starting at 0x0382.
-                                        if (ii == 0 && logToMdb) ModbusCOM.WriteMultipleRegisters(span_index, 0x0382, sqlData);
-                                        else if (ii == 1 && chkMySQL) ModbusCOM.WriteMultipleRegisters(span_index, 0x0382, sqlData_MySQL);
+                                        if (ii == 0 && logToMdb) ModbusCOM.WriteMultipleRegisters(slaveID, 0x0382, sqlData);
+                                        else if (ii == 1 && chkMySQL) ModbusCOM.WriteMultipleRegisters(slaveID, 0x0382, sqlData_MySQL);
                                         // The returned index is a 32-bit value, low word first,
                                         // the same layout as the record count.
-                                        ushort[] input1 = ModbusCOM.ReadHoldingRegisters(span_index, 0x0380, 2);
+                                        ushort[] input1 = ModbusCOM.ReadHoldingRegisters(slaveID, 0x0380, 2);
                                         sqlCount = (UInt32)((input1[1] << 16) | input1[0]);
                                     }
                                     catch (Exception e)
@@ -405,13 +405,13 @@ namespace DL_Logger
                                     // which makes the loops below re-read from the first record.
                                     if (sqlCount > 600000) sqlCount = 0;
                                 }
-                                else if ((ii == 0 ? sqlRecordCount : sqlRecordCount_MySQL).Year > 2000 && listName[ip_index] == "DL301")
+                                else if ((ii == 0 ? lastRecordTime : lastRecordTime_MySQL).Year > 2000 && listName[ip_index] == "DL301")
                                 {
                                     if ((ii == 0 && !logToMdb) || (ii == 1 && !chkMySQL)) continue;
                                     // DL301 reports the time of its oldest stored record in packed
                                     // bytes: the high byte of each register is the first field and
                                     // the low byte the second.
-                                    ushort[] input2_Read = ModbusCOM.ReadInputRegisters(span_index, 0xFFF9, 6);
+                                    ushort[] input2_Read = ModbusCOM.ReadInputRegisters(slaveID, 0xFFF9, 6);
                                     Year = (input2_Read[0] >> 8) + 2000;
                                     Month = input2_Read[0] & 0x00FF;
                                     Day = input2_Read[1] >> 8;
@@ -424,7 +424,7 @@ namespace DL_Logger
                                     // the last saved one gives the record index to resume from.
                                     // For example, 3600 seconds at a 600-second interval gives
                                     // LoopCount 6.
-                                    TimeSpan span_databack = (ii == 0 ? sqlRecordCount : sqlRecordCount_MySQL) - recordTime;
+                                    TimeSpan span_databack = (ii == 0 ? lastRecordTime : lastRecordTime_MySQL) - recordTime;
                                     ushort[] input5 = new ushort[2];
                                     // Both operands are rounded to int and the division is integer
                                     // division, so a partial interval is dropped. A zero interval
@@ -433,8 +433,8 @@ namespace DL_Logger
                                     input5[0] = (ushort)LoopCount;
                                     // Only the low word of the index is written; the second
                                     // register is sent as 0.
-                                    ModbusCOM.WriteMultipleRegisters(span_index, 0xFFF7, input5);
-                                    ushort[] input7 = ModbusCOM.ReadHoldingRegisters(span_index, 0xFFF7, 2);
+                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0xFFF7, input5);
+                                    ushort[] input7 = ModbusCOM.ReadHoldingRegisters(slaveID, 0xFFF7, 2);
                                     // The pointer is read back so that sqlCount holds the index
                                     // the logger actually accepted.
                                     sqlCount = (UInt32)((input7[1] << 16) | input7[0]);
@@ -442,12 +442,12 @@ namespace DL_Logger
                                     // restarts from record 0.
                                     if (sqlCount > 10000) sqlCount = 0;
                                 }
-                                else if ((ii == 0 ? sqlRecordCount : sqlRecordCount_MySQL).Year > 2000 && listName[ip_index] == "DL-100_485")
+                                else if ((ii == 0 ? lastRecordTime : lastRecordTime_MySQL).Year > 2000 && listName[ip_index] == "DL-100_485")
                                 {
                                     if ((ii == 0 && !logToMdb) || (ii == 1 && !chkMySQL)) continue;
                                     // The same clock reply layout as the header query; here it
                                     // gives the time of the first stored record.
-                                    string last_time = sendCommandToCOMRL(StringResources.StringLookup.GetString(39008) + span_index.ToString("00") + StringResources.StringLookup.GetString(39026));
+                                    string last_time = sendCommandToCOMRL(StringResources.StringLookup.GetString(39008) + slaveID.ToString("00") + StringResources.StringLookup.GetString(39026));
 
                                     Year = Convert.ToInt32(last_time.Substring(3, 2), 16) + 2000;
                                     Month = Convert.ToInt32(last_time.Substring(5, 2), 16);
@@ -460,12 +460,12 @@ namespace DL_Logger
                                     // the store handled by this pass.
                                     if (ii == 0 && logToMdb)
                                     {
-                                        TimeSpan span_databack = sqlRecordCount - recordTime;
+                                        TimeSpan span_databack = lastRecordTime - recordTime;
                                         LoopCount = Convert.ToInt32(span_databack.TotalSeconds) / Convert.ToInt32(interval);
                                     }
                                     if (ii == 1 && chkMySQL)
                                     {
-                                        TimeSpan span_databack = sqlRecordCount_MySQL - recordTime;
+                                        TimeSpan span_databack = lastRecordTime_MySQL - recordTime;
                                         LoopCount = Convert.ToInt32(span_databack.TotalSeconds) / Convert.ToInt32(interval);
                                     }
                                 }
@@ -485,14 +485,14 @@ namespace DL_Logger
                                     // nothing is read and the logger is marked done.
                                     if (sqlCount > Server_recordCount - 17)
                                     {
-                                        flag_13 = true;
+                                        readFinished = true;
                                     }
                                     else
                                     {
                                         // Each block moves the pointer forward by 17 records.
                                         for (long i = sqlCount; i < Server_recordCount - 17; i = i + 17)
                                         {
-                                            if (flag_13) break;
+                                            if (readFinished) break;
                                             ushort[] intBuffer = new ushort[2];
                                             long[] shortBuffer = new long[2];
                                             shortBuffer[0] = i;
@@ -510,9 +510,9 @@ namespace DL_Logger
                                                     // The pointer must be written before the block is
                                                     // read, because the data window at 0x1000 always
                                                     // shows the records starting at that pointer.
-                                                    ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
+                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
                                                     // 17 records of 7 registers each make 119 registers.
-                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 119);
+                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 119);
 
                                                     for (int ii1 = 0; ii1 < 17; ii1++)
                                                     {
@@ -528,7 +528,7 @@ namespace DL_Logger
                                                         else
                                                             tempcelsius = -((65536 - input7[ii1 * 7 + 3]) / 100.0);
 
-                                                        vpsat = (17.27 * tempcelsius) / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
+                                                        vpsat = (17.27 * tempcelsius) / (237.7 + tempcelsius) + Math.Log(Math.E, relhum / 100);
                                                         dewpoint = (237.7 * vpsat) / (17.27 - vpsat);
                                                         dewpoint = tempcelsius - ((100.0 - relhum) / 5);
 
@@ -569,14 +569,14 @@ namespace DL_Logger
                                                 catch (Exception e)
                                                 {
                                                     // After the fifth failure the loss is logged once,
-                                                    // and flag_13 stops the remaining blocks of this
+                                                    // and readFinished stops the remaining blocks of this
                                                     // pass and the next.
                                                     if (j >= 4)
                                                     {
                                                         time_errorlog = DateTime.Now.ToString();
-                                                        ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
-                                                        log.WriteLine(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + "Time Record: " + time_errorlog);
-                                                        flag_13 = true;
+                                                        ErrorLog_Add(listAlias[ip_index] + " " + listName[ip_index] + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
+                                                        log.WriteLine(listAlias[ip_index] + " " + listName[ip_index] + " " + "Time Record: " + time_errorlog);
+                                                        readFinished = true;
                                                         break;
                                                     }
                                                     j++;
@@ -592,7 +592,7 @@ namespace DL_Logger
                                     // nothing new to download for this pass.
                                     if (LoopCount >= Server_recordCount)
                                     {
-                                        flag_13 = true;
+                                        readFinished = true;
                                     }
                                     else
                                         while (true)
@@ -602,7 +602,7 @@ namespace DL_Logger
                                                 // The whole log comes back in one reply.
                                                 // intContact1, the record count from the header,
                                                 // tells the reader how much data to expect.
-                                                logResponse = Read100TLogComm(StringResources.StringLookup.GetString(60) + span_index.ToString("00") + StringResources.StringLookup.GetString(39246), intContact1);
+                                                logResponse = Read100TLogComm(StringResources.StringLookup.GetString(60) + slaveID.ToString("00") + StringResources.StringLookup.GetString(39246), intContact1);
                                                 // The first character of the reply is dropped before
                                                 // the body is split on '%', so records[k] is record
                                                 // k.
@@ -642,9 +642,9 @@ namespace DL_Logger
                                                 if (j >= 4)
                                                 {
                                                     time_errorlog = DateTime.Now.ToString();
-                                                    ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
-                                                    log.WriteLine(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + "Time Record: " + time_errorlog);
-                                                    flag_13 = true;
+                                                    ErrorLog_Add(listAlias[ip_index] + " " + listName[ip_index] + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
+                                                    log.WriteLine(listAlias[ip_index] + " " + listName[ip_index] + " " + "Time Record: " + time_errorlog);
+                                                    readFinished = true;
                                                     break;
                                                 }
                                                 j++;
@@ -658,13 +658,13 @@ namespace DL_Logger
                                     // fetched in this pass.
                                     if (sqlCount > Server_recordCount - 20)
                                     {
-                                        flag_13 = true;
+                                        readFinished = true;
                                     }
                                     else
                                     {
                                         // The oldest record time is read again because recordTime
                                         // may have been changed by the lookup above.
-                                        ushort[] timeRegs = ModbusCOM.ReadInputRegisters(span_index, 0xFFF9, 6);
+                                        ushort[] timeRegs = ModbusCOM.ReadInputRegisters(slaveID, 0xFFF9, 6);
                                         Year = (timeRegs[0] >> 8) + 2000;
                                         Month = timeRegs[0] & 0x00FF;
                                         Day = timeRegs[1] >> 8;
@@ -678,7 +678,7 @@ namespace DL_Logger
                                         recordTime = recordTime.AddSeconds((LoopCount + 1.0) * interval);
                                         for (long i = sqlCount; i < Server_recordCount - 20; i = i + 20)
                                         {
-                                            if (flag_13) break;
+                                            if (readFinished) break;
                                             ushort[] intBuffer = new ushort[2];
                                             long[] shortBuffer = new long[2];
                                             shortBuffer[0] = i;
@@ -690,11 +690,11 @@ namespace DL_Logger
                                                     // DL301 keeps its read pointer at 0xFFF7 and its
                                                     // data window at 0x010F; the other Modbus models use
                                                     // 0x0368 and 0x1000.
-                                                    ModbusCOM.WriteMultipleRegisters(span_index, 0xFFF7, intBuffer);
+                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0xFFF7, intBuffer);
                                                     // 20 records of 4 registers each make 80 registers;
                                                     // only the first two registers of each record are
                                                     // used, temperature and then humidity.
-                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x010F, 80);
+                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x010F, 80);
                                                     for (int ii1 = 0; ii1 < 20; ii1++)
                                                     {
                                                         relhum = input7[ii1 * 4 + 1] / 100.0;
@@ -717,9 +717,9 @@ namespace DL_Logger
                                                     if (j >= 4)
                                                     {
                                                         time_errorlog = DateTime.Now.ToString();
-                                                        ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
-                                                        log.WriteLine(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + "Time Record: " + time_errorlog);
-                                                        flag_13 = true;
+                                                        ErrorLog_Add(listAlias[ip_index] + " " + listName[ip_index] + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
+                                                        log.WriteLine(listAlias[ip_index] + " " + listName[ip_index] + " " + "Time Record: " + time_errorlog);
+                                                        readFinished = true;
                                                         break;
                                                     }
                                                     j++;
@@ -743,16 +743,16 @@ namespace DL_Logger
 
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
                                             // 20 records of 6 registers make 120.
-                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 120);
+                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 120);
                                             for (int ii1 = 0; ii1 < 20; ii1++)
                                             {
                                                 valueB = input7[ii1 * 6 + 0] / 1.0;
                                                 relhum = input7[ii1 * 6 + 1] / 100.0;
                                                 if (input7[ii1 * 6 + 2] < 32767) tempcelsius = input7[ii1 * 6 + 2] / 100.0;
                                                 else tempcelsius = -((65536 - input7[ii1 * 6 + 2]) / 100.0);
-                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
+                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(Math.E, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
                                                 Year = (input7[ii1 * 6 + 3] >> 8) + 2000;
@@ -795,11 +795,11 @@ namespace DL_Logger
                                         Console.WriteLine(StringResources.StringLookup.GetString(39306) + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
                                             // The register count must equal records per block
                                             // times registers per record, or the last record index
                                             // runs past the array.
-                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 112);
+                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 112);
                                             for (int ii1 = 0; ii1 < 7; ii1++)
                                             {
                                                 valueA = input7[ii1 * 16 + 0] / 1.0;
@@ -808,7 +808,7 @@ namespace DL_Logger
                                                 relhum = input7[ii1 * 16 + 3] / 100.0;
                                                 if (input7[ii1 * 16 + 4] < 32767) tempcelsius = input7[ii1 * 16 + 4] / 100.0;
                                                 else tempcelsius = -((65536 - input7[ii1 * 16 + 4]) / 100.0);
-                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
+                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(Math.E, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
                                                 Year = (input7[ii1 * 16 + 5] >> 8) + 2000;
@@ -870,15 +870,15 @@ namespace DL_Logger
                                         Console.WriteLine(StringResources.StringLookup.GetString(39424) + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
-                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 98);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 98);
                                             for (int ii1 = 0; ii1 < 7; ii1++)
                                             {
                                                 valueA = input7[ii1 * 14 + 0] / 1.0;
                                                 relhum = input7[ii1 * 14 + 1] / 100.0;
                                                 if (input7[ii1 * 14 + 2] < 32767) tempcelsius = input7[ii1 * 14 + 2] / 100.0;
                                                 else tempcelsius = -((65536 - input7[ii1 * 14 + 2]) / 100.0);
-                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
+                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(Math.E, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
                                                 Year = (input7[ii1 * 14 + 3] >> 8) + 2000;
@@ -938,8 +938,8 @@ namespace DL_Logger
                                         Console.WriteLine(StringResources.StringLookup.GetString(39518) + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
-                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 105);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 105);
                                             for (int ii1 = 0; ii1 < 7; ii1++)
                                             {
                                                 valueA = input7[ii1 * 15 + 0] / 1.0;
@@ -947,7 +947,7 @@ namespace DL_Logger
                                                 relhum = input7[ii1 * 15 + 2] / 100.0;
                                                 if (input7[ii1 * 15 + 3] < 32767) tempcelsius = input7[ii1 * 15 + 3] / 100.0;
                                                 else tempcelsius = -((65536 - input7[ii1 * 15 + 3]) / 100.0);
-                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
+                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(Math.E, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
                                                 Year = (input7[ii1 * 15 + 4] >> 8) + 2000;
@@ -1008,8 +1008,8 @@ namespace DL_Logger
                                         Console.WriteLine(StringResources.StringLookup.GetString(39612) + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
-                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 119);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 119);
                                             for (int ii1 = 0; ii1 < 7; ii1++)
                                             {
                                                 valueA = input7[ii1 * 17 + 0] / 1.0;
@@ -1019,7 +1019,7 @@ namespace DL_Logger
                                                 relhum = input7[ii1 * 17 + 4] / 100.0;
                                                 if (input7[ii1 * 17 + 5] < 32767) tempcelsius = input7[ii1 * 17 + 5] / 100.0;
                                                 else tempcelsius = -((65536 - input7[ii1 * 17 + 5]) / 100.0);
-                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
+                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(Math.E, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
                                                 Year = (input7[ii1 * 17 + 6] >> 8) + 2000;
@@ -1081,15 +1081,15 @@ namespace DL_Logger
                                         Console.WriteLine("sqlEvent: " + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
-                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 102);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 102);
                                             for (int ii1 = 0; ii1 < 17; ii1++)
                                             {
                                                 valueA = input7[ii1 * 6 + 0] / 1.0;
                                                 relhum = input7[ii1 * 6 + 1] / 100.0;
                                                 if (input7[ii1 * 6 + 2] < 32767) tempcelsius = input7[ii1 * 6 + 2] / 100.0;
                                                 else tempcelsius = -((65536 - input7[ii1 * 6 + 2]) / 100.0);
-                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
+                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(Math.E, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
                                                 Year = (input7[ii1 * 6 + 3] >> 8) + 2000;
@@ -1133,8 +1133,8 @@ namespace DL_Logger
                                         Console.WriteLine("sqlEvent: " + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
-                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 119);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 119);
                                             for (int ii1 = 0; ii1 < 17; ii1++)
                                             {
                                                 valueA = input7[ii1 * 7 + 0] / 1.0;
@@ -1142,7 +1142,7 @@ namespace DL_Logger
                                                 relhum = input7[ii1 * 7 + 2] / 100.0;
                                                 if (input7[ii1 * 7 + 3] < 32767) tempcelsius = input7[ii1 * 7 + 3] / 100.0;
                                                 else tempcelsius = -((65536 - input7[ii1 * 7 + 3]) / 100.0);
-                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
+                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(Math.E, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
                                                 Year = (input7[ii1 * 7 + 4] >> 8) + 2000;
@@ -1187,8 +1187,8 @@ namespace DL_Logger
                                         Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
-                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 100);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 100);
                                             for (int ii1 = 0; ii1 < 20; ii1++)
                                             {
                                                 relhum = input7[ii1 * 5 + 0] / 100.0;
@@ -1233,8 +1233,8 @@ namespace DL_Logger
                                         Console.WriteLine("sqlEvent: " + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
-                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 119);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 119);
                                             for (int ii1 = 0; ii1 < 17; ii1++)
                                             {
                                                 valueA = input7[ii1 * 7 + 0] / 1.0;
@@ -1242,7 +1242,7 @@ namespace DL_Logger
                                                 relhum = input7[ii1 * 7 + 2] / 100.0;
                                                 if (input7[ii1 * 7 + 3] < 32767) tempcelsius = input7[ii1 * 7 + 3] / 100.0;
                                                 else tempcelsius = -((65536 - input7[ii1 * 7 + 3]) / 100.0);
-                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
+                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(Math.E, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
                                                 Year = (input7[ii1 * 7 + 4] >> 8) + 2000;
@@ -1286,15 +1286,15 @@ namespace DL_Logger
                                         Console.WriteLine("sqlEvent: " + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
-                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 102);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 102);
                                             for (int ii1 = 0; ii1 < 17; ii1++)
                                             {
                                                 valueC = input7[ii1 * 6 + 0] / 1.0;
                                                 relhum = input7[ii1 * 6 + 1] / 100.0;
                                                 if (input7[ii1 * 6 + 2] < 32767) tempcelsius = input7[ii1 * 6 + 2] / 100.0;
                                                 else tempcelsius = -((65536 - input7[ii1 * 6 + 2]) / 100.0);
-                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
+                                                vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(Math.E, relhum / 100);
                                                 dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                 dewpoint = tempcelsius - ((100 - relhum) / 5);
                                                 Year = (input7[ii1 * 6 + 3] >> 8) + 2000;
@@ -1335,13 +1335,13 @@ namespace DL_Logger
                                     // with the shared five-failure retry budget.
                                     if (sqlCount > Server_recordCount - 10)
                                     {
-                                        flag_13 = true;
+                                        readFinished = true;
                                     }
                                     else
                                     {
                                         for (long i = sqlCount; i < Server_recordCount - 10; i = i + 10)
                                         {
-                                            if (flag_13) break;
+                                            if (readFinished) break;
                                             ushort[] intBuffer = new ushort[2];
                                             long[] shortBuffer = new long[2];
                                             shortBuffer[0] = i;
@@ -1351,8 +1351,8 @@ namespace DL_Logger
                                             {
                                                 try
                                                 {
-                                                    ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
-                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 80);
+                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 80);
                                                     for (int ii1 = 0; ii1 < 10; ii1++)
                                                     {
                                                         valueA = input7[ii1 * 8 + 0] / 1.0;
@@ -1361,7 +1361,7 @@ namespace DL_Logger
                                                         relhum = input7[ii1 * 8 + 3] / 100.0;
                                                         if (input7[ii1 * 8 + 4] < 32767) tempcelsius = input7[ii1 * 8 + 4] / 100.0;
                                                         else tempcelsius = -((65536 - input7[ii1 * 8 + 4]) / 100.0);
-                                                        vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
+                                                        vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(Math.E, relhum / 100);
                                                         dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                         dewpoint = tempcelsius - ((100 - relhum) / 5);
                                                         Year = (input7[ii1 * 8 + 5] >> 8) + 2000;
@@ -1394,9 +1394,9 @@ namespace DL_Logger
                                                     if (j >= 4)
                                                     {
                                                         time_errorlog = DateTime.Now.ToString();
-                                                        ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
-                                                        log.WriteLine(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + "Time Record: " + time_errorlog);
-                                                        flag_13 = true;
+                                                        ErrorLog_Add(listAlias[ip_index] + " " + listName[ip_index] + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
+                                                        log.WriteLine(listAlias[ip_index] + " " + listName[ip_index] + " " + "Time Record: " + time_errorlog);
+                                                        readFinished = true;
                                                         break;
                                                     }
                                                     j++;
@@ -1412,13 +1412,13 @@ namespace DL_Logger
                                     // first branch.
                                     if (sqlCount > Server_recordCount - 17)
                                     {
-                                        flag_13 = true;
+                                        readFinished = true;
                                     }
                                     else
                                     {
                                         for (long i = sqlCount; i < Server_recordCount - 17; i = i + 17)
                                         {
-                                            if (flag_13) break;
+                                            if (readFinished) break;
                                             //判斷資料讀取是否成功，是否要顯示time out錯誤
                                             ushort[] intBuffer = new ushort[2];
                                             long[] shortBuffer = new long[2];
@@ -1429,8 +1429,8 @@ namespace DL_Logger
                                             {
                                                 try
                                                 {
-                                                    ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
-                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 119);
+                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 119);
 
                                                     for (int ii1 = 0; ii1 < 17; ii1++)
                                                     {
@@ -1442,7 +1442,7 @@ namespace DL_Logger
                                                         else
                                                             tempcelsius = -((65536 - input7[ii1 * 7 + 3]) / 100.0);
 
-                                                        vpsat = (17.27 * tempcelsius) / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
+                                                        vpsat = (17.27 * tempcelsius) / (237.7 + tempcelsius) + Math.Log(Math.E, relhum / 100);
                                                         dewpoint = (237.7 * vpsat) / (17.27 - vpsat);
                                                         dewpoint = tempcelsius - ((100.0 - relhum) / 5);
 
@@ -1479,9 +1479,9 @@ namespace DL_Logger
                                                     if (j >= 4)
                                                     {
                                                         time_errorlog = DateTime.Now.ToString();
-                                                        ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
-                                                        log.WriteLine(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + "Time Record: " + time_errorlog);
-                                                        flag_13 = true;
+                                                        ErrorLog_Add(listAlias[ip_index] + " " + listName[ip_index] + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
+                                                        log.WriteLine(listAlias[ip_index] + " " + listName[ip_index] + " " + "Time Record: " + time_errorlog);
+                                                        readFinished = true;
                                                         break;
                                                     }
                                                     j++;
@@ -1497,14 +1497,14 @@ namespace DL_Logger
                                     // register is a level in hundredths.
                                     if (sqlCount > Server_recordCount - 20)
                                     {
-                                        flag_13 = true;
+                                        readFinished = true;
                                     }
                                     else
                                     {
                                         // Each block moves the pointer forward by 20 records.
                                         for (long i = sqlCount; i < Server_recordCount - 20; i = i + 20)
                                         {
-                                            if (flag_13) break;
+                                            if (readFinished) break;
                                             ushort[] intBuffer = new ushort[2];
                                             long[] shortBuffer = new long[2];
                                             shortBuffer[0] = i;
@@ -1513,8 +1513,8 @@ namespace DL_Logger
                                             {
                                                 try
                                                 {
-                                                    ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
-                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 120);
+                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 120);
 
                                                     for (int ii1 = 0; ii1 < 20; ii1++)
                                                     {
@@ -1522,7 +1522,7 @@ namespace DL_Logger
                                                         relhum = input7[ii1 * 6 + 1] / 100.0;
                                                         if (input7[ii1 * 6 + 2] < 32767) tempcelsius = input7[ii1 * 6 + 2] / 100.0;
                                                         else tempcelsius = -((65536 - input7[ii1 * 6 + 2]) / 100.0);
-                                                        vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
+                                                        vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(Math.E, relhum / 100);
                                                         dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                         dewpoint = tempcelsius - ((100 - relhum) / 5);
                                                         Year = (input7[ii1 * 6 + 3] >> 8) + 2000;
@@ -1553,9 +1553,9 @@ namespace DL_Logger
                                                     if (j >= 4)
                                                     {
                                                         time_errorlog = DateTime.Now.ToString();
-                                                        ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
-                                                        log.WriteLine(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + "Time Record: " + time_errorlog);
-                                                        flag_13 = true;
+                                                        ErrorLog_Add(listAlias[ip_index] + " " + listName[ip_index] + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
+                                                        log.WriteLine(listAlias[ip_index] + " " + listName[ip_index] + " " + "Time Record: " + time_errorlog);
+                                                        readFinished = true;
                                                         break;
                                                     }
                                                     j++;
@@ -1569,7 +1569,7 @@ namespace DL_Logger
                                 {
                                     if (sqlCount > Server_recordCount - 20)
                                     {
-                                        flag_13 = true;
+                                        readFinished = true;
                                     }
                                     else
                                     {
@@ -1577,7 +1577,7 @@ namespace DL_Logger
                                         // registers, level first.
                                         for (long i = sqlCount; i < Server_recordCount - 20; i = i + 20)
                                         {
-                                            if (flag_13) break;
+                                            if (readFinished) break;
                                             ushort[] intBuffer = new ushort[2];
                                             long[] shortBuffer = new long[2];
                                             shortBuffer[0] = i;
@@ -1586,8 +1586,8 @@ namespace DL_Logger
                                             {
                                                 try
                                                 {
-                                                    ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
-                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 120);
+                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 120);
 
                                                     for (int ii1 = 0; ii1 < 20; ii1++)
                                                     {
@@ -1595,7 +1595,7 @@ namespace DL_Logger
                                                         relhum = input7[ii1 * 6 + 1] / 100.0;
                                                         if (input7[ii1 * 6 + 2] < 32767) tempcelsius = input7[ii1 * 6 + 2] / 100.0;
                                                         else tempcelsius = -((65536 - input7[ii1 * 6 + 2]) / 100.0);
-                                                        vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
+                                                        vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(Math.E, relhum / 100);
                                                         dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                         dewpoint = tempcelsius - ((100 - relhum) / 5);
                                                         Year = (input7[ii1 * 6 + 3] >> 8) + 2000;
@@ -1626,9 +1626,9 @@ namespace DL_Logger
                                                     if (j >= 4)
                                                     {
                                                         time_errorlog = DateTime.Now.ToString();
-                                                        ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
-                                                        log.WriteLine(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + "Time Record: " + time_errorlog);
-                                                        flag_13 = true;
+                                                        ErrorLog_Add(listAlias[ip_index] + " " + listName[ip_index] + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
+                                                        log.WriteLine(listAlias[ip_index] + " " + listName[ip_index] + " " + "Time Record: " + time_errorlog);
+                                                        readFinished = true;
                                                         break;
                                                     }
                                                     j++;
@@ -1644,13 +1644,13 @@ namespace DL_Logger
                                     // 6 registers with podium first.
                                     if (sqlCount > Server_recordCount - 20)
                                     {
-                                        flag_13 = true;
+                                        readFinished = true;
                                     }
                                     else
                                     {
                                         for (long i = sqlCount; i < Server_recordCount - 20; i = i + 20)
                                         {
-                                            if (flag_13) break;
+                                            if (readFinished) break;
                                             ushort[] intBuffer = new ushort[2];
                                             long[] shortBuffer = new long[2];
                                             shortBuffer[0] = i;
@@ -1659,15 +1659,15 @@ namespace DL_Logger
                                             {
                                                 try
                                                 {
-                                                    ModbusCOM.WriteMultipleRegisters(span_index, 0x0368, intBuffer);
-                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters(span_index, 0x1000, 120);
+                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                                    ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 120);
                                                     for (int ii1 = 0; ii1 < 20; ii1++)
                                                     {
                                                         podium = input7[ii1 * 6 + 0] / 1.0;
                                                         relhum = input7[ii1 * 6 + 1] / 100.0;
                                                         if (input7[ii1 * 6 + 2] < 32767) tempcelsius = input7[ii1 * 6 + 2] / 100.0;
                                                         else tempcelsius = -((65536 - input7[ii1 * 6 + 2]) / 100.0);
-                                                        vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(2.718281828459045, relhum / 100);
+                                                        vpsat = 17.27 * tempcelsius / (237.7 + tempcelsius) + Math.Log(Math.E, relhum / 100);
                                                         dewpoint = 237.7 * vpsat / (17.27 - vpsat);
                                                         dewpoint = tempcelsius - ((100 - relhum) / 5);
                                                         Year = (input7[ii1 * 6 + 3] >> 8) + 2000;
@@ -1697,9 +1697,9 @@ namespace DL_Logger
                                                     if (j >= 4)
                                                     {
                                                         time_errorlog = DateTime.Now.ToString();
-                                                        ErrorLog_Add(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
-                                                        log.WriteLine(listAlias[ip_index].ToString() + " " + listName[ip_index].ToString() + " " + "Time Record: " + time_errorlog);
-                                                        flag_13 = true;
+                                                        ErrorLog_Add(listAlias[ip_index] + " " + listName[ip_index] + " " + Language.GetValue(StringResources.StringLookup.GetString(26906), "Lost_RS485_Connection"), time_errorlog);
+                                                        log.WriteLine(listAlias[ip_index] + " " + listName[ip_index] + " " + "Time Record: " + time_errorlog);
+                                                        readFinished = true;
                                                         break;
                                                     }
                                                     j++;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace DL_Logger
 {
     /// <summary>
-    /// Writes a float, as two registers low word first, as HexStringToFloat (frmMain.PolliKAN.cs) writes it to the address entered, on an iKAN gateway over Modbus TCP.
+    /// Writes a float, as two registers low word first, as WriteFloatToRegisters (frmMain.PolliKAN.cs) writes it to the address entered, on an iKAN gateway over Modbus TCP.
     /// </summary>
     public partial class frmiKANFloat : Form
     {
