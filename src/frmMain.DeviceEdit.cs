@@ -584,12 +584,12 @@ namespace DL_Logger
                             StringBuilder sb_gateway = new StringBuilder(listDevice[count].Gateway);
                             StringBuilder sb_alias = new StringBuilder(listDevice[count].Alias);
                             StringBuilder sb_key = new StringBuilder(listDevice[count].MAC);
-                            Int32 sb_gt = 0;
+                            Int32 dhcp = 0;
 
                             // This runs only after the list entry holds the edited values. The
                             // module is located by its old IP but sent the new IP, mask, gateway
                             // and alias, keyed by its MAC.
-                            search.uSearch_ConfigModule(index, sb_ip, sb_mask, sb_gateway, sb_key, sb_gt, sb_alias);
+                            search.uSearch_ConfigModule(index, sb_ip, sb_mask, sb_gateway, sb_key, dhcp, sb_alias);
                         }
                     }
                     else

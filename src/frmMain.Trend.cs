@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Threading;
 using DL_Logger;
+using DL_Logger.Class.Device;
 using Iocomp.Instrumentation.Plotting;
 using Iocomp.Instrumentation;
 using Iocomp.Classes;
@@ -330,7 +331,7 @@ namespace DL_Logger
                     for (int i = 0; i < dgvDeviceStatus.Rows.Count; i++)
                     {
                         //plot_co2 data
-                        if (listDevice[i].CO2 > -100.0)
+                        if (listDevice[i].CO2 > DeviceProperty.NoReading)
                         {
                             // A new low moves the axis floor 100 below it and stretches the span
                             // so the current max stays visible. Example: min drops to 400 while
@@ -365,7 +366,7 @@ namespace DL_Logger
                         }
 
                         //temperature
-                        if (listDevice[i].T > -100.0)
+                        if (listDevice[i].T > DeviceProperty.NoReading)
                         {
                             if (listDevice[i].T < minT)
                             {
@@ -392,7 +393,7 @@ namespace DL_Logger
                         }
 
                         //humidity
-                        if (listDevice[i].H > -100.0)
+                        if (listDevice[i].H > DeviceProperty.NoReading)
                         {
                             if (listDevice[i].H < minH)
                             {
@@ -419,7 +420,7 @@ namespace DL_Logger
                         }
 
                         //plot_co
-                        if (listDevice[i].CO > -100.0)
+                        if (listDevice[i].CO > DeviceProperty.NoReading)
                         {
                             if (listDevice[i].CO < minCO)
                             {
@@ -446,7 +447,7 @@ namespace DL_Logger
                         }
 
                         //PM25
-                        if (listDevice[i].pm25 > -100.0)
+                        if (listDevice[i].pm25 > DeviceProperty.NoReading)
                         {
                             if (listDevice[i].pm25 < minPM25)
                             {
@@ -471,7 +472,7 @@ namespace DL_Logger
                         }
 
                         //H2S
-                        if (listDevice[i].H2S > -100.0)
+                        if (listDevice[i].H2S > DeviceProperty.NoReading)
                         {
                             if (listDevice[i].H2S < minH2S)
                             {
@@ -496,7 +497,7 @@ namespace DL_Logger
                         }
 
                         //TVOC
-                        if (listDevice[i].TVOC > -100.0)
+                        if (listDevice[i].TVOC > DeviceProperty.NoReading)
                         {
                             if (listDevice[i].TVOC < minTVOC)
                             {
@@ -548,19 +549,19 @@ namespace DL_Logger
                         //Displayed in table
                         if (listDevice[i].Ticks == 0)
                         {
-                            if (rbPlotCO2.Checked && listDevice[i].CO2 > -100.0)
+                            if (rbPlotCO2.Checked && listDevice[i].CO2 > DeviceProperty.NoReading)
                                 dgvTrendList.Rows[i].Cells[3].Value = listDevice[i].CO2;
-                            else if (rbPlotH.Checked && listDevice[i].H > -100.0)
+                            else if (rbPlotH.Checked && listDevice[i].H > DeviceProperty.NoReading)
                                 dgvTrendList.Rows[i].Cells[3].Value = listDevice[i].H;
-                            else if (rbPlotT.Checked && listDevice[i].T > -100.0)
+                            else if (rbPlotT.Checked && listDevice[i].T > DeviceProperty.NoReading)
                                 dgvTrendList.Rows[i].Cells[3].Value = listDevice[i].T;
-                            else if (rbPlotCO.Checked && listDevice[i].CO > -100.0)
+                            else if (rbPlotCO.Checked && listDevice[i].CO > DeviceProperty.NoReading)
                                 dgvTrendList.Rows[i].Cells[3].Value = listDevice[i].CO;
-                            else if (rbPlotPM25.Checked && listDevice[i].pm25 > -100.0)
+                            else if (rbPlotPM25.Checked && listDevice[i].pm25 > DeviceProperty.NoReading)
                                 dgvTrendList.Rows[i].Cells[3].Value = listDevice[i].pm25;
-                            else if (rbPlotH2S.Checked && listDevice[i].H2S > -100.0)
+                            else if (rbPlotH2S.Checked && listDevice[i].H2S > DeviceProperty.NoReading)
                                 dgvTrendList.Rows[i].Cells[3].Value = listDevice[i].H2S;
-                            else if (rbPlotTVOC.Checked && listDevice[i].TVOC > -100.0)
+                            else if (rbPlotTVOC.Checked && listDevice[i].TVOC > DeviceProperty.NoReading)
                                 dgvTrendList.Rows[i].Cells[3].Value = listDevice[i].TVOC;
                             else if (rbPlotO2.Checked && listDevice[i].O2 > -1.0)
                                 dgvTrendList.Rows[i].Cells[3].Value = listDevice[i].O2;
@@ -570,9 +571,9 @@ namespace DL_Logger
                     }
                 }
             }
-            catch (Exception log)
+            catch (Exception ex)
             {
-                Console.WriteLine(log.Message);
+                Console.WriteLine(ex.Message);
             }
         }
         #endregion timerTrend_Tick
