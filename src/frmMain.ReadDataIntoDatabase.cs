@@ -221,7 +221,7 @@ namespace DL_Logger
                                     ushort[] input4 = ModbusCOM.ReadInputRegisters(slaveID, 0xFFF5, 1);
 
                                     //取得秒數基數
-                                    switch ((ushort)(input4[0] & 0x00FF))
+                                    switch (input4[0] & 0x00FF)
                                     {
                                         case 0x0000: interval = 10; break; //10 second
                                         case 0x0001: interval = 20; break; //20 second
