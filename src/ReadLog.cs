@@ -100,7 +100,7 @@ namespace DL_Logger {
 		/// index per store, then read records in fixed-size blocks.
 		/// </summary>
 		void ReadDataIntoDatabase() {
-            double ta, td, valueA, dp, a, lux, valueB, valueC;
+            double ta, rh, valueA, dp, a, lux, valueB, valueC;
             double sec = 0;
             string c, o, e, s, dtp, strB, strC;
             int lognum = 0;
@@ -386,38 +386,38 @@ namespace DL_Logger {
                                     Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
                                     try {
                                         master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
-                                        ushort[] rh_01 = master.ReadInputRegisters(modbusID, 0x1000, 120);
+                                        ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 120);
 
                                         // Each record is 7 registers, so the 17 records of a block
                                         // take 119 of the 120 registers read.
                                         for (int k = 0; k < 17; k++) {
-                                            lux = rh_01[k * 7] / 1.0;
-                                            valueA = rh_01[k * 7 + 1] / 1.0;
+                                            lux = input_register[k * 7] / 1.0;
+                                            valueA = input_register[k * 7 + 1] / 1.0;
                                             // Raw values are hundredths, printed with one decimal.
                                             // For example, 2534 gives 25.34, stored as "25.3".
-                                            td = (double)rh_01[k * 7 + 2] / 100;
-                                            ta = (double)rh_01[k * 7 + 3] / 100;
-                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, td / 100.0);
+                                            rh = (double)input_register[k * 7 + 2] / 100;
+                                            ta = (double)input_register[k * 7 + 3] / 100;
+                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, rh / 100.0);
                                             dp = 237.7 * a / (17.27 - a);
                                             // This simple estimate is the dew point that gets
-                                            // stored. For example, ta = 25.0 and td = 60 give 25 -
+                                            // stored. For example, ta = 25.0 and rh = 60 give 25 -
                                             // 40 / 5 = 17.0.
-                                            dp = ta - (100 - td) / 5;
+                                            dp = ta - (100 - rh) / 5;
                                             // Timestamps are packed two bytes per register: year
                                             // offset and month, then day and hour, then minute and
                                             // second. The year is stored as an offset from 2000. A
                                             // byte out of range for DateTime throws, and the catch
                                             // below ends this pass.
-                                            y = (rh_01[k * 7 + 4] >> 8) + 2000;
-                                            m = (int)rh_01[k * 7 + 4] & 0x00ff;
-                                            d = (int)rh_01[k * 7 + 5] >> 8;
-                                            h = (int)rh_01[k * 7 + 5] & 0x00ff;
-                                            mi = (int)rh_01[k * 7 + 6] >> 8;
-                                            s1 = (int)rh_01[k * 7 + 6] & 0x00ff;
+                                            y = (input_register[k * 7 + 4] >> 8) + 2000;
+                                            m = input_register[k * 7 + 4] & 0x00ff;
+                                            d = input_register[k * 7 + 5] >> 8;
+                                            h = input_register[k * 7 + 5] & 0x00ff;
+                                            mi = input_register[k * 7 + 6] >> 8;
+                                            s1 = input_register[k * 7 + 6] & 0x00ff;
                                             baseTime = new DateTime(y, m, d, h, mi, s1);
                                             e = valueA.ToString();
                                             s = lux.ToString();
-                                            o = td.ToString("0.0");
+                                            o = rh.ToString("0.0");
                                             c = ta.ToString("0.0");
                                             dtp = dp.ToString("0.0");
 
@@ -444,7 +444,7 @@ namespace DL_Logger {
                                     // ModbusRegister. With ModbusRegister = 6 and sec = 600, it is
                                     // the base time plus 4200 s. Each later record then adds sec. The
                                     // base time itself stays as read, for the next pass.
-                                    DateTime stamp = baseTime.AddSeconds((int)(ModbusRegister+1) * sec);
+                                    DateTime stamp = baseTime.AddSeconds((ModbusRegister+1) * sec);
                                     // Reading starts at the record after the last stored one. A
                                     // reply with fewer fields than totalNum throws here, and the
                                     // catch ends this pass.
@@ -452,9 +452,9 @@ namespace DL_Logger {
                                         // Fixed columns: characters 1 to 5 hold temperature and 7
                                         // to 11 hold humidity, parsed with the current culture.
                                         ta = Convert.ToDouble(g[k].Substring(1, 5));
-                                        td = Convert.ToDouble(g[k].Substring(7, 5));
+                                        rh = Convert.ToDouble(g[k].Substring(7, 5));
                                         c = ta.ToString("0.0");
-                                        o = td.ToString("0.0");
+                                        o = rh.ToString("0.0");
                                         if (i == 0 && chkMDB) db.AddData_DL100T485(listMAC[n], o, c, stamp);
                                         if (i == 1 && chkMySQL) {
                                             newStamp = stamp.ToString("yyyy-MM-dd HH:mm:ss");
@@ -477,7 +477,7 @@ namespace DL_Logger {
                                 baseTime = new DateTime(y, m, d, h, mi, s1);
                                 // Same rule as the DL-101-W-4K-H branch: timestamps are computed
                                 // from the device base time and the interval, not read per record.
-                                baseTime = baseTime.AddSeconds((int)(ModbusRegister+1) * sec);
+                                baseTime = baseTime.AddSeconds((ModbusRegister+1) * sec);
 
                                 //
                                 // index : 마지막으로 읽은 DB log데이터 Index...
@@ -488,16 +488,16 @@ namespace DL_Logger {
                                     Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
                                     try {
                                         master.WriteMultipleRegisters(modbusID, 65527, read_01);
-                                        ushort[] rh_01 = master.ReadInputRegisters(modbusID, 0x010F, 80);
+                                        ushort[] input_register = master.ReadInputRegisters(modbusID, 0x010F, 80);
 
                                         // Each record is 4 registers, so 20 records fill exactly
                                         // the 80 registers read. Only the first two registers of
                                         // each record are used.
                                         for (int k = 0; k < 20; k++) {
-                                            td = (double)rh_01[k * 4 + 1] / 100;
-                                            ta = (double)rh_01[k * 4 + 0] / 100;
+                                            rh = (double)input_register[k * 4 + 1] / 100;
+                                            ta = (double)input_register[k * 4 + 0] / 100;
 
-                                            o = td.ToString("0.0");
+                                            o = rh.ToString("0.0");
                                             c = ta.ToString("0.0");
 
                                             if (i == 0 && chkMDB) db.AddData_DL100T485(listMAC[n], o, c, baseTime);
@@ -519,25 +519,25 @@ namespace DL_Logger {
                                     Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
                                     try {
                                         master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
-                                        ushort[] rh_01 = master.ReadInputRegisters(modbusID, 0x1000, 120);
+                                        ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 120);
 
                                         // Each record is 6 registers: 20 × 6 = 120, the full read.
                                         for (int k = 0; k < 20; k++) {
-                                            lux = rh_01[k * 6] / 1.0;
-                                            td = (double)rh_01[k * 6 + 1] / 100;
-                                            ta = (double)rh_01[k * 6 + 2] / 100;
-                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, td / 100.0);
+                                            lux = input_register[k * 6] / 1.0;
+                                            rh = (double)input_register[k * 6 + 1] / 100;
+                                            ta = (double)input_register[k * 6 + 2] / 100;
+                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, rh / 100.0);
                                             dp = 237.7 * a / (17.27 - a);
-                                            dp = ta - (100 - td) / 5;
-                                            y = (rh_01[k * 6 + 3] >> 8) + 2000;
-                                            m = (int)rh_01[k * 6 + 3] & 0x00ff;
-                                            d = (int)rh_01[k * 6 + 4] >> 8;
-                                            h = (int)rh_01[k * 6 + 4] & 0x00ff;
-                                            mi = (int)rh_01[k * 6 + 5] >> 8;
-                                            s1 = (int)rh_01[k * 6 + 5] & 0x00ff;
+                                            dp = ta - (100 - rh) / 5;
+                                            y = (input_register[k * 6 + 3] >> 8) + 2000;
+                                            m = input_register[k * 6 + 3] & 0x00ff;
+                                            d = input_register[k * 6 + 4] >> 8;
+                                            h = input_register[k * 6 + 4] & 0x00ff;
+                                            mi = input_register[k * 6 + 5] >> 8;
+                                            s1 = input_register[k * 6 + 5] & 0x00ff;
                                             baseTime = new DateTime(y, m, d, h, mi, s1);
                                             s = lux.ToString();
-                                            o = td.ToString("0.0");
+                                            o = rh.ToString("0.0");
                                             c = ta.ToString("0.0");
                                             dtp = dp.ToString("0.0");
 
@@ -562,26 +562,26 @@ namespace DL_Logger {
                                     Console.WriteLine("CL-211 log index: " + j.ToString());
                                     try {
                                         master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
-                                        ushort[] rh_01 = master.ReadInputRegisters(modbusID, 0x1000, 119);
+                                        ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 119);
 
                                         for (int k = 0; k < 17; k++) {
-                                            valueB = rh_01[k * 7] / 1.0;
-                                            lux = rh_01[k * 7 + 1] / 1.0;
-                                            td = (double)rh_01[k * 7 + 2] / 100;
-                                            ta = (double)rh_01[k * 7 + 3] / 100;
-                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, td / 100.0);
+                                            valueB = input_register[k * 7] / 1.0;
+                                            lux = input_register[k * 7 + 1] / 1.0;
+                                            rh = (double)input_register[k * 7 + 2] / 100;
+                                            ta = (double)input_register[k * 7 + 3] / 100;
+                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, rh / 100.0);
                                             dp = 237.7 * a / (17.27 - a);
-                                            dp = ta - (100 - td) / 5;
-                                            y = (rh_01[k * 7 + 4] >> 8) + 2000;
-                                            m = (int)rh_01[k * 7 + 4] & 0x00ff;
-                                            d = (int)rh_01[k * 7 + 5] >> 8;
-                                            h = (int)rh_01[k * 7 + 5] & 0x00ff;
-                                            mi = (int)rh_01[k * 7 + 6] >> 8;
-                                            s1 = (int)rh_01[k * 7 + 6] & 0x00ff;
+                                            dp = ta - (100 - rh) / 5;
+                                            y = (input_register[k * 7 + 4] >> 8) + 2000;
+                                            m = input_register[k * 7 + 4] & 0x00ff;
+                                            d = input_register[k * 7 + 5] >> 8;
+                                            h = input_register[k * 7 + 5] & 0x00ff;
+                                            mi = input_register[k * 7 + 6] >> 8;
+                                            s1 = input_register[k * 7 + 6] & 0x00ff;
                                             baseTime = new DateTime(y, m, d, h, mi, s1);
                                             s = lux.ToString();
                                             strB = valueB.ToString();
-                                            o = td.ToString("0.0");
+                                            o = rh.ToString("0.0");
                                             c = ta.ToString("0.0");
                                             dtp = dp.ToString("0.0");
                                             Console.WriteLine("Log time: " + baseTime.ToString());
@@ -604,20 +604,20 @@ namespace DL_Logger {
                                     Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
                                     try {
                                         master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
-                                        ushort[] rh_01 = master.ReadInputRegisters(modbusID, 0x1000, 100);
+                                        ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 100);
 
                                         // Each record is 5 registers: 20 × 5 = 100, the full read.
                                         for (int k = 0; k < 20; k++) {
-                                            td = (double)rh_01[k * 5] / 100;
-                                            ta = (double)rh_01[k * 5 + 1] / 100;
-                                            y = (rh_01[k * 5 + 2] >> 8) + 2000;
-                                            m = (int)rh_01[k * 5 + 2] & 0x00ff;
-                                            d = (int)rh_01[k * 5 + 3] >> 8;
-                                            h = (int)rh_01[k * 5 + 3] & 0x00ff;
-                                            mi = (int)rh_01[k * 5 + 4] >> 8;
-                                            s1 = (int)rh_01[k * 5 + 4] & 0x00ff;
+                                            rh = (double)input_register[k * 5] / 100;
+                                            ta = (double)input_register[k * 5 + 1] / 100;
+                                            y = (input_register[k * 5 + 2] >> 8) + 2000;
+                                            m = input_register[k * 5 + 2] & 0x00ff;
+                                            d = input_register[k * 5 + 3] >> 8;
+                                            h = input_register[k * 5 + 3] & 0x00ff;
+                                            mi = input_register[k * 5 + 4] >> 8;
+                                            s1 = input_register[k * 5 + 4] & 0x00ff;
                                             baseTime = new DateTime(y, m, d, h, mi, s1);
-                                            o = td.ToString("0.0");
+                                            o = rh.ToString("0.0");
                                             c = ta.ToString("0.0");
 
                                             if (i == 0 && chkMDB) db.AddData_DL101(listMAC[n], baseTime, o, c);
@@ -639,26 +639,26 @@ namespace DL_Logger {
                                     Console.WriteLine("Log index: " + j.ToString());
                                     try {
                                         master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
-                                        ushort[] rh_01 = master.ReadInputRegisters(modbusID, 0x1000, 119);
+                                        ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 119);
 
                                         for (int k = 0; k < 17; k++) {
-                                            valueB = rh_01[k * 7] / 1.0;
-                                            valueA = rh_01[k * 7 + 1] / 1.0;
-                                            td = (double)rh_01[k * 7 + 2] / 100;
-                                            ta = (double)rh_01[k * 7 + 3] / 100;
-                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, td / 100.0);
+                                            valueB = input_register[k * 7] / 1.0;
+                                            valueA = input_register[k * 7 + 1] / 1.0;
+                                            rh = (double)input_register[k * 7 + 2] / 100;
+                                            ta = (double)input_register[k * 7 + 3] / 100;
+                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, rh / 100.0);
                                             dp = 237.7 * a / (17.27 - a);
-                                            dp = ta - (100 - td) / 5;
-                                            y = (rh_01[k * 7 + 4] >> 8) + 2000;
-                                            m = (int)rh_01[k * 7 + 4] & 0x00ff;
-                                            d = (int)rh_01[k * 7 + 5] >> 8;
-                                            h = (int)rh_01[k * 7 + 5] & 0x00ff;
-                                            mi = (int)rh_01[k * 7 + 6] >> 8;
-                                            s1 = (int)rh_01[k * 7 + 6] & 0x00ff;
+                                            dp = ta - (100 - rh) / 5;
+                                            y = (input_register[k * 7 + 4] >> 8) + 2000;
+                                            m = input_register[k * 7 + 4] & 0x00ff;
+                                            d = input_register[k * 7 + 5] >> 8;
+                                            h = input_register[k * 7 + 5] & 0x00ff;
+                                            mi = input_register[k * 7 + 6] >> 8;
+                                            s1 = input_register[k * 7 + 6] & 0x00ff;
                                             baseTime = new DateTime(y, m, d, h, mi, s1);
                                             e = valueA.ToString();
                                             strB = valueB.ToString();
-                                            o = td.ToString("0.0");
+                                            o = rh.ToString("0.0");
                                             c = ta.ToString("0.0");
                                             dtp = dp.ToString("0.0");
                                             Console.WriteLine("Log time: " + baseTime.ToString());
@@ -682,25 +682,25 @@ namespace DL_Logger {
                                     Console.WriteLine("Log index: " + j.ToString());
                                     try {
                                         master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
-                                        ushort[] rh_01 = master.ReadInputRegisters(modbusID, 0x1000, 102);
+                                        ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 102);
 
                                         // Each record is 6 registers: 17 × 6 = 102, the full read.
                                         for (int k = 0; k < 17; k++) {
-                                            valueC = rh_01[k * 6] / 1.0;
-                                            td = (double)rh_01[k * 6 + 1] / 100;
-                                            ta = (double)rh_01[k * 6 + 2] / 100;
-                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, td / 100.0);
+                                            valueC = input_register[k * 6] / 1.0;
+                                            rh = (double)input_register[k * 6 + 1] / 100;
+                                            ta = (double)input_register[k * 6 + 2] / 100;
+                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, rh / 100.0);
                                             dp = 237.7 * a / (17.27 - a);
-                                            dp = ta - (100 - td) / 5;
-                                            y = (rh_01[k * 6 + 3] >> 8) + 2000;
-                                            m = (int)rh_01[k * 6 + 3] & 0x00ff;
-                                            d = (int)rh_01[k * 6 + 4] >> 8;
-                                            h = (int)rh_01[k * 6 + 4] & 0x00ff;
-                                            mi = (int)rh_01[k * 6 + 5] >> 8;
-                                            s1 = (int)rh_01[k * 6 + 5] & 0x00ff;
+                                            dp = ta - (100 - rh) / 5;
+                                            y = (input_register[k * 6 + 3] >> 8) + 2000;
+                                            m = input_register[k * 6 + 3] & 0x00ff;
+                                            d = input_register[k * 6 + 4] >> 8;
+                                            h = input_register[k * 6 + 4] & 0x00ff;
+                                            mi = input_register[k * 6 + 5] >> 8;
+                                            s1 = input_register[k * 6 + 5] & 0x00ff;
                                             baseTime = new DateTime(y, m, d, h, mi, s1);
                                             strC = valueC.ToString();
-                                            o = td.ToString("0.0");
+                                            o = rh.ToString("0.0");
                                             c = ta.ToString("0.0");
                                             dtp = dp.ToString("0.0");
                                             Console.WriteLine("Log time: " + baseTime.ToString());
@@ -724,29 +724,29 @@ namespace DL_Logger {
                                     Console.WriteLine("CL-213 log index: " + j.ToString());
                                     try {
                                         master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
-                                        ushort[] rh_01 = master.ReadInputRegisters(modbusID, 0x1000, 80);
+                                        ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 80);
 
                                         // Each record is 8 registers: 10 × 8 = 80, the full read.
                                         for (int k = 0; k < 10; k++) {
-                                            valueB = rh_01[k * 8] / 1.0;
-                                            lux = rh_01[k * 8 + 1] / 1.0;
-                                            valueA = rh_01[k * 8 + 2] / 1.0;
-                                            td = (double)rh_01[k * 8 + 3] / 100;
-                                            ta = (double)rh_01[k * 8 + 4] / 100;
-                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, td / 100.0);
+                                            valueB = input_register[k * 8] / 1.0;
+                                            lux = input_register[k * 8 + 1] / 1.0;
+                                            valueA = input_register[k * 8 + 2] / 1.0;
+                                            rh = (double)input_register[k * 8 + 3] / 100;
+                                            ta = (double)input_register[k * 8 + 4] / 100;
+                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, rh / 100.0);
                                             dp = 237.7 * a / (17.27 - a);
-                                            dp = ta - (100 - td) / 5;
-                                            y = (rh_01[k * 8 + 5] >> 8) + 2000;
-                                            m = (int)rh_01[k * 8 + 5] & 0x00ff;
-                                            d = (int)rh_01[k * 8 + 6] >> 8;
-                                            h = (int)rh_01[k * 8 + 6] & 0x00ff;
-                                            mi = (int)rh_01[k * 8 + 7] >> 8;
-                                            s1 = (int)rh_01[k * 8 + 7] & 0x00ff;
+                                            dp = ta - (100 - rh) / 5;
+                                            y = (input_register[k * 8 + 5] >> 8) + 2000;
+                                            m = input_register[k * 8 + 5] & 0x00ff;
+                                            d = input_register[k * 8 + 6] >> 8;
+                                            h = input_register[k * 8 + 6] & 0x00ff;
+                                            mi = input_register[k * 8 + 7] >> 8;
+                                            s1 = input_register[k * 8 + 7] & 0x00ff;
                                             baseTime = new DateTime(y, m, d, h, mi, s1);
                                             e = valueA.ToString();
                                             s = lux.ToString();
                                             strB = valueB.ToString();
-                                            o = td.ToString("0.0");
+                                            o = rh.ToString("0.0");
                                             c = ta.ToString("0.0");
                                             dtp = dp.ToString("0.0");
                                             Console.WriteLine("Log time: " + baseTime.ToString());
@@ -770,26 +770,26 @@ namespace DL_Logger {
                                     Console.WriteLine("DL-303 log index: " + j.ToString());
                                     try {
                                         master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
-                                        ushort[] rh_01 = master.ReadInputRegisters(modbusID, 0x1000, 119);
+                                        ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 119);
 
                                         for (int k = 0; k < 17; k++) {
-                                            lux = rh_01[k * 7] / 1.0;
-                                            valueA = rh_01[k * 7 + 1] / 1.0;
-                                            td = (double)rh_01[k * 7 + 2] / 100;
-                                            ta = (double)rh_01[k * 7 + 3] / 100;
-                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, td / 100.0);
+                                            lux = input_register[k * 7] / 1.0;
+                                            valueA = input_register[k * 7 + 1] / 1.0;
+                                            rh = (double)input_register[k * 7 + 2] / 100;
+                                            ta = (double)input_register[k * 7 + 3] / 100;
+                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, rh / 100.0);
                                             dp = 237.7 * a / (17.27 - a);
-                                            dp = ta - (100 - td) / 5;
-                                            y = (rh_01[k * 7 + 4] >> 8) + 2000;
-                                            m = (int)rh_01[k * 7 + 4] & 0x00ff;
-                                            d = (int)rh_01[k * 7 + 5] >> 8;
-                                            h = (int)rh_01[k * 7 + 5] & 0x00ff;
-                                            mi = (int)rh_01[k * 7 + 6] >> 8;
-                                            s1 = (int)rh_01[k * 7 + 6] & 0x00ff;
+                                            dp = ta - (100 - rh) / 5;
+                                            y = (input_register[k * 7 + 4] >> 8) + 2000;
+                                            m = input_register[k * 7 + 4] & 0x00ff;
+                                            d = input_register[k * 7 + 5] >> 8;
+                                            h = input_register[k * 7 + 5] & 0x00ff;
+                                            mi = input_register[k * 7 + 6] >> 8;
+                                            s1 = input_register[k * 7 + 6] & 0x00ff;
                                             baseTime = new DateTime(y, m, d, h, mi, s1);
                                             e = valueA.ToString();
                                             s = lux.ToString();
-                                            o = td.ToString("0.0");
+                                            o = rh.ToString("0.0");
                                             c = ta.ToString("0.0");
                                             dtp = dp.ToString("0.0");
                                             Console.WriteLine("Log time: " + baseTime.ToString());
@@ -812,25 +812,25 @@ namespace DL_Logger {
                                     Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
                                     try {
                                         master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
-                                        ushort[] rh_01 = master.ReadInputRegisters(modbusID, 0x1000, 120);
+                                        ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 120);
 
                                         // Each record is 6 registers: 20 × 6 = 120, the full read.
                                         for (int k = 0; k < 20; k++) {
-                                            valueA = rh_01[k * 6] / 1.0;
-                                            td = (double)rh_01[k * 6 + 1] / 100;
-                                            ta = (double)rh_01[k * 6 + 2] / 100;
-                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, td / 100.0);
+                                            valueA = input_register[k * 6] / 1.0;
+                                            rh = (double)input_register[k * 6 + 1] / 100;
+                                            ta = (double)input_register[k * 6 + 2] / 100;
+                                            a = 17.27 * ta / (237.7 + ta) + Math.Log(Math.E, rh / 100.0);
                                             dp = 237.7 * a / (17.27 - a);
-                                            dp = ta - (100 - td) / 5;
-                                            y = (rh_01[k * 6 + 3] >> 8) + 2000;
-                                            m = (int)rh_01[k * 6 + 3] & 0x00ff;
-                                            d = (int)rh_01[k * 6 + 4] >> 8;
-                                            h = (int)rh_01[k * 6 + 4] & 0x00ff;
-                                            mi = (int)rh_01[k * 6 + 5] >> 8;
-                                            s1 = (int)rh_01[k * 6 + 5] & 0x00ff;
+                                            dp = ta - (100 - rh) / 5;
+                                            y = (input_register[k * 6 + 3] >> 8) + 2000;
+                                            m = input_register[k * 6 + 3] & 0x00ff;
+                                            d = input_register[k * 6 + 4] >> 8;
+                                            h = input_register[k * 6 + 4] & 0x00ff;
+                                            mi = input_register[k * 6 + 5] >> 8;
+                                            s1 = input_register[k * 6 + 5] & 0x00ff;
                                             baseTime = new DateTime(y, m, d, h, mi, s1);
                                             e = valueA.ToString();
-                                            o = td.ToString("0.0");
+                                            o = rh.ToString("0.0");
                                             c = ta.ToString("0.0");
                                             dtp = dp.ToString("0.0");
 
@@ -876,7 +876,7 @@ namespace DL_Logger {
             if (comPort.IsOpen) {
                 // Stale bytes are drained first so the reply is not mixed with earlier traffic.
                 if (comPort.BytesToRead > 0) {
-                    string tempr = comPort.ReadExisting();
+                    comPort.ReadExisting();
                 }
 
                 testFlag = false;
@@ -912,7 +912,7 @@ namespace DL_Logger {
             string returnValue = "";
             if (comPort.IsOpen) {
                 if (comPort.BytesToRead > 0) {
-                    string tempr = comPort.ReadExisting();
+                    comPort.ReadExisting();
                 }
 
                 testFlag = false;

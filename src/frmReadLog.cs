@@ -262,12 +262,12 @@ namespace DL_Logger
 		{
 			double temperature, relative_humidity, dew_point;
 			double interval = 0;
-			double Tair;
+			double pm;
 			string sTemperature, sRelative_Humidity, sDew_Point;
 			string receive;
 			string reply = "";
-			string Tair_PMV;
-			string sAoperative, lux;
+			string sPM;
+			string sGas, sCO;
 			string sExtra;
 			int totalLog = 0;
 			int logOffset = 0;
@@ -351,9 +351,9 @@ namespace DL_Logger
 							if (ErrorCount_openCOM == 8)
 							{
 								time_errorlog = DateTime.Now.ToString();
-								fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(38710) + listIP[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+								fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(38710) + listIP[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     								 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(38718)), time_errorlog);	//Serial error
-								fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(38710) + listIP[j].ToString() + StringResources.StringLookup.ol99ukmDA(38758)
+								fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(38710) + listIP[j] + StringResources.StringLookup.ol99ukmDA(38758)
     								 + time_errorlog);	//Serial connect error
 							}
 							ErrorCount_openCOM++;
@@ -403,9 +403,9 @@ namespace DL_Logger
 							if (ErrorCount_openCOM == 8)
 							{
 								time_errorlog = DateTime.Now.ToString();
-								fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(38710) + listIP[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+								fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(38710) + listIP[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     								 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(38718)), time_errorlog);	//Serial error
-								fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(38710) + listIP[j].ToString() + StringResources.StringLookup.ol99ukmDA(38758)
+								fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(38710) + listIP[j] + StringResources.StringLookup.ol99ukmDA(38758)
     								 + time_errorlog);	//Serial connect error
 							}
 							ErrorCount_openCOM++;
@@ -429,9 +429,9 @@ namespace DL_Logger
 						if (Update_MDB) db.Disconnect();
 						if (Update_MySQL) dbMySQL.Disconnect();
 						time_errorlog = DateTime.Now.ToString();
-						fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+						fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     							 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(38830)), time_errorlog);	//Ethernet connect error
-						fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(42232)
+						fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(42232)
     							 + time_errorlog);	//Ethernet connect error
 						continue;
 					}
@@ -523,9 +523,9 @@ namespace DL_Logger
 								if (retry_connectModbus == 4)
 								{
 									time_errorlog = DateTime.Now.ToString();
-									fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+									fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     									 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(38910)), time_errorlog);	//point value occur error
-									fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(38940)
+									fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(38940)
     									 + time_errorlog);	//point value occur error
 									break;
 								}
@@ -604,9 +604,9 @@ namespace DL_Logger
 								if (retry_connectModbus == 4)
 								{
 									time_errorlog = DateTime.Now.ToString();
-									fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+									fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     									 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(38910)), time_errorlog);	//point value occur error
-									fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(38940)
+									fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(38940)
     									 + time_errorlog);	//point value occur error
 									break;
 								}
@@ -636,9 +636,9 @@ namespace DL_Logger
 								if (retry_connectModbus == 4)
 								{
 									time_errorlog = DateTime.Now.ToString();
-									fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412)
+									fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412)
     									 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(38910)), time_errorlog);	//point value occur error
-									fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(38940)
+									fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(38940)
     									 + time_errorlog);	//point value occur error
 									break;
 								}
@@ -712,12 +712,12 @@ namespace DL_Logger
 										// Registers 65529 onward hold the device clock, two bytes
 										// per field with the high byte first.
 										ushort[] holding_RTCOffset = buswire.ReadInputRegisters(deviceAddress, 65529, 6);
-										year = (ushort)(holding_RTCOffset[0] >> 8) + 2000;
-										month = (ushort)(holding_RTCOffset[0] & 0xFF);
-										day = (ushort)(holding_RTCOffset[1] >> 8);
-										hour = (ushort)(holding_RTCOffset[1] & 0xFF);
-										min = (ushort)(holding_RTCOffset[2] >> 8);
-										sec = (ushort)(holding_RTCOffset[2] & 0xFF);
+										year = (holding_RTCOffset[0] >> 8) + 2000;
+										month = holding_RTCOffset[0] & 0xFF;
+										day = holding_RTCOffset[1] >> 8;
+										hour = holding_RTCOffset[1] & 0xFF;
+										min = holding_RTCOffset[2] >> 8;
+										sec = holding_RTCOffset[2] & 0xFF;
 
 										RTC = new DateTime(year, month, day, hour, min, sec);
 
@@ -819,8 +819,8 @@ namespace DL_Logger
 												ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 119);
 												for (int oo = 0; oo < 17; oo++)
 												{
-													lux = (input_register[oo * 7] / 1.0).ToString();//Lux
-													sAoperative = (input_register[oo * 7 + 1] / 1.0).ToString();
+													sCO = (input_register[oo * 7] / 1.0).ToString();//CO
+													sGas = (input_register[oo * 7 + 1] / 1.0).ToString();
 													relative_humidity = input_register[oo * 7 + 2] / 100.0;//Humi
 
 													// Raw values of 32767 and above are read as negative
@@ -836,7 +836,7 @@ namespace DL_Logger
 													// first two results are overwritten. The stored dew
 													// point is T - (100 - RH) / 5. For example, T = 25
 													// and RH = 60 give 17.
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
@@ -845,12 +845,12 @@ namespace DL_Logger
 													// 2000: 0x180C gives year 2024 and month 12. An
 													// out-of-range field makes the DateTime constructor
 													// throw, and the block is then retried.
-													year = (ushort)(input_register[oo * 7 + 4] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 7 + 4] & 0xFF);
-													day = (ushort)(input_register[oo * 7 + 5] >> 8);
-													hour = (ushort)(input_register[oo * 7 + 5] & 0xFF);
-													min = (ushort)(input_register[oo * 7 + 6] >> 8);
-													sec = (ushort)(input_register[oo * 7 + 6] & 0xFF);
+													year = (input_register[oo * 7 + 4] >> 8) + 2000;
+													month = input_register[oo * 7 + 4] & 0xFF;
+													day = input_register[oo * 7 + 5] >> 8;
+													hour = input_register[oo * 7 + 5] & 0xFF;
+													min = input_register[oo * 7 + 6] >> 8;
+													sec = input_register[oo * 7 + 6] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
@@ -862,12 +862,12 @@ namespace DL_Logger
 
 													#region Insert Value to DataBase
 													if (i == 0 && Update_MDB)
-														db.AddData_DL303(listMAC[j], RTC, lux, sAoperative, sRelative_Humidity.Replace(',', '.'), sTemperature.Replace(',', '.'), sDew_Point.Replace(',', '.'));
+														db.AddData_DL303(listMAC[j], RTC, sCO, sGas, sRelative_Humidity.Replace(',', '.'), sTemperature.Replace(',', '.'), sDew_Point.Replace(',', '.'));
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_DL303(listMAC[j], datetimeformat, lux, sAoperative, sRelative_Humidity, sTemperature, sDew_Point);
+														dbMySQL.AddData_DL303(listMAC[j], datetimeformat, sCO, sGas, sRelative_Humidity, sTemperature, sDew_Point);
 													}
 													#endregion
 												}
@@ -894,9 +894,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     												 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     												 + time_errorlog);	//read logs occur error
 													// leave stops the outer for-loop over blocks at its
 													// next check, and stops the while-loop of this pass.
@@ -976,9 +976,9 @@ namespace DL_Logger
 											else
 											{
 												time_errorlog = DateTime.Now.ToString();
-												fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412)
+												fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412)
     												 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-												fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+												fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     												 + time_errorlog);	//read logs occur error
 												leave = true;
 												break;
@@ -998,12 +998,12 @@ namespace DL_Logger
 									// once, and each record is stamped by adding one interval per
 									// record.
 									ushort[] holding_RTCOffset = buswire.ReadInputRegisters(deviceAddress, 65529, 6);
-									year = (ushort)(holding_RTCOffset[0] >> 8) + 2000;
-									month = (ushort)(holding_RTCOffset[0] & 0xFF);
-									day = (ushort)(holding_RTCOffset[1] >> 8);
-									hour = (ushort)(holding_RTCOffset[1] & 0xFF);
-									min = (ushort)(holding_RTCOffset[2] >> 8);
-									sec = (ushort)(holding_RTCOffset[2] & 0xFF);
+									year = (holding_RTCOffset[0] >> 8) + 2000;
+									month = holding_RTCOffset[0] & 0xFF;
+									day = holding_RTCOffset[1] >> 8;
+									hour = holding_RTCOffset[1] & 0xFF;
+									min = holding_RTCOffset[2] >> 8;
+									sec = holding_RTCOffset[2] & 0xFF;
 
 									RTC = new DateTime(year, month, day, hour, min, sec);
 									
@@ -1062,9 +1062,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     												 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     												 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -1096,7 +1096,7 @@ namespace DL_Logger
 												ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 120);
 												for (int oo = 0; oo < 20; oo++)
 												{
-													lux = (input_register[oo * 6] / 1.0).ToString();
+													sCO = (input_register[oo * 6] / 1.0).ToString();
 													relative_humidity = input_register[oo * 6 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 6 + 2] >= 32767)
@@ -1104,16 +1104,16 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 6 + 2] / 100.0);
 
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
-													year = (ushort)(input_register[oo * 6 + 3] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 6 + 3] & 0xFF);
-													day = (ushort)(input_register[oo * 6 + 4] >> 8);
-													hour = (ushort)(input_register[oo * 6 + 4] & 0xFF);
-													min = (ushort)(input_register[oo * 6 + 5] >> 8);
-													sec = (ushort)(input_register[oo * 6 + 5] & 0xFF);
+													year = (input_register[oo * 6 + 3] >> 8) + 2000;
+													month = input_register[oo * 6 + 3] & 0xFF;
+													day = input_register[oo * 6 + 4] >> 8;
+													hour = input_register[oo * 6 + 4] & 0xFF;
+													min = input_register[oo * 6 + 5] >> 8;
+													sec = input_register[oo * 6 + 5] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
@@ -1122,12 +1122,12 @@ namespace DL_Logger
 													sDew_Point = (dew_point.ToString(StringResources.StringLookup.ol99ukmDA(27004)));
 
 													if (i == 0 && Update_MDB)
-														db.AddData_DL301(listMAC[j], RTC, lux, sRelative_Humidity, sTemperature, sDew_Point);
+														db.AddData_DL301(listMAC[j], RTC, sCO, sRelative_Humidity, sTemperature, sDew_Point);
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_DL301(listMAC[j], datetimeformat, lux, sRelative_Humidity, sTemperature, sDew_Point);
+														dbMySQL.AddData_DL301(listMAC[j], datetimeformat, sCO, sRelative_Humidity, sTemperature, sDew_Point);
 													}
 												}
 
@@ -1146,9 +1146,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     													 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     													 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -1177,7 +1177,7 @@ namespace DL_Logger
 											{
 												buswire.WriteMultipleRegisters(deviceAddress, 872, holdingLogOffset);//reg 872
 												// 100 registers = 20 records × 5. This layout has no
-												// lux or dew-point field.
+												// CO or dew-point field.
 												ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 100);
 												for (int oo = 0; oo < 20; oo++)
 												{
@@ -1188,12 +1188,12 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 5 + 1] / 100.0);
 
-													year = (ushort)(input_register[oo * 5 + 2] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 5 + 2] & 0xFF);
-													day = (ushort)(input_register[oo * 5 + 3] >> 8);
-													hour = (ushort)(input_register[oo * 5 + 3] & 0xFF);
-													min = (ushort)(input_register[oo * 5 + 4] >> 8);
-													sec = (ushort)(input_register[oo * 5 + 4] & 0xFF);
+													year = (input_register[oo * 5 + 2] >> 8) + 2000;
+													month = input_register[oo * 5 + 2] & 0xFF;
+													day = input_register[oo * 5 + 3] >> 8;
+													hour = input_register[oo * 5 + 3] & 0xFF;
+													min = input_register[oo * 5 + 4] >> 8;
+													sec = input_register[oo * 5 + 4] & 0xFF;
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
 													sRelative_Humidity = relative_humidity.ToString(StringResources.StringLookup.ol99ukmDA(27004));
@@ -1226,9 +1226,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     													 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     													 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -1262,7 +1262,7 @@ namespace DL_Logger
 												ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 102);
 												for (int oo = 0; oo < 17; oo++)
 												{
-													Tair = (input_register[oo * 6] / 1.0);
+													pm = (input_register[oo * 6] / 1.0);
 													relative_humidity = input_register[oo * 6 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 6 + 2] >= 32767)
@@ -1270,20 +1270,20 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 6 + 2] / 100.0);
 
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
-													year = (ushort)(input_register[oo * 6 + 3] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 6 + 3] & 0xFF);
-													day = (ushort)(input_register[oo * 6 + 4] >> 8);
-													hour = (ushort)(input_register[oo * 6 + 4] & 0xFF);
-													min = (ushort)(input_register[oo * 6 + 5] >> 8);
-													sec = (ushort)(input_register[oo * 6 + 5] & 0xFF);
+													year = (input_register[oo * 6 + 3] >> 8) + 2000;
+													month = input_register[oo * 6 + 3] & 0xFF;
+													day = input_register[oo * 6 + 4] >> 8;
+													hour = input_register[oo * 6 + 4] & 0xFF;
+													min = input_register[oo * 6 + 5] >> 8;
+													sec = input_register[oo * 6 + 5] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
-													Tair_PMV = Tair.ToString();
+													sPM = pm.ToString();
 
 													sRelative_Humidity = relative_humidity.ToString(StringResources.StringLookup.ol99ukmDA(27004));
 													sTemperature = (temperature.ToString(StringResources.StringLookup.ol99ukmDA(27004)));
@@ -1293,12 +1293,12 @@ namespace DL_Logger
 
 													#region Insert Value to DataBase
 													if (i == 0 && Update_MDB)
-														db.AddData_CL210(listMAC[j], RTC, Tair_PMV, sRelative_Humidity, sTemperature, sDew_Point);
+														db.AddData_CL210(listMAC[j], RTC, sPM, sRelative_Humidity, sTemperature, sDew_Point);
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_CL210(listMAC[j], datetimeformat, Tair_PMV, sRelative_Humidity, sTemperature, sDew_Point);
+														dbMySQL.AddData_CL210(listMAC[j], datetimeformat, sPM, sRelative_Humidity, sTemperature, sDew_Point);
 													}
 													#endregion
 												}
@@ -1318,9 +1318,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     													 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     													 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -1352,8 +1352,8 @@ namespace DL_Logger
 												ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 119);
 												for (int oo = 0; oo < 17; oo++)
 												{
-													Tair = (input_register[oo * 7] / 1.0);
-													lux = (input_register[oo * 7 + 1] / 1.0).ToString();
+													pm = (input_register[oo * 7] / 1.0);
+													sCO = (input_register[oo * 7 + 1] / 1.0).ToString();
 													relative_humidity = input_register[oo * 7 + 2] / 100.0;//Humi
 
 													if (input_register[oo * 7 + 3] >= 32767)
@@ -1361,20 +1361,20 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 7 + 3] / 100.0);
 
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
-													year = (ushort)(input_register[oo * 7 + 4] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 7 + 4] & 0xFF);
-													day = (ushort)(input_register[oo * 7 + 5] >> 8);
-													hour = (ushort)(input_register[oo * 7 + 5] & 0xFF);
-													min = (ushort)(input_register[oo * 7 + 6] >> 8);
-													sec = (ushort)(input_register[oo * 7 + 6] & 0xFF);
+													year = (input_register[oo * 7 + 4] >> 8) + 2000;
+													month = input_register[oo * 7 + 4] & 0xFF;
+													day = input_register[oo * 7 + 5] >> 8;
+													hour = input_register[oo * 7 + 5] & 0xFF;
+													min = input_register[oo * 7 + 6] >> 8;
+													sec = input_register[oo * 7 + 6] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
-													Tair_PMV = Tair.ToString();
+													sPM = pm.ToString();
 
 													sRelative_Humidity = relative_humidity.ToString(StringResources.StringLookup.ol99ukmDA(27004));
 													sTemperature = (temperature.ToString(StringResources.StringLookup.ol99ukmDA(27004)));
@@ -1384,12 +1384,12 @@ namespace DL_Logger
 
 													#region Insert Value to DataBase
 													if (i == 0 && Update_MDB)
-														db.AddData_CL211(listMAC[j], RTC, lux, Tair_PMV, sRelative_Humidity, sTemperature, sDew_Point);
+														db.AddData_CL211(listMAC[j], RTC, sCO, sPM, sRelative_Humidity, sTemperature, sDew_Point);
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_CL211(listMAC[j], datetimeformat, lux, Tair_PMV, sRelative_Humidity, sTemperature, sDew_Point);
+														dbMySQL.AddData_CL211(listMAC[j], datetimeformat, sCO, sPM, sRelative_Humidity, sTemperature, sDew_Point);
 													}
 													#endregion
 												}
@@ -1409,9 +1409,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     													 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     													 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -1443,8 +1443,8 @@ namespace DL_Logger
 												ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 119);
 												for (int oo = 0; oo < 17; oo++)
 												{
-													Tair = (input_register[oo * 7] / 1.0);
-													sAoperative = (input_register[oo * 7 + 1] / 1.0).ToString();
+													pm = (input_register[oo * 7] / 1.0);
+													sGas = (input_register[oo * 7 + 1] / 1.0).ToString();
 													relative_humidity = input_register[oo * 7 + 2] / 100.0;//Humi
 
 													if (input_register[oo * 7 + 3] >= 32767)
@@ -1452,20 +1452,20 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 7 + 3] / 100.0);
 
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
-													year = (ushort)(input_register[oo * 7 + 4] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 7 + 4] & 0xFF);
-													day = (ushort)(input_register[oo * 7 + 5] >> 8);
-													hour = (ushort)(input_register[oo * 7 + 5] & 0xFF);
-													min = (ushort)(input_register[oo * 7 + 6] >> 8);
-													sec = (ushort)(input_register[oo * 7 + 6] & 0xFF);
+													year = (input_register[oo * 7 + 4] >> 8) + 2000;
+													month = input_register[oo * 7 + 4] & 0xFF;
+													day = input_register[oo * 7 + 5] >> 8;
+													hour = input_register[oo * 7 + 5] & 0xFF;
+													min = input_register[oo * 7 + 6] >> 8;
+													sec = input_register[oo * 7 + 6] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
-													Tair_PMV = Tair.ToString();
+													sPM = pm.ToString();
 
 													sRelative_Humidity = relative_humidity.ToString(StringResources.StringLookup.ol99ukmDA(27004));
 													sTemperature = (temperature.ToString(StringResources.StringLookup.ol99ukmDA(27004)));
@@ -1475,12 +1475,12 @@ namespace DL_Logger
 
 													#region Insert Value to DataBase
 													if (i == 0 && Update_MDB)
-														db.AddData_CL212(listMAC[j], RTC, sAoperative, Tair_PMV, sRelative_Humidity, sTemperature, sDew_Point);
+														db.AddData_CL212(listMAC[j], RTC, sGas, sPM, sRelative_Humidity, sTemperature, sDew_Point);
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_CL212(listMAC[j], datetimeformat, sAoperative, Tair_PMV, sRelative_Humidity, sTemperature, sDew_Point);
+														dbMySQL.AddData_CL212(listMAC[j], datetimeformat, sGas, sPM, sRelative_Humidity, sTemperature, sDew_Point);
 													}
 													#endregion
 												}
@@ -1500,9 +1500,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     													 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     													 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -1536,9 +1536,9 @@ namespace DL_Logger
 												ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 80);
 												for (int oo = 0; oo < 10; oo++)
 												{
-													Tair = (input_register[oo * 8] / 1.0);
-													lux = (input_register[oo * 8 + 1] / 1.0).ToString();
-													sAoperative = (input_register[oo * 8 + 2] / 1.0).ToString();
+													pm = (input_register[oo * 8] / 1.0);
+													sCO = (input_register[oo * 8 + 1] / 1.0).ToString();
+													sGas = (input_register[oo * 8 + 2] / 1.0).ToString();
 													relative_humidity = input_register[oo * 8 + 3] / 100.0;//Humi
 
 													if (input_register[oo * 8 + 4] >= 32767)
@@ -1546,20 +1546,20 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 8 + 4] / 100.0);
 
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
-													year = (ushort)(input_register[oo * 8 + 5] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 8 + 5] & 0xFF);
-													day = (ushort)(input_register[oo * 8 + 6] >> 8);
-													hour = (ushort)(input_register[oo * 8 + 6] & 0xFF);
-													min = (ushort)(input_register[oo * 8 + 7] >> 8);
-													sec = (ushort)(input_register[oo * 8 + 7] & 0xFF);
+													year = (input_register[oo * 8 + 5] >> 8) + 2000;
+													month = input_register[oo * 8 + 5] & 0xFF;
+													day = input_register[oo * 8 + 6] >> 8;
+													hour = input_register[oo * 8 + 6] & 0xFF;
+													min = input_register[oo * 8 + 7] >> 8;
+													sec = input_register[oo * 8 + 7] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
-													Tair_PMV = Tair.ToString();
+													sPM = pm.ToString();
 
 													sRelative_Humidity = relative_humidity.ToString(StringResources.StringLookup.ol99ukmDA(27004));
 													sTemperature = (temperature.ToString(StringResources.StringLookup.ol99ukmDA(27004)));
@@ -1569,12 +1569,12 @@ namespace DL_Logger
 
 													#region Insert Value to DataBase
 													if (i == 0 && Update_MDB)
-														db.AddData_CL213(listMAC[j], RTC, sAoperative, Tair_PMV, lux, sRelative_Humidity, sTemperature, sDew_Point);
+														db.AddData_CL213(listMAC[j], RTC, sGas, sPM, sCO, sRelative_Humidity, sTemperature, sDew_Point);
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_CL213(listMAC[j], datetimeformat, sAoperative, Tair_PMV, lux, sRelative_Humidity, sTemperature, sDew_Point);
+														dbMySQL.AddData_CL213(listMAC[j], datetimeformat, sGas, sPM, sCO, sRelative_Humidity, sTemperature, sDew_Point);
 													}
 													#endregion
 												}
@@ -1596,9 +1596,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     													 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     													 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -1631,8 +1631,8 @@ namespace DL_Logger
 												ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 119);
 												for (int oo = 0; oo < 17; oo++)
 												{
-													lux = (input_register[oo * 7] / 1.0).ToString();
-													sAoperative = (input_register[oo * 7 + 1] / 1.0).ToString();
+													sCO = (input_register[oo * 7] / 1.0).ToString();
+													sGas = (input_register[oo * 7 + 1] / 1.0).ToString();
 													relative_humidity = input_register[oo * 7 + 2] / 100.0;//Humi
 
 													if (input_register[oo * 7 + 3] >= 32767)
@@ -1640,21 +1640,21 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 7 + 3] / 100.0);
 
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
-													year = (ushort)(input_register[oo * 7 + 4] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 7 + 4] & 0xFF);
-													day = (ushort)(input_register[oo * 7 + 5] >> 8);
+													year = (input_register[oo * 7 + 4] >> 8) + 2000;
+													month = input_register[oo * 7 + 4] & 0xFF;
+													day = input_register[oo * 7 + 5] >> 8;
 													// Reads the stored log of each device in turn and
 													// writes it to the local database, MySQL, or both.
 													// It runs on its own thread and reaches the UI only
 													// through the Set* helpers, which marshal onto the
 													// UI thread.
-													hour = (ushort)(input_register[oo * 7 + 5] & 0xFF);
-													min = (ushort)(input_register[oo * 7 + 6] >> 8);
-													sec = (ushort)(input_register[oo * 7 + 6] & 0xFF);
+													hour = input_register[oo * 7 + 5] & 0xFF;
+													min = input_register[oo * 7 + 6] >> 8;
+													sec = input_register[oo * 7 + 6] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
@@ -1666,12 +1666,12 @@ namespace DL_Logger
 
 
 													if (i == 0 && Update_MDB)
-														db.AddData_DL303(listMAC[j], RTC, lux, sAoperative, sRelative_Humidity, sTemperature, sDew_Point);
+														db.AddData_DL303(listMAC[j], RTC, sCO, sGas, sRelative_Humidity, sTemperature, sDew_Point);
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_DL303(listMAC[j], datetimeformat, lux, sAoperative, sRelative_Humidity, sTemperature, sDew_Point);
+														dbMySQL.AddData_DL303(listMAC[j], datetimeformat, sCO, sGas, sRelative_Humidity, sTemperature, sDew_Point);
 													}
 
 												}
@@ -1691,9 +1691,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     												 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     												 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -1725,7 +1725,7 @@ namespace DL_Logger
 												ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 102);
 												for (int oo = 0; oo < 17; oo++)
 												{
-													lux = (input_register[oo * 6] / 1.0).ToString();
+													sCO = (input_register[oo * 6] / 1.0).ToString();
 													relative_humidity = input_register[oo * 6 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 6 + 2] >= 32767)
@@ -1733,16 +1733,16 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 6 + 2] / 100.0);
 
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
-													year = (ushort)(input_register[oo * 6 + 3] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 6 + 3] & 0xFF);
-													day = (ushort)(input_register[oo * 6 + 4] >> 8);
-													hour = (ushort)(input_register[oo * 6 + 4] & 0xFF);
-													min = (ushort)(input_register[oo * 6 + 5] >> 8);
-													sec = (ushort)(input_register[oo * 6 + 5] & 0xFF);
+													year = (input_register[oo * 6 + 3] >> 8) + 2000;
+													month = input_register[oo * 6 + 3] & 0xFF;
+													day = input_register[oo * 6 + 4] >> 8;
+													hour = input_register[oo * 6 + 4] & 0xFF;
+													min = input_register[oo * 6 + 5] >> 8;
+													sec = input_register[oo * 6 + 5] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
@@ -1751,12 +1751,12 @@ namespace DL_Logger
 													sDew_Point = (dew_point.ToString(StringResources.StringLookup.ol99ukmDA(27004)));
 
 													if (i == 0 && Update_MDB)
-														db.AddData_CL201(listMAC[j], RTC, sRelative_Humidity, sTemperature, lux, sDew_Point);
+														db.AddData_CL201(listMAC[j], RTC, sRelative_Humidity, sTemperature, sCO, sDew_Point);
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_CL201(listMAC[j], datetimeformat, lux, sRelative_Humidity, sTemperature, sDew_Point);
+														dbMySQL.AddData_CL201(listMAC[j], datetimeformat, sCO, sRelative_Humidity, sTemperature, sDew_Point);
 													}
 												}
 
@@ -1775,9 +1775,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     												 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     												 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -1817,16 +1817,16 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 6 + 2] / 100.0);
 
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
-													year = (ushort)(input_register[oo * 6 + 3] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 6 + 3] & 0xFF);
-													day = (ushort)(input_register[oo * 6 + 4] >> 8);
-													hour = (ushort)(input_register[oo * 6 + 4] & 0xFF);
-													min = (ushort)(input_register[oo * 6 + 5] >> 8);
-													sec = (ushort)(input_register[oo * 6 + 5] & 0xFF);
+													year = (input_register[oo * 6 + 3] >> 8) + 2000;
+													month = input_register[oo * 6 + 3] & 0xFF;
+													day = input_register[oo * 6 + 4] >> 8;
+													hour = input_register[oo * 6 + 4] & 0xFF;
+													min = input_register[oo * 6 + 5] >> 8;
+													sec = input_register[oo * 6 + 5] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
@@ -1861,9 +1861,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     												 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     												 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -1899,9 +1899,9 @@ namespace DL_Logger
 												ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 112);
 												for (int oo = 0; oo < 7; oo++)
 												{
-													Tair = (input_register[oo * 16] / 1.0);
-													lux = (input_register[oo * 16 + 1] / 1.0).ToString();
-													sAoperative = (input_register[oo * 16 + 2] / 1.0).ToString();
+													pm = (input_register[oo * 16] / 1.0);
+													sCO = (input_register[oo * 16 + 1] / 1.0).ToString();
+													sGas = (input_register[oo * 16 + 2] / 1.0).ToString();
 													relative_humidity = input_register[oo * 16 + 3] / 100.0;//Humi
 
 													if (input_register[oo * 16 + 4] >= 32767)
@@ -1909,29 +1909,29 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 16 + 4] / 100.0);
 
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
-													year = (ushort)(input_register[oo * 16 + 5] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 16 + 5] & 0xFF);
-													day = (ushort)(input_register[oo * 16 + 6] >> 8);
-													hour = (ushort)(input_register[oo * 16 + 6] & 0xFF);
-													min = (ushort)(input_register[oo * 16 + 7] >> 8);
-													sec = (ushort)(input_register[oo * 16 + 7] & 0xFF);
+													year = (input_register[oo * 16 + 5] >> 8) + 2000;
+													month = input_register[oo * 16 + 5] & 0xFF;
+													day = input_register[oo * 16 + 6] >> 8;
+													hour = input_register[oo * 16 + 6] & 0xFF;
+													min = input_register[oo * 16 + 7] >> 8;
+													sec = input_register[oo * 16 + 7] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
-													double sBase_Temp = (input_register[oo * 16 + 8] / 1.0);
-													double sLowest_Temp = (input_register[oo * 16 + 9] / 1.0);
-													double sUpper_Temp = (input_register[oo * 16 + 10] / 1.0);
-													double sFin_Amount = (input_register[oo * 16 + 11] / 1.0);
-													double sFin_Height = (input_register[oo * 16 + 12] / 1.0);
-													double sPITCH = (input_register[oo * 16 + 13] / 1.0);
-													double sTube_Length = (input_register[oo * 16 + 14] / 1.0);
-													double sTube_Temp = (input_register[oo * 16 + 15] / 1.0);
+													double pm1 = (input_register[oo * 16 + 8] / 1.0);
+													double pm10 = (input_register[oo * 16 + 9] / 1.0);
+													double pc03 = (input_register[oo * 16 + 10] / 1.0);
+													double pc05 = (input_register[oo * 16 + 11] / 1.0);
+													double pc1 = (input_register[oo * 16 + 12] / 1.0);
+													double pc25 = (input_register[oo * 16 + 13] / 1.0);
+													double pc5 = (input_register[oo * 16 + 14] / 1.0);
+													double pc75 = (input_register[oo * 16 + 15] / 1.0);
 
-													Tair_PMV = Tair.ToString();
+													sPM = pm.ToString();
 
 													sRelative_Humidity = relative_humidity.ToString(StringResources.StringLookup.ol99ukmDA(27004));
 													sTemperature = (temperature.ToString(StringResources.StringLookup.ol99ukmDA(27004)));
@@ -1941,12 +1941,12 @@ namespace DL_Logger
 
 													#region Insert Value to DataBase
 													if (i == 0 && Update_MDB)
-														db.AddData_DL1023(listMAC[j], RTC, sAoperative, Tair_PMV, lux, sRelative_Humidity, sTemperature, sDew_Point, sBase_Temp.ToString(), sLowest_Temp.ToString(), sUpper_Temp.ToString(), sFin_Amount.ToString(), sFin_Height.ToString(), sPITCH.ToString(), sTube_Length.ToString(), sTube_Temp.ToString());
+														db.AddData_DL1023(listMAC[j], RTC, sGas, sPM, sCO, sRelative_Humidity, sTemperature, sDew_Point, pm1.ToString(), pm10.ToString(), pc03.ToString(), pc05.ToString(), pc1.ToString(), pc25.ToString(), pc5.ToString(), pc75.ToString());
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_DL1023(listMAC[j], datetimeformat, sAoperative, Tair_PMV, lux, sRelative_Humidity, sTemperature, sDew_Point, sBase_Temp.ToString(), sLowest_Temp.ToString(), sUpper_Temp.ToString(), sFin_Amount.ToString(), sFin_Height.ToString(), sPITCH.ToString(), sTube_Length.ToString(), sTube_Temp.ToString());
+														dbMySQL.AddData_DL1023(listMAC[j], datetimeformat, sGas, sPM, sCO, sRelative_Humidity, sTemperature, sDew_Point, pm1.ToString(), pm10.ToString(), pc03.ToString(), pc05.ToString(), pc1.ToString(), pc25.ToString(), pc5.ToString(), pc75.ToString());
 													}
 													#endregion
 												}
@@ -1966,9 +1966,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     													 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     													 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -2002,7 +2002,7 @@ namespace DL_Logger
 												ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 98);
 												for (int oo = 0; oo < 7; oo++)
 												{
-													Tair = (input_register[oo * 14] / 1.0);
+													pm = (input_register[oo * 14] / 1.0);
 													relative_humidity = input_register[oo * 14 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 14 + 2] >= 32767)
@@ -2010,29 +2010,29 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 14 + 2] / 100.0);
 
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
-													year = (ushort)(input_register[oo * 14 + 3] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 14 + 3] & 0xFF);
-													day = (ushort)(input_register[oo * 14 + 4] >> 8);
-													hour = (ushort)(input_register[oo * 14 + 4] & 0xFF);
-													min = (ushort)(input_register[oo * 14 + 5] >> 8);
-													sec = (ushort)(input_register[oo * 14 + 5] & 0xFF);
+													year = (input_register[oo * 14 + 3] >> 8) + 2000;
+													month = input_register[oo * 14 + 3] & 0xFF;
+													day = input_register[oo * 14 + 4] >> 8;
+													hour = input_register[oo * 14 + 4] & 0xFF;
+													min = input_register[oo * 14 + 5] >> 8;
+													sec = input_register[oo * 14 + 5] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
-													double sBase_Temp = (input_register[oo * 14 + 6] / 1.0);
-													double sLowest_Temp = (input_register[oo * 14 + 7] / 1.0);
-													double sUpper_Temp = (input_register[oo * 14 + 8] / 1.0);
-													double sFin_Amount = (input_register[oo * 14 + 9] / 1.0);
-													double sFin_Height = (input_register[oo * 14 + 10] / 1.0);
-													double sPITCH = (input_register[oo * 14 + 11] / 1.0);
-													double sTube_Length = (input_register[oo * 14 + 12] / 1.0);
-													double sTube_Temp = (input_register[oo * 14 + 13] / 1.0);
+													double pm1 = (input_register[oo * 14 + 6] / 1.0);
+													double pm10 = (input_register[oo * 14 + 7] / 1.0);
+													double pc03 = (input_register[oo * 14 + 8] / 1.0);
+													double pc05 = (input_register[oo * 14 + 9] / 1.0);
+													double pc1 = (input_register[oo * 14 + 10] / 1.0);
+													double pc25 = (input_register[oo * 14 + 11] / 1.0);
+													double pc5 = (input_register[oo * 14 + 12] / 1.0);
+													double pc75 = (input_register[oo * 14 + 13] / 1.0);
 
-													Tair_PMV = Tair.ToString();
+													sPM = pm.ToString();
 
 													sRelative_Humidity = relative_humidity.ToString(StringResources.StringLookup.ol99ukmDA(27004));
 													sTemperature = (temperature.ToString(StringResources.StringLookup.ol99ukmDA(27004)));
@@ -2040,12 +2040,12 @@ namespace DL_Logger
 
 													#region Insert Value to DataBase
 													if (i == 0 && Update_MDB)
-														db.AddData_DL1020(listMAC[j], RTC, Tair_PMV, sRelative_Humidity, sTemperature, sDew_Point, sBase_Temp.ToString(), sLowest_Temp.ToString(), sUpper_Temp.ToString(), sFin_Amount.ToString(), sFin_Height.ToString(), sPITCH.ToString(), sTube_Length.ToString(), sTube_Temp.ToString());
+														db.AddData_DL1020(listMAC[j], RTC, sPM, sRelative_Humidity, sTemperature, sDew_Point, pm1.ToString(), pm10.ToString(), pc03.ToString(), pc05.ToString(), pc1.ToString(), pc25.ToString(), pc5.ToString(), pc75.ToString());
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_DL1020(listMAC[j], datetimeformat, Tair_PMV, sRelative_Humidity, sTemperature, sDew_Point, sBase_Temp.ToString(), sLowest_Temp.ToString(), sUpper_Temp.ToString(), sFin_Amount.ToString(), sFin_Height.ToString(), sPITCH.ToString(), sTube_Length.ToString(), sTube_Temp.ToString());
+														dbMySQL.AddData_DL1020(listMAC[j], datetimeformat, sPM, sRelative_Humidity, sTemperature, sDew_Point, pm1.ToString(), pm10.ToString(), pc03.ToString(), pc05.ToString(), pc1.ToString(), pc25.ToString(), pc5.ToString(), pc75.ToString());
 													}
 													#endregion
 												}
@@ -2065,9 +2065,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     													 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     													 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -2101,8 +2101,8 @@ namespace DL_Logger
 												ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 105);
 												for (int oo = 0; oo < 7; oo++)
 												{
-													Tair = (input_register[oo * 15] / 1.0);
-													sAoperative = (input_register[oo * 15 + 1] / 1.0).ToString();
+													pm = (input_register[oo * 15] / 1.0);
+													sGas = (input_register[oo * 15 + 1] / 1.0).ToString();
 													relative_humidity = input_register[oo * 15 + 2] / 100.0;//Humi
 
 													if (input_register[oo * 15 + 3] >= 32767)
@@ -2110,29 +2110,29 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 15 + 3] / 100.0);
 
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
-													year = (ushort)(input_register[oo * 15 + 4] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 15 + 4] & 0xFF);
-													day = (ushort)(input_register[oo * 15 + 5] >> 8);
-													hour = (ushort)(input_register[oo * 15 + 5] & 0xFF);
-													min = (ushort)(input_register[oo * 15 + 6] >> 8);
-													sec = (ushort)(input_register[oo * 15 + 6] & 0xFF);
+													year = (input_register[oo * 15 + 4] >> 8) + 2000;
+													month = input_register[oo * 15 + 4] & 0xFF;
+													day = input_register[oo * 15 + 5] >> 8;
+													hour = input_register[oo * 15 + 5] & 0xFF;
+													min = input_register[oo * 15 + 6] >> 8;
+													sec = input_register[oo * 15 + 6] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
-													double sBase_Temp = (input_register[oo * 15 + 7] / 1.0);
-													double sLowest_Temp = (input_register[oo * 15 + 8] / 1.0);
-													double sUpper_Temp = (input_register[oo * 15 + 9] / 1.0);
-													double sFin_Amount = (input_register[oo * 15 + 10] / 1.0);
-													double sFin_Height = (input_register[oo * 15 + 11] / 1.0);
-													double sPITCH = (input_register[oo * 15 + 12] / 1.0);
-													double sTube_Length = (input_register[oo * 15 + 13] / 1.0);
-													double sTube_Temp = (input_register[oo * 15 + 14] / 1.0);
+													double pm1 = (input_register[oo * 15 + 7] / 1.0);
+													double pm10 = (input_register[oo * 15 + 8] / 1.0);
+													double pc03 = (input_register[oo * 15 + 9] / 1.0);
+													double pc05 = (input_register[oo * 15 + 10] / 1.0);
+													double pc1 = (input_register[oo * 15 + 11] / 1.0);
+													double pc25 = (input_register[oo * 15 + 12] / 1.0);
+													double pc5 = (input_register[oo * 15 + 13] / 1.0);
+													double pc75 = (input_register[oo * 15 + 14] / 1.0);
 
-													Tair_PMV = Tair.ToString();
+													sPM = pm.ToString();
 
 													sRelative_Humidity = relative_humidity.ToString(StringResources.StringLookup.ol99ukmDA(27004));
 													sTemperature = (temperature.ToString(StringResources.StringLookup.ol99ukmDA(27004)));
@@ -2140,12 +2140,12 @@ namespace DL_Logger
 
 													#region Insert Value to DataBase
 													if (i == 0 && Update_MDB)
-														db.AddData_DL1022(listMAC[j], RTC, sAoperative, Tair_PMV, sRelative_Humidity, sTemperature, sDew_Point, sBase_Temp.ToString(), sLowest_Temp.ToString(), sUpper_Temp.ToString(), sFin_Amount.ToString(), sFin_Height.ToString(), sPITCH.ToString(), sTube_Length.ToString(), sTube_Temp.ToString());
+														db.AddData_DL1022(listMAC[j], RTC, sGas, sPM, sRelative_Humidity, sTemperature, sDew_Point, pm1.ToString(), pm10.ToString(), pc03.ToString(), pc05.ToString(), pc1.ToString(), pc25.ToString(), pc5.ToString(), pc75.ToString());
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_DL1022(listMAC[j], datetimeformat, sAoperative, Tair_PMV, sRelative_Humidity, sTemperature, sDew_Point, sBase_Temp.ToString(), sLowest_Temp.ToString(), sUpper_Temp.ToString(), sFin_Amount.ToString(), sFin_Height.ToString(), sPITCH.ToString(), sTube_Length.ToString(), sTube_Temp.ToString());
+														dbMySQL.AddData_DL1022(listMAC[j], datetimeformat, sGas, sPM, sRelative_Humidity, sTemperature, sDew_Point, pm1.ToString(), pm10.ToString(), pc03.ToString(), pc05.ToString(), pc1.ToString(), pc25.ToString(), pc5.ToString(), pc75.ToString());
 													}
 													#endregion
 												}
@@ -2165,9 +2165,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     													 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     													 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -2201,9 +2201,9 @@ namespace DL_Logger
 												ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 119);
 												for (int oo = 0; oo < 7; oo++)
 												{
-													Tair = (input_register[oo * 17] / 1.0);
-													lux = (input_register[oo * 17 + 1] / 1.0).ToString();
-													sAoperative = (input_register[oo * 17 + 2] / 1.0).ToString();
+													pm = (input_register[oo * 17] / 1.0);
+													sCO = (input_register[oo * 17 + 1] / 1.0).ToString();
+													sGas = (input_register[oo * 17 + 2] / 1.0).ToString();
 													sExtra = (input_register[oo * 17 + 3] / 1.0).ToString();
 													relative_humidity = input_register[oo * 17 + 4] / 100.0;//Humi
 
@@ -2212,29 +2212,29 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 17 + 5] / 100.0);
 
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
-													year = (ushort)(input_register[oo * 17 + 6] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 17 + 6] & 0xFF);
-													day = (ushort)(input_register[oo * 17 + 7] >> 8);
-													hour = (ushort)(input_register[oo * 17 + 7] & 0xFF);
-													min = (ushort)(input_register[oo * 17 + 8] >> 8);
-													sec = (ushort)(input_register[oo * 17 + 8] & 0xFF);
+													year = (input_register[oo * 17 + 6] >> 8) + 2000;
+													month = input_register[oo * 17 + 6] & 0xFF;
+													day = input_register[oo * 17 + 7] >> 8;
+													hour = input_register[oo * 17 + 7] & 0xFF;
+													min = input_register[oo * 17 + 8] >> 8;
+													sec = input_register[oo * 17 + 8] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
-													double sBase_Temp = (input_register[oo * 17 + 9] / 1.0);
-													double sLowest_Temp = (input_register[oo * 17 + 10] / 1.0);
-													double sUpper_Temp = (input_register[oo * 17 + 11] / 1.0);
-													double sFin_Amount = (input_register[oo * 17 + 12] / 1.0);
-													double sFin_Height = (input_register[oo * 17 + 13] / 1.0);
-													double sPITCH = (input_register[oo * 17 + 14] / 1.0);
-													double sTube_Length = (input_register[oo * 17 + 15] / 1.0);
-													double sTube_Temp = (input_register[oo * 17 + 16] / 1.0);
+													double pm1 = (input_register[oo * 17 + 9] / 1.0);
+													double pm10 = (input_register[oo * 17 + 10] / 1.0);
+													double pc03 = (input_register[oo * 17 + 11] / 1.0);
+													double pc05 = (input_register[oo * 17 + 12] / 1.0);
+													double pc1 = (input_register[oo * 17 + 13] / 1.0);
+													double pc25 = (input_register[oo * 17 + 14] / 1.0);
+													double pc5 = (input_register[oo * 17 + 15] / 1.0);
+													double pc75 = (input_register[oo * 17 + 16] / 1.0);
 
-													Tair_PMV = Tair.ToString();
+													sPM = pm.ToString();
 
 													sRelative_Humidity = relative_humidity.ToString(StringResources.StringLookup.ol99ukmDA(27004));
 													sTemperature = (temperature.ToString(StringResources.StringLookup.ol99ukmDA(27004)));
@@ -2242,12 +2242,12 @@ namespace DL_Logger
 
 													#region Insert Value to DataBase
 													if (i == 0 && Update_MDB)
-														db.AddData_DL1038(listMAC[j], RTC, sAoperative, Tair_PMV, lux, sExtra, sRelative_Humidity, sTemperature, sDew_Point, sBase_Temp.ToString(), sLowest_Temp.ToString(), sUpper_Temp.ToString(), sFin_Amount.ToString(), sFin_Height.ToString(), sPITCH.ToString(), sTube_Length.ToString(), sTube_Temp.ToString());
+														db.AddData_DL1038(listMAC[j], RTC, sGas, sPM, sCO, sExtra, sRelative_Humidity, sTemperature, sDew_Point, pm1.ToString(), pm10.ToString(), pc03.ToString(), pc05.ToString(), pc1.ToString(), pc25.ToString(), pc5.ToString(), pc75.ToString());
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_DL1038(listMAC[j], datetimeformat, sAoperative, Tair_PMV, lux, sExtra, sRelative_Humidity, sTemperature, sDew_Point, sBase_Temp.ToString(), sLowest_Temp.ToString(), sUpper_Temp.ToString(), sFin_Amount.ToString(), sFin_Height.ToString(), sPITCH.ToString(), sTube_Length.ToString(), sTube_Temp.ToString());
+														dbMySQL.AddData_DL1038(listMAC[j], datetimeformat, sGas, sPM, sCO, sExtra, sRelative_Humidity, sTemperature, sDew_Point, pm1.ToString(), pm10.ToString(), pc03.ToString(), pc05.ToString(), pc1.ToString(), pc25.ToString(), pc5.ToString(), pc75.ToString());
 													}
 													#endregion
 												}
@@ -2267,9 +2267,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     													 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     													 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -2303,7 +2303,7 @@ namespace DL_Logger
 													// In this layout the first field is scaled by 1/100,
 													// unlike the generic layout below, which stores it
 													// unscaled.
-													sAoperative = (input_register[oo * 6] / 100.0).ToString();
+													sGas = (input_register[oo * 6] / 100.0).ToString();
 													relative_humidity = input_register[oo * 6 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 6 + 2] >= 32767)
@@ -2311,16 +2311,16 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 6 + 2] / 100.0);
 
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
-													year = (ushort)(input_register[oo * 6 + 3] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 6 + 3] & 0xFF);
-													day = (ushort)(input_register[oo * 6 + 4] >> 8);
-													hour = (ushort)(input_register[oo * 6 + 4] & 0xFF);
-													min = (ushort)(input_register[oo * 6 + 5] >> 8);
-													sec = (ushort)(input_register[oo * 6 + 5] & 0xFF);
+													year = (input_register[oo * 6 + 3] >> 8) + 2000;
+													month = input_register[oo * 6 + 3] & 0xFF;
+													day = input_register[oo * 6 + 4] >> 8;
+													hour = input_register[oo * 6 + 4] & 0xFF;
+													min = input_register[oo * 6 + 5] >> 8;
+													sec = input_register[oo * 6 + 5] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
@@ -2329,12 +2329,12 @@ namespace DL_Logger
 													sDew_Point = (dew_point.ToString(StringResources.StringLookup.ol99ukmDA(27004)));
 
 													if (i == 0 && Update_MDB)
-														db.AddData_DL1050(listMAC[j], RTC, sAoperative, sRelative_Humidity, sTemperature, sDew_Point);
+														db.AddData_DL1050(listMAC[j], RTC, sGas, sRelative_Humidity, sTemperature, sDew_Point);
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_DL1050(listMAC[j], datetimeformat, sAoperative, sRelative_Humidity, sTemperature, sDew_Point);
+														dbMySQL.AddData_DL1050(listMAC[j], datetimeformat, sGas, sRelative_Humidity, sTemperature, sDew_Point);
 													}
 												}
 
@@ -2353,9 +2353,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     												 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     												 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -2386,7 +2386,7 @@ namespace DL_Logger
 												ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 120);
 												for (int oo = 0; oo < 20; oo++)
 												{
-													sAoperative = (input_register[oo * 6] / 100.0).ToString();
+													sGas = (input_register[oo * 6] / 100.0).ToString();
 													relative_humidity = input_register[oo * 6 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 6 + 2] >= 32767)
@@ -2394,16 +2394,16 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 6 + 2] / 100.0);
 
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
-													year = (ushort)(input_register[oo * 6 + 3] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 6 + 3] & 0xFF);
-													day = (ushort)(input_register[oo * 6 + 4] >> 8);
-													hour = (ushort)(input_register[oo * 6 + 4] & 0xFF);
-													min = (ushort)(input_register[oo * 6 + 5] >> 8);
-													sec = (ushort)(input_register[oo * 6 + 5] & 0xFF);
+													year = (input_register[oo * 6 + 3] >> 8) + 2000;
+													month = input_register[oo * 6 + 3] & 0xFF;
+													day = input_register[oo * 6 + 4] >> 8;
+													hour = input_register[oo * 6 + 4] & 0xFF;
+													min = input_register[oo * 6 + 5] >> 8;
+													sec = input_register[oo * 6 + 5] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
@@ -2412,12 +2412,12 @@ namespace DL_Logger
 													sDew_Point = (dew_point.ToString(StringResources.StringLookup.ol99ukmDA(27004)));
 
 													if (i == 0 && Update_MDB)
-														db.AddData_DL1050(listMAC[j], RTC, sAoperative, sRelative_Humidity, sTemperature, sDew_Point);
+														db.AddData_DL1050(listMAC[j], RTC, sGas, sRelative_Humidity, sTemperature, sDew_Point);
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_DL1050(listMAC[j], datetimeformat, sAoperative, sRelative_Humidity, sTemperature, sDew_Point);
+														dbMySQL.AddData_DL1050(listMAC[j], datetimeformat, sGas, sRelative_Humidity, sTemperature, sDew_Point);
 													}
 												}
 
@@ -2436,9 +2436,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     												 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     												 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -2462,12 +2462,12 @@ namespace DL_Logger
 									buswire.WriteMultipleRegisters(deviceAddress, 872, cells);
 									ushort[] input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 120);
 
-									year = (ushort)(input_register[3] >> 8) + 2000;
-									month = (ushort)(input_register[3] & 0xFF);
-									day = (ushort)(input_register[4] >> 8);
-									hour = (ushort)(input_register[4] & 0xFF);
-									min = (ushort)(input_register[5] >> 8);
-									sec = (ushort)(input_register[5] & 0xFF);
+									year = (input_register[3] >> 8) + 2000;
+									month = input_register[3] & 0xFF;
+									day = input_register[4] >> 8;
+									hour = input_register[4] & 0xFF;
+									min = input_register[5] >> 8;
+									sec = input_register[5] & 0xFF;
 
 									for (long log = starttime; log < numLog - 20; log = log + 20)
 									{
@@ -2483,7 +2483,7 @@ namespace DL_Logger
 												input_register = buswire.ReadInputRegisters(deviceAddress, 4096, 120);
 												for (int oo = 0; oo < 20; oo++)
 												{
-													sAoperative = (input_register[oo * 6] / 1.0).ToString();
+													sGas = (input_register[oo * 6] / 1.0).ToString();
 													relative_humidity = input_register[oo * 6 + 1] / 100.0;//Humi
 
 													if (input_register[oo * 6 + 2] >= 32767)
@@ -2491,16 +2491,16 @@ namespace DL_Logger
 													else
 														temperature = (input_register[oo * 6 + 2] / 100.0);
 
-													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(2.718281828459045, relative_humidity / 100.0);
+													dew_point = 17.27 * temperature / (237.7 + temperature) + Math.Log(Math.E, relative_humidity / 100.0);
 													dew_point = 237.7 * dew_point / (17.27 - dew_point);
 													dew_point = temperature - ((100.0 - relative_humidity) / 5);
 
-													year = (ushort)(input_register[oo * 6 + 3] >> 8) + 2000;
-													month = (ushort)(input_register[oo * 6 + 3] & 0xFF);
-													day = (ushort)(input_register[oo * 6 + 4] >> 8);
-													hour = (ushort)(input_register[oo * 6 + 4] & 0xFF);
-													min = (ushort)(input_register[oo * 6 + 5] >> 8);
-													sec = (ushort)(input_register[oo * 6 + 5] & 0xFF);
+													year = (input_register[oo * 6 + 3] >> 8) + 2000;
+													month = input_register[oo * 6 + 3] & 0xFF;
+													day = input_register[oo * 6 + 4] >> 8;
+													hour = input_register[oo * 6 + 4] & 0xFF;
+													min = input_register[oo * 6 + 5] >> 8;
+													sec = input_register[oo * 6 + 5] & 0xFF;
 
 													RTC = new DateTime(year, month, day, hour, min, sec);
 
@@ -2510,12 +2510,12 @@ namespace DL_Logger
 
 													#region Insert Value to DataBase
 													if (i == 0 && Update_MDB)
-														db.AddData(listMAC[j], RTC, sAoperative, sRelative_Humidity, sTemperature, sDew_Point);
+														db.AddData(listMAC[j], RTC, sGas, sRelative_Humidity, sTemperature, sDew_Point);
 
 													if (i == 1 && Update_MySQL)
 													{
 														datetimeformat = RTC.ToString(StringResources.StringLookup.ol99ukmDA(39120));
-														dbMySQL.AddData_DL302(listMAC[j], datetimeformat, sAoperative, sRelative_Humidity, sTemperature, sDew_Point);
+														dbMySQL.AddData_DL302(listMAC[j], datetimeformat, sGas, sRelative_Humidity, sTemperature, sDew_Point);
 													} 
 													#endregion
 												}
@@ -2535,9 +2535,9 @@ namespace DL_Logger
 												else
 												{
 													time_errorlog = DateTime.Now.ToString();
-													fm.ErrorLog_Add(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(29412) 
+													fm.ErrorLog_Add(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(29412) 
     													 + Language.GetValue(StringResources.StringLookup.ol99ukmDA(26906), StringResources.StringLookup.ol99ukmDA(39162)), time_errorlog);	//read logs occur error
-													fm.log.WriteLine(listAlias[j].ToString() + StringResources.StringLookup.ol99ukmDA(29062) + listName[j].ToString() + StringResources.StringLookup.ol99ukmDA(39190)
+													fm.log.WriteLine(listAlias[j] + StringResources.StringLookup.ol99ukmDA(29062) + listName[j] + StringResources.StringLookup.ol99ukmDA(39190)
     													 + time_errorlog);	//read logs occur error
 													leave = true;
 													break;
@@ -2603,7 +2603,7 @@ namespace DL_Logger
 				if (comPort.BytesToRead > 0)
 				{
 					// Discards unread bytes so that they are not taken as part of this reply.
-					string clear = comPort.ReadExisting();
+					comPort.ReadExisting();
 				}
 
 				Response = false;          // Flag For Response Not Received Reset
@@ -2653,7 +2653,7 @@ namespace DL_Logger
 			{
 				if (comPort.BytesToRead > 0)
 				{
-					string clear = comPort.ReadExisting();
+					comPort.ReadExisting();
 				}
 
 				Response = false;          // Flag For Response Not Received Reset
