@@ -493,14 +493,14 @@ namespace DL_Logger
                                         for (long i = sqlCount; i < Server_recordCount - 17; i = i + 17)
                                         {
                                             if (readFinished) break;
-                                            ushort[] intBuffer = new ushort[2];
-                                            long[] shortBuffer = new long[2];
-                                            shortBuffer[0] = i;
+                                            ushort[] pointerRegisters = new ushort[2];
+                                            long[] recordIndex = new long[2];
+                                            recordIndex[0] = i;
                                             // Copies the low 4 bytes of the 64-bit index into two
                                             // registers. On little-endian hardware, index 70000
-                                            // (0x11170) becomes intBuffer[0] = 0x1170 (4464) and
-                                            // intBuffer[1] = 1.
-                                            Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                            // (0x11170) becomes pointerRegisters[0] = 0x1170 (4464) and
+                                            // pointerRegisters[1] = 1.
+                                            Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
 
                                             //判斷資料讀取是否成功，是否要顯示time out錯誤
                                             while (true)
@@ -510,7 +510,7 @@ namespace DL_Logger
                                                     // The pointer must be written before the block is
                                                     // read, because the data window at 0x1000 always
                                                     // shows the records starting at that pointer.
-                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                                     // 17 records of 7 registers each make 119 registers.
                                                     ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 119);
 
@@ -679,10 +679,10 @@ namespace DL_Logger
                                         for (long i = sqlCount; i < Server_recordCount - 20; i = i + 20)
                                         {
                                             if (readFinished) break;
-                                            ushort[] intBuffer = new ushort[2];
-                                            long[] shortBuffer = new long[2];
-                                            shortBuffer[0] = i;
-                                            Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                            ushort[] pointerRegisters = new ushort[2];
+                                            long[] recordIndex = new long[2];
+                                            recordIndex[0] = i;
+                                            Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                             while (true)
                                             {
                                                 try
@@ -690,7 +690,7 @@ namespace DL_Logger
                                                     // DL301 keeps its read pointer at 0xFFF7 and its
                                                     // data window at 0x010F; the other Modbus models use
                                                     // 0x0368 and 0x1000.
-                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0xFFF7, intBuffer);
+                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0xFFF7, pointerRegisters);
                                                     // 20 records of 4 registers each make 80 registers;
                                                     // only the first two registers of each record are
                                                     // used, temperature and then humidity.
@@ -736,14 +736,14 @@ namespace DL_Logger
                                     // no error log entry.
                                     for (long i = sqlCount; i < Server_recordCount - 20; i = i + 20)
                                     {
-                                        ushort[] intBuffer = new ushort[2];
-                                        long[] shortBuffer = new long[2];
-                                        shortBuffer[0] = i;
-                                        Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                        ushort[] pointerRegisters = new ushort[2];
+                                        long[] recordIndex = new long[2];
+                                        recordIndex[0] = i;
+                                        Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
 
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                             // 20 records of 6 registers make 120.
                                             ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 120);
                                             for (int ii1 = 0; ii1 < 20; ii1++)
@@ -788,14 +788,14 @@ namespace DL_Logger
                                     // with eight channel registers after the date.
                                     for (long i = sqlCount; i < Server_recordCount - 7; i = i + 7)
                                     {
-                                        ushort[] intBuffer = new ushort[2];
-                                        long[] shortBuffer = new long[2];
-                                        shortBuffer[0] = i;
-                                        Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                        ushort[] pointerRegisters = new ushort[2];
+                                        long[] recordIndex = new long[2];
+                                        recordIndex[0] = i;
+                                        Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                         Console.WriteLine(StringResources.StringLookup.GetString(39306) + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                             // The register count must equal records per block
                                             // times registers per record, or the last record index
                                             // runs past the array.
@@ -863,14 +863,14 @@ namespace DL_Logger
                                     // no value B or podium field.
                                     for (long i = sqlCount; i < Server_recordCount - 7; i = i + 7)
                                     {
-                                        ushort[] intBuffer = new ushort[2];
-                                        long[] shortBuffer = new long[2];
-                                        shortBuffer[0] = i;
-                                        Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                        ushort[] pointerRegisters = new ushort[2];
+                                        long[] recordIndex = new long[2];
+                                        recordIndex[0] = i;
+                                        Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                         Console.WriteLine(StringResources.StringLookup.GetString(39424) + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                             ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 98);
                                             for (int ii1 = 0; ii1 < 7; ii1++)
                                             {
@@ -931,14 +931,14 @@ namespace DL_Logger
                                     // are stored through the DL1022 methods.
                                     for (long i = sqlCount; i < Server_recordCount - 7; i = i + 7)
                                     {
-                                        ushort[] intBuffer = new ushort[2];
-                                        long[] shortBuffer = new long[2];
-                                        shortBuffer[0] = i;
-                                        Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                        ushort[] pointerRegisters = new ushort[2];
+                                        long[] recordIndex = new long[2];
+                                        recordIndex[0] = i;
+                                        Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                         Console.WriteLine(StringResources.StringLookup.GetString(39518) + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                             ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 105);
                                             for (int ii1 = 0; ii1 < 7; ii1++)
                                             {
@@ -1001,14 +1001,14 @@ namespace DL_Logger
                                     // extra value D register comes before humidity.
                                     for (long i = sqlCount; i < Server_recordCount - 7; i = i + 7)
                                     {
-                                        ushort[] intBuffer = new ushort[2];
-                                        long[] shortBuffer = new long[2];
-                                        shortBuffer[0] = i;
-                                        Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                        ushort[] pointerRegisters = new ushort[2];
+                                        long[] recordIndex = new long[2];
+                                        recordIndex[0] = i;
+                                        Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                         Console.WriteLine(StringResources.StringLookup.GetString(39612) + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                             ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 119);
                                             for (int ii1 = 0; ii1 < 7; ii1++)
                                             {
@@ -1074,14 +1074,14 @@ namespace DL_Logger
                                     // DL-210 uses 17 records of 6 registers, 102 per block.
                                     for (long i = sqlCount; i < Server_recordCount - 17; i = i + 17)
                                     {
-                                        ushort[] intBuffer = new ushort[2];
-                                        long[] shortBuffer = new long[2];
-                                        shortBuffer[0] = i;
-                                        Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                        ushort[] pointerRegisters = new ushort[2];
+                                        long[] recordIndex = new long[2];
+                                        recordIndex[0] = i;
+                                        Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                         Console.WriteLine("sqlEvent: " + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                             ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 102);
                                             for (int ii1 = 0; ii1 < 17; ii1++)
                                             {
@@ -1126,14 +1126,14 @@ namespace DL_Logger
                                     // DL-211 uses 17 records of 7 registers, 119 per block.
                                     for (long i = sqlCount; i < Server_recordCount - 17; i = i + 17)
                                     {
-                                        ushort[] intBuffer = new ushort[2];
-                                        long[] shortBuffer = new long[2];
-                                        shortBuffer[0] = i;
-                                        Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                        ushort[] pointerRegisters = new ushort[2];
+                                        long[] recordIndex = new long[2];
+                                        recordIndex[0] = i;
+                                        Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                         Console.WriteLine("sqlEvent: " + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                             ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 119);
                                             for (int ii1 = 0; ii1 < 17; ii1++)
                                             {
@@ -1181,13 +1181,13 @@ namespace DL_Logger
                                     // for this model.
                                     for (long i = sqlCount; i < Server_recordCount - 20; i = i + 20)
                                     {
-                                        ushort[] intBuffer = new ushort[2];
-                                        long[] shortBuffer = new long[2];
-                                        shortBuffer[0] = i;
-                                        Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                        ushort[] pointerRegisters = new ushort[2];
+                                        long[] recordIndex = new long[2];
+                                        recordIndex[0] = i;
+                                        Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                             ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 100);
                                             for (int ii1 = 0; ii1 < 20; ii1++)
                                             {
@@ -1226,14 +1226,14 @@ namespace DL_Logger
                                     // DL-212 uses 17 records of 7 registers, 119 per block.
                                     for (long i = sqlCount; i < Server_recordCount - 17; i = i + 17)
                                     {
-                                        ushort[] intBuffer = new ushort[2];
-                                        long[] shortBuffer = new long[2];
-                                        shortBuffer[0] = i;
-                                        Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                        ushort[] pointerRegisters = new ushort[2];
+                                        long[] recordIndex = new long[2];
+                                        recordIndex[0] = i;
+                                        Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                         Console.WriteLine("sqlEvent: " + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                             ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 119);
                                             for (int ii1 = 0; ii1 < 17; ii1++)
                                             {
@@ -1279,14 +1279,14 @@ namespace DL_Logger
                                     // DL-206 uses 17 records of 6 registers, 102 per block.
                                     for (long i = sqlCount; i < Server_recordCount - 17; i = i + 17)
                                     {
-                                        ushort[] intBuffer = new ushort[2];
-                                        long[] shortBuffer = new long[2];
-                                        shortBuffer[0] = i;
-                                        Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                        ushort[] pointerRegisters = new ushort[2];
+                                        long[] recordIndex = new long[2];
+                                        recordIndex[0] = i;
+                                        Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                         Console.WriteLine("sqlEvent: " + i.ToString());
                                         try
                                         {
-                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                            ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                             ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 102);
                                             for (int ii1 = 0; ii1 < 17; ii1++)
                                             {
@@ -1342,16 +1342,16 @@ namespace DL_Logger
                                         for (long i = sqlCount; i < Server_recordCount - 10; i = i + 10)
                                         {
                                             if (readFinished) break;
-                                            ushort[] intBuffer = new ushort[2];
-                                            long[] shortBuffer = new long[2];
-                                            shortBuffer[0] = i;
-                                            Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                            ushort[] pointerRegisters = new ushort[2];
+                                            long[] recordIndex = new long[2];
+                                            recordIndex[0] = i;
+                                            Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                             Console.WriteLine("sqlEvent: " + i.ToString());
                                             while (true)
                                             {
                                                 try
                                                 {
-                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                                     ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 80);
                                                     for (int ii1 = 0; ii1 < 10; ii1++)
                                                     {
@@ -1420,16 +1420,16 @@ namespace DL_Logger
                                         {
                                             if (readFinished) break;
                                             //判斷資料讀取是否成功，是否要顯示time out錯誤
-                                            ushort[] intBuffer = new ushort[2];
-                                            long[] shortBuffer = new long[2];
-                                            shortBuffer[0] = i;
-                                            Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                            ushort[] pointerRegisters = new ushort[2];
+                                            long[] recordIndex = new long[2];
+                                            recordIndex[0] = i;
+                                            Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                             Console.WriteLine("sqlEvent: " + i.ToString());
                                             while (true)
                                             {
                                                 try
                                                 {
-                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                                     ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 119);
 
                                                     for (int ii1 = 0; ii1 < 17; ii1++)
@@ -1505,15 +1505,15 @@ namespace DL_Logger
                                         for (long i = sqlCount; i < Server_recordCount - 20; i = i + 20)
                                         {
                                             if (readFinished) break;
-                                            ushort[] intBuffer = new ushort[2];
-                                            long[] shortBuffer = new long[2];
-                                            shortBuffer[0] = i;
-                                            Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                            ushort[] pointerRegisters = new ushort[2];
+                                            long[] recordIndex = new long[2];
+                                            recordIndex[0] = i;
+                                            Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                             while (true)
                                             {
                                                 try
                                                 {
-                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                                     ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 120);
 
                                                     for (int ii1 = 0; ii1 < 20; ii1++)
@@ -1578,15 +1578,15 @@ namespace DL_Logger
                                         for (long i = sqlCount; i < Server_recordCount - 20; i = i + 20)
                                         {
                                             if (readFinished) break;
-                                            ushort[] intBuffer = new ushort[2];
-                                            long[] shortBuffer = new long[2];
-                                            shortBuffer[0] = i;
-                                            Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                            ushort[] pointerRegisters = new ushort[2];
+                                            long[] recordIndex = new long[2];
+                                            recordIndex[0] = i;
+                                            Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                             while (true)
                                             {
                                                 try
                                                 {
-                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                                     ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 120);
 
                                                     for (int ii1 = 0; ii1 < 20; ii1++)
@@ -1651,15 +1651,15 @@ namespace DL_Logger
                                         for (long i = sqlCount; i < Server_recordCount - 20; i = i + 20)
                                         {
                                             if (readFinished) break;
-                                            ushort[] intBuffer = new ushort[2];
-                                            long[] shortBuffer = new long[2];
-                                            shortBuffer[0] = i;
-                                            Buffer.BlockCopy(shortBuffer, 0, intBuffer, 0, 4);
+                                            ushort[] pointerRegisters = new ushort[2];
+                                            long[] recordIndex = new long[2];
+                                            recordIndex[0] = i;
+                                            Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                             while (true)
                                             {
                                                 try
                                                 {
-                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, intBuffer);
+                                                    ModbusCOM.WriteMultipleRegisters(slaveID, 0x0368, pointerRegisters);
                                                     ushort[] input7 = ModbusCOM.ReadInputRegisters(slaveID, 0x1000, 120);
                                                     for (int ii1 = 0; ii1 < 20; ii1++)
                                                     {
