@@ -377,15 +377,15 @@ namespace DL_Logger {
                                 // The remaining records wait for a later run. When totalNum is 17
                                 // or less, nothing is read.
                                 for (long j = index; j < totalNum - 17; j += 17) {
-                                    ushort[] read_01 = new ushort[2];
-                                    long[] lnum1_01 = new long[] { j };
+                                    ushort[] pointerRegisters = new ushort[2];
+                                    long[] recordIndex = new long[] { j };
                                     // BlockCopy copies the low 4 bytes of the long into the two
                                     // registers, low word first on little-endian Windows. For
-                                    // example, j = 70000 (0x11170) gives read_01 = { 0x1170,
+                                    // example, j = 70000 (0x11170) gives pointerRegisters = { 0x1170,
                                     // 0x0001 } = { 4464, 1 }.
-                                    Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
+                                    Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                     try {
-                                        master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
+                                        master.WriteMultipleRegisters(modbusID, 0x0368, pointerRegisters);
                                         ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 120);
 
                                         // Each record is 7 registers, so the 17 records of a block
@@ -483,11 +483,11 @@ namespace DL_Logger {
                                 // index : 마지막으로 읽은 DB log데이터 Index...
                                 //
                                 for (long j = index; j < totalNum - 20; j += 20) {
-                                    ushort[] read_01 = new ushort[2];
-                                    long[] lnum1_01 = new long[] { j };
-                                    Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
+                                    ushort[] pointerRegisters = new ushort[2];
+                                    long[] recordIndex = new long[] { j };
+                                    Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                     try {
-                                        master.WriteMultipleRegisters(modbusID, 65527, read_01);
+                                        master.WriteMultipleRegisters(modbusID, 65527, pointerRegisters);
                                         ushort[] input_register = master.ReadInputRegisters(modbusID, 0x010F, 80);
 
                                         // Each record is 4 registers, so 20 records fill exactly
@@ -514,11 +514,11 @@ namespace DL_Logger {
                                 }
                             } else if (listName[n] == "DL-103") {
                                 for (long j = index; j < totalNum - 20; j += 20) {
-                                    ushort[] read_01 = new ushort[2];
-                                    long[] lnum1_01 = new long[] { j };
-                                    Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
+                                    ushort[] pointerRegisters = new ushort[2];
+                                    long[] recordIndex = new long[] { j };
+                                    Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                     try {
-                                        master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
+                                        master.WriteMultipleRegisters(modbusID, 0x0368, pointerRegisters);
                                         ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 120);
 
                                         // Each record is 6 registers: 20 × 6 = 120, the full read.
@@ -556,12 +556,12 @@ namespace DL_Logger {
 
                             } else if (listName[n].IndexOf("CL-211") > -1) {
                                 for (long j = index; j < totalNum - 17; j += 17) {
-                                    ushort[] read_01 = new ushort[2];
-                                    long[] lnum1_01 = new long[] { j };
-                                    Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
+                                    ushort[] pointerRegisters = new ushort[2];
+                                    long[] recordIndex = new long[] { j };
+                                    Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                     Console.WriteLine("CL-211 log index: " + j.ToString());
                                     try {
-                                        master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
+                                        master.WriteMultipleRegisters(modbusID, 0x0368, pointerRegisters);
                                         ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 119);
 
                                         for (int k = 0; k < 17; k++) {
@@ -599,11 +599,11 @@ namespace DL_Logger {
                                 }
                             } else if (listName[n].IndexOf("DL-101") > -1) {
                                 for (long j = index; j < totalNum - 20; j += 20) {
-                                    ushort[] read_01 = new ushort[2];
-                                    long[] lnum1_01 = new long[] { j };
-                                    Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
+                                    ushort[] pointerRegisters = new ushort[2];
+                                    long[] recordIndex = new long[] { j };
+                                    Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                     try {
-                                        master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
+                                        master.WriteMultipleRegisters(modbusID, 0x0368, pointerRegisters);
                                         ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 100);
 
                                         // Each record is 5 registers: 20 × 5 = 100, the full read.
@@ -633,12 +633,12 @@ namespace DL_Logger {
                                 }
                             } else if (listName[n].IndexOf("CL-212") > -1) {
                                 for (long j = index; j < totalNum - 17; j += 17) {
-                                    ushort[] read_01 = new ushort[2];
-                                    long[] lnum1_01 = new long[] { j };
-                                    Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
+                                    ushort[] pointerRegisters = new ushort[2];
+                                    long[] recordIndex = new long[] { j };
+                                    Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                     Console.WriteLine("Log index: " + j.ToString());
                                     try {
-                                        master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
+                                        master.WriteMultipleRegisters(modbusID, 0x0368, pointerRegisters);
                                         ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 119);
 
                                         for (int k = 0; k < 17; k++) {
@@ -676,12 +676,12 @@ namespace DL_Logger {
                                 }
                             } else if (listName[n].IndexOf("CL-206") > -1) {
                                 for (long j = index; j < totalNum - 17; j += 17) {
-                                    ushort[] read_01 = new ushort[2];
-                                    long[] lnum1_01 = new long[] { j };
-                                    Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
+                                    ushort[] pointerRegisters = new ushort[2];
+                                    long[] recordIndex = new long[] { j };
+                                    Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                     Console.WriteLine("Log index: " + j.ToString());
                                     try {
-                                        master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
+                                        master.WriteMultipleRegisters(modbusID, 0x0368, pointerRegisters);
                                         ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 102);
 
                                         // Each record is 6 registers: 17 × 6 = 102, the full read.
@@ -718,12 +718,12 @@ namespace DL_Logger {
                                 }
                             } else if (listName[n].IndexOf("CL-213") > -1) {
                                 for (long j = index; j < totalNum - 10; j += 10) {
-                                    ushort[] read_01 = new ushort[2];
-                                    long[] lnum1_01 = new long[] { j };
-                                    Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
+                                    ushort[] pointerRegisters = new ushort[2];
+                                    long[] recordIndex = new long[] { j };
+                                    Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                     Console.WriteLine("CL-213 log index: " + j.ToString());
                                     try {
-                                        master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
+                                        master.WriteMultipleRegisters(modbusID, 0x0368, pointerRegisters);
                                         ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 80);
 
                                         // Each record is 8 registers: 10 × 8 = 80, the full read.
@@ -764,12 +764,12 @@ namespace DL_Logger {
                                 }
                             } else if (listName[n].IndexOf("DL-303") > -1) {
                                 for (long j = index; j < totalNum - 17; j += 17) {
-                                    ushort[] read_01 = new ushort[2];
-                                    long[] lnum1_01 = new long[] { j };
-                                    Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
+                                    ushort[] pointerRegisters = new ushort[2];
+                                    long[] recordIndex = new long[] { j };
+                                    Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                     Console.WriteLine("DL-303 log index: " + j.ToString());
                                     try {
-                                        master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
+                                        master.WriteMultipleRegisters(modbusID, 0x0368, pointerRegisters);
                                         ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 119);
 
                                         for (int k = 0; k < 17; k++) {
@@ -807,11 +807,11 @@ namespace DL_Logger {
                                 }
                             } else {
                                 for (long j = index; j < totalNum - 20; j += 20) {
-                                    ushort[] read_01 = new ushort[2];
-                                    long[] lnum1_01 = new long[] { j };
-                                    Buffer.BlockCopy(lnum1_01, 0, read_01, 0, 4);
+                                    ushort[] pointerRegisters = new ushort[2];
+                                    long[] recordIndex = new long[] { j };
+                                    Buffer.BlockCopy(recordIndex, 0, pointerRegisters, 0, 4);
                                     try {
-                                        master.WriteMultipleRegisters(modbusID, 0x0368, read_01);
+                                        master.WriteMultipleRegisters(modbusID, 0x0368, pointerRegisters);
                                         ushort[] input_register = master.ReadInputRegisters(modbusID, 0x1000, 120);
 
                                         // Each record is 6 registers: 20 × 6 = 120, the full read.
