@@ -6,7 +6,6 @@ namespace DL_Logger
     {
         private System.ComponentModel.IContainer components = null;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();

@@ -44,13 +44,11 @@ namespace DL_Logger
 
         #region sendCommandToCOM
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal void SetDeviceList(List<DeviceProperty> ld)
         {
             listDevice = ld;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public frmSearchCOMDevices()
         {
             this.InitializeComponent();
@@ -64,7 +62,6 @@ namespace DL_Logger
 
         #endregion
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void frmSearchCOMDevices_Load(object sender, EventArgs e)
         {
             // Index 4 of cmbBaud is "4800" and index 0 of cmbParity is "NONE-1". Both are
@@ -115,7 +112,6 @@ namespace DL_Logger
             }
     	}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnSearch_Click(object sender, EventArgs e)
         {
             cbCOMDev.Items.Clear();
@@ -515,7 +511,6 @@ namespace DL_Logger
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string sendCommandToCOM(string buffer) // Send String Command to COM
         {
             bool timedOutM;
@@ -558,7 +553,6 @@ namespace DL_Logger
 		    
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string sendByteCommandToCOM(byte[] buffer) //Send Byte Command to COM
         {
             bool timedOutS;
@@ -598,7 +592,6 @@ namespace DL_Logger
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private UInt16 CalculateCRC(Byte[] buffer, Int32 len)
         {
             UInt16 CRC;
@@ -621,12 +614,10 @@ namespace DL_Logger
             return CRC;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void frmSearchCOMDevices_FormClosing(object sender, FormClosingEventArgs e)
         {
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnAddDevice_Click(object sender, EventArgs e)
         {
             if (cbCOMDev.CheckedItems.Count > 0)
@@ -666,7 +657,6 @@ namespace DL_Logger
         }
         #region Methods
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             // components owns comPort, so disposing the form also disposes the serial port.

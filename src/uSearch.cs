@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 using System.Text;
 using MySql.Data.MySqlClient;
 
@@ -64,47 +63,30 @@ namespace DL_Logger
         [System.Runtime.InteropServices.DllImport("uSearch.dll")]
         private static extern int USearch_SetDHCP(int NodeIndex, int iDHCP);
 
-        /// <summary>
-        /// NoInlining keeps each wrapper as a separate method rather than folding it into its
-        /// callers. The same applies to every wrapper below.
-        /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public ushort uSearch_GetVersion() { return USearch_GetVersion(); }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public int uSearch_Init(int iListenPort) { return USearch_Init(iListenPort); }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public int uSearch_BroadcastStart(string sBroadcastIP, int iSearchPort, string sCommand) { return USearch_BroadcastStart(sBroadcastIP, iSearchPort, sCommand); }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public void uSearch_Close() { USearch_Close(); }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public int uSearch_GetModuleInfoEx(int NodeIndex, ref MODULE_INFO pModuleInfo) { return USearch_GetModuleInfoEx(NodeIndex, ref pModuleInfo); }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public int uSearch_GetModuleInfo(int NodeIndex, StringBuilder sName, StringBuilder sAlias, StringBuilder sIP, StringBuilder sMask, StringBuilder sGate, StringBuilder sMac, ref int iDhcp) { return USearch_GetModuleInfo(NodeIndex, sName, sAlias, sIP, sMask, sGate, sMac, ref iDhcp); }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public int uSearch_SetOptions(uint searchtimeout, int findNumber) { return USearch_SetOptions(searchtimeout, findNumber); }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public int uSearch_BroadcastStop() { return USearch_BroadcastStop(); }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public int uSearch_GetCount() { return USearch_GetCount(); }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public int uSearch_GetState() { return USearch_GetState(); }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public int uSearch_ConfigModule(int NodeIndex, StringBuilder sIP, StringBuilder sMASK, StringBuilder sGateway, StringBuilder sMAC, int iDHCP, StringBuilder sAlias) { return USearch_ConfigModule(NodeIndex, sIP, sMASK, sGateway, sMAC, iDHCP, sAlias); }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public int uSearch_ConfigModuleEx(int NodeIndex, MODULE_INFO sModuleInfo) { return USearch_ConfigModuleEx(NodeIndex, sModuleInfo); }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public int uSearch_SetDHCP(int NodeIndex, int iDHCP) { return USearch_SetDHCP(NodeIndex, iDHCP); }
 
         /// <summary>
@@ -114,11 +96,6 @@ namespace DL_Logger
         public struct MODULE_INFO
         {
             private uint dwSize;
-            /// <summary>
-            /// ByValTStr with the default ANSI char set stores a fixed inline buffer that includes
-            /// the terminator. A 20-slot field therefore keeps at most 19 characters, and longer
-            /// text is cut off.
-            /// </summary>
             [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValTStr, SizeConst = 20)]
             public string sName;
             [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValTStr, SizeConst = 16)]
