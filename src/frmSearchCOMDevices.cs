@@ -219,7 +219,7 @@ namespace DL_Logger
                         dev.Mask = "255.255.255.255";
                         dev.IP = "255.255.255.255";
                         dev.Gateway = "0.0.0.0";
-                        dev.Alias = devName + " Alias " + slave.ToString(); ;
+                        dev.Alias = devName + " Alias " + slave.ToString();
                         dev.COMPort = comPort.PortName;
                         dev.Baudrate = comPort.BaudRate;
                         dev.theParity = comPort.Parity;
@@ -263,7 +263,7 @@ namespace DL_Logger
                         dev.Mask = "255.255.255.255";
                         dev.IP = "255.255.255.255";
                         dev.Gateway = "0.0.0.0";
-                        dev.Alias = devName + " Alias " + slave.ToString(); ;
+                        dev.Alias = devName + " Alias " + slave.ToString();
                         dev.COMPort = comPort.PortName;
                         dev.Baudrate = comPort.BaudRate;
                         dev.theParity = comPort.Parity;
